@@ -1,7 +1,7 @@
 using System;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 
 namespace TELVOVIO.BPOCartao.BLL
 {

@@ -1,5 +1,5 @@
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.Util.Tipos;
 

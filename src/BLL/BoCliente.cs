@@ -1,7 +1,7 @@
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using TELVOVIO.Util;
 using System;
 
@@ -13,14 +13,14 @@ namespace TELVOVIO.BPOCartao.BLL
     /// </summary>
     public class BoCliente
     {
-        public Clientes ObterListaClientes_Login(string pLogin)
+        public DML.Clientes ObterListaClientes_Login(string pLogin)
         {
             var dao = new DispatcherCliente();
 
             return dao.ObterListaClientes_Login(pLogin);
         }
 
-        public Clientes ConsultarCliente_CPF(string pCPF)
+        public DML.Clientes ConsultarCliente_CPF(string pCPF)
         {
             var dao = new DispatcherCliente();
 

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using TELVOVIO.BPOAcesso.BLL;
-using TELVOVIO.BPOAcesso.DML.TiposAcesso;
+using static TELVOVIO.BPOAcesso.DML.TiposAcesso;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using TELVOVIO.BPOPadrao.Interfaces;
 
 namespace TELVOVIO.BPOCartao.BLL
@@ -403,7 +403,7 @@ namespace TELVOVIO.BPOCartao.BLL
 
             try
             {
-                BoExtratoTransacao boAcesso = new BoExtratoTransacao(TipoProduto.BOCartao);
+                BoExtratoTransacao boAcesso = new BoExtratoTransacao(BPOAcesso.DML.TiposAcesso.TipoProduto.BOCartao);
                 // The audit entry is written before the old links are deleted, because its code
                 // goes with the delete. It is created through a separate object that is not added
                 // to this transaction, so a rollback may not remove it.

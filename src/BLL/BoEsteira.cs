@@ -5,8 +5,8 @@ using System.Linq;
 using System.Text;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
-using TELVOVIO.BPOPadrao.Exceptions;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using TELVOVIO.BPOCartao.DML.Exceptions;
 using TELVOVIO.BPOPadrao.Interfaces;
 using TELVOVIO.BPOAcesso.DML;
 using TELVOVIO.Util.Tipos;
@@ -219,7 +219,7 @@ namespace TELVOVIO.BPOCartao.BLL
                 }
 
                 plantUmlText.AppendLine($":{currentAtividade.NumeroAtividade} - {currentAtividade.DescricaoAtividade};");
-                if (currentAtividade.ProcessoEsteira != TipoProcessoEsteira.Outro)
+                if (currentAtividade.ProcessoEsteira != ProcessoEsteira.Outro)
                 {
                     plantUmlText.AppendLine($"-> {currentAtividade.ProcessoEsteira.ToDescricao()};");
                 }

@@ -3,7 +3,7 @@ using System.Data;
 using TELVOVIO.BPOPadrao.Interfaces;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using TELVOVIO.Dados.Exceptions;
 using TELVOVIO.Util;
 

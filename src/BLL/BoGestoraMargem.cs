@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using TELVOVIO.BPOCartao.DAL.Dispatchers.GestoraMargem;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 
 namespace TELVOVIO.BPOCartao.BLL
 {

@@ -18,7 +18,7 @@ namespace TELVOVIO.BPOCartao.BLL
         /// <summary>
         /// Inclui os Logs das chamadas API clientes em tabela BD
         /// </summary>
-        public void IncluirLogAPI(Int32 pNumeroProposta, MetodosAPI pMetodoAPI, String pLoginUsuario, String pXML)
+        public void IncluirLogAPI(Int32 pNumeroProposta, TiposCartao.MetodosAPI pMetodoAPI, String pLoginUsuario, String pXML)
         {
             DispatcherLogAPI dsp = new DispatcherLogAPI();
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using TELVOVIO.BPOPadrao.Interfaces;
 using TELVOVIO.Util;
 

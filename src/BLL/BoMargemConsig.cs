@@ -1,6 +1,5 @@
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.DAL;
-using TELVOVIO.BPOCartao.DAL.Dispatchers.Layout;
 using TELVOVIO.BPOPadrao.Util;
 
 namespace TELVOVIO.BPOCartao.BLL

@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 
 using TELVOVIO.Util;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using TELVOVIO.BPOAcesso.DML;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;

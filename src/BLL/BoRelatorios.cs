@@ -3,8 +3,8 @@ using System.Data;
 
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.DAL;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
-using TELVOVIO.BPOAcesso.DML.TiposAcesso;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOAcesso.DML.TiposAcesso;
 
 namespace TELVOVIO.BPOCartao.BLL
 {

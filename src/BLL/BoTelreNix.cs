@@ -1,8 +1,8 @@
 using System.Data;
 using TELVOVIO.BPOCartao.DAL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DML.TiposCartao;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using TELVOVIO.BPOPadrao.Interfaces;
 
 namespace TELVOVIO.BPOCartao.BLL

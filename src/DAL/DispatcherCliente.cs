@@ -65,18 +65,18 @@ namespace TELVOVIO.BPOCartao.DAL
         /// </summary>
         /// <param name="pLogin"></param>
         /// <returns></returns>
-        public Clientes ObterListaClientes_Login(string pLogin)
+        public DML.Clientes ObterListaClientes_Login(string pLogin)
         {
             // Returns null, not an empty collection, when the login matches no customer; callers
             // must check for null. Addresses and phones are not loaded.
-            Clientes lClientes = null;
+            DML.Clientes lClientes = null;
 
             object[] lParametros = new object[1];
             lParametros[0] = pLogin;
             DataSet lDSCliente = AcessoTabelasJD.ObterRegistros(PROC_CLIENTE_LISTA_LOGIN, ref lParametros);
             if (lDSCliente.Tables[0].Rows.Count > 0)
             {
-                lClientes = new Clientes();
+                lClientes = new DML.Clientes();
                 foreach (DataRow dr in lDSCliente.Tables[0].Rows)
                 {
                     lClientes.Add(PreencherDataSetCliente(dr, null, null));
@@ -91,11 +91,11 @@ namespace TELVOVIO.BPOCartao.DAL
         /// </summary>
         /// <param name="pCPF"></param>
         /// <returns></returns>
-        public Clientes ConsultarCliente_CPF(string pCPF)
+        public DML.Clientes ConsultarCliente_CPF(string pCPF)
         {
             // Unlike the login lookup, this returns an empty collection when no customer has the
             // CPF, and each customer found costs two further queries for addresses and phones.
-            Clientes lCliente = new Clientes();
+            DML.Clientes lCliente = new DML.Clientes();
             object[] lParametros = new object[1];
 
             lParametros[0] = pCPF;

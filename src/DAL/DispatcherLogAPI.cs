@@ -32,7 +32,7 @@ namespace TELVOVIO.BPOCartao.DAL
         /// Writes one API log entry stamped with the local server time. The second slot is always
         /// sent as 0, whatever method is passed in.
         /// </summary>
-        public void IncluirLogAPI(Int32 pNumeroProposta, TELVOVIO.BPOPadrao.Tipos.MetodosAPI pMetodoAPI, string pLoginUsuario, string pXML)
+        public void IncluirLogAPI(Int32 pNumeroProposta, DML.TiposCartao.MetodosAPI pMetodoAPI, string pLoginUsuario, string pXML)
         {
             // The positional order is proposal, 0, login, timestamp, payload. Reordering the array
             // shifts every value into the wrong parameter.

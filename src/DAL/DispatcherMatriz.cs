@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using TELVOVIO.Util;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DAL.Interfaces;
 using TELVOVIO.Modulos.DML;
 using TELVOVIO.BPOPadrao.Interfaces;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DAL.Interfaces;
 
 namespace TELVOVIO.BPOCartao.DAL
 {

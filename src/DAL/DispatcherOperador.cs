@@ -4,7 +4,6 @@ using System.Data;
 using TELVOVIO.Util;
 using TELVOVIO.Modulos;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOCartao.DAL.Interfaces;
 using TELVOVIO.BPOPadrao.Interfaces;
 
 

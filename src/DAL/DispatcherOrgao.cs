@@ -61,7 +61,7 @@ namespace TELVOVIO.BPOCartao.DAL
             EmpregadorOrgaos mOrgaos = null;
             // The status enum is converted before it is sent, so the procedure receives the
             // converted value rather than the enum itself.
-            object[] mParameter = { pCodigoEmpregador, pTipoSituacao.ConverterTipoSituacao() };
+            object[] mParameter = { pCodigoEmpregador, TiposCartao.ConverterTipoSituacao(pTipoSituacao) };
             DataSet dsOrgaos = AcessoTabelasJD.ObterRegistros(PROC_ORGAO_CONSULTA_EMPREGADOR, ref mParameter);
             // If no table or no rows come back, the method returns null rather than an empty list,
             // so callers must check for null.
@@ -145,7 +145,7 @@ namespace TELVOVIO.BPOCartao.DAL
         /// <param name="pStatus">Status</param>
         public void AlterarStatus(int pCodigoOrgao, TiposCartao.TipoSituacao pStatus)
         {
-            object[] mParameters = { pCodigoOrgao, pStatus.ConverterTipoSituacao() };
+            object[] mParameters = { pCodigoOrgao, TiposCartao.ConverterTipoSituacao(pStatus) };
             AcessoTabelasJD.ExecutarRequisicao(PROC_ORGAO_ALTERARSTATUS, ref mParameters);
         }
         #endregion

@@ -39,7 +39,7 @@ namespace TELVOVIO.BPOCartao.DAL
         {
             // DateTime.Now is the server-side registration time taken here, not in the database;
             // the trailing 0 is the output slot for the new id and must stay last.
-            object[] mParameters = { pCodigoEsteira, pDiasAtividade, pUsuarioEsteira, pAcaoEsteira.ConverterTipoAcaoEsteira(), pLoginCadastro, pHoraAcaoEsteira, DateTime.Now, pMotivo, 0 };
+            object[] mParameters = { pCodigoEsteira, pDiasAtividade, pUsuarioEsteira, TiposCartao.ConverterTipoAcaoEsteira(pAcaoEsteira), pLoginCadastro, pHoraAcaoEsteira, DateTime.Now, pMotivo, 0 };
             AcessoTabelasJD.ExecutarRequisicao(PROC_PARAMETROS_ESTEIRA_INCLUIR, ref mParameters);
             // Reads the new id from the final array position after the procedure has filled it.
             return Convert.ToInt32(mParameters[mParameters.Length - 1]);
@@ -161,7 +161,7 @@ namespace TELVOVIO.BPOCartao.DAL
             mParametroEsteira.MotivoDescricao = Convert.ToString(dr["MOTIVO_DESCRICAO"]);
             // The action is stored as text and converted back to the enum, the reverse of the
             // conversion used on insert.
-            mParametroEsteira.AcaoEsteira = Convert.ToString(dr["AEACAO"]).ConverterTipoAcaoEsteira();
+            mParametroEsteira.AcaoEsteira = TiposCartao.ConverterTipoAcaoEsteira(Convert.ToString(dr["AEACAO"]));
             mParametroEsteira.DataDeCadastro = Convert.ToDateTime(dr["AEDTCAD"]);
             // The action hour is optional; when the column is DBNull, HoraAcao keeps its default
             // instead of becoming an empty string.

@@ -1,6 +1,6 @@
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 
 namespace TELVOVIO.BPOCartao.DAL
 {
@@ -65,7 +65,7 @@ namespace TELVOVIO.BPOCartao.DAL
         /// <summary>
         /// A CPF can return more than one client.
         /// </summary>
-        Clientes ConsultarCliente_CPF(string pCPF);
+        DML.Clientes ConsultarCliente_CPF(string pCPF);
         /// <summary>
         /// Looks up the client of a proposal.
         /// </summary>
@@ -122,7 +122,7 @@ namespace TELVOVIO.BPOCartao.DAL
         /// <summary>
         /// Lists the clients visible to a login.
         /// </summary>
-        Clientes ObterListaClientes_Login(string pLogin);
+        DML.Clientes ObterListaClientes_Login(string pLogin);
         /// <summary>
         /// Records the validation of a client's registration for a proposal.
         /// </summary>

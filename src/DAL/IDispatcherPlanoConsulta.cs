@@ -1,4 +1,4 @@
-using TELVOVIO.BPOBack.DML.TiposBack;
+using static TELVOVIO.BPOBack.DML.TiposBack;
 using TELVOVIO.BPOCartao.DML;
 
 namespace TELVOVIO.BPOCartao.DAL

@@ -1,5 +1,5 @@
 using TELVOVIO.BPOCartao.DML;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,4 @@
-using TELVOVIO.BPOAcesso.DML.TiposAcesso;
+using static TELVOVIO.BPOAcesso.DML.TiposAcesso;
 using System;
 using System.Data;
 

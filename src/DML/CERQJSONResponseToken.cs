@@ -1,6 +1,6 @@
 using TELVOVIO.BPOAcesso.DML;
 using System.Runtime.Serialization;
-using Plano = TELVOVIO.BPOCartao.DML.TiposCartao.Tipos.TipoPlano;
+using Plano = TELVOVIO.BPOPadrao.DML.Tipos.TipoPlano;
 
 namespace TELVOVIO.BPOCartao.DML
 {

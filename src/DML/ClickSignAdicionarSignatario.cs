@@ -1,4 +1,3 @@
-using TELVOVIO.BPOCartao.Integracao.Abstrato;
 using System.Runtime.Serialization;
 
 namespace TELVOVIO.BPOCartao.DML

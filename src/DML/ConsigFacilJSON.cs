@@ -1,4 +1,3 @@
-using TELVOVIO.BPOCartao.Dominio;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

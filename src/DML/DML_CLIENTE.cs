@@ -1,4 +1,4 @@
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using System;
 using System.Collections.Generic;
 

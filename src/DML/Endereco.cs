@@ -1,5 +1,5 @@
 using System;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using TELVOVIO.BPOPadrao.Interfaces;
 
 namespace TELVOVIO.BPOCartao.DML

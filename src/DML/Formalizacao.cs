@@ -1,5 +1,5 @@
 using System;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 
 namespace TELVOVIO.BPOCartao.DML
 {

@@ -1,6 +1,6 @@
 using System;
 using TELVOVIO.BPOAcesso.DML;
-using TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 
 namespace TELVOVIO.BPOCartao.DML
 {

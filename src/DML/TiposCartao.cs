@@ -2311,7 +2311,10 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("BKSVALIDACTO")]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            BankSoft_ValidaContratoExistente = 125
+            BankSoft_ValidaContratoExistente = 125,
+            [Description("Outro")]
+            [DefaultValue("OUTRO")]
+            Outro = 126
         }
 
         /// <summary>
@@ -2441,7 +2444,10 @@ namespace TELVOVIO.BPOCartao.DML
             SeguirEsteira = 1,
             [Description("PararEsteira")]
             [DefaultValue("P")]
-            PararEsteira = 2
+            PararEsteira = 2,
+            [Description("NaoDefinido")]
+            [DefaultValue("")]
+            NaoDefinido = 3
         }
 
         public enum TipoArquivo
@@ -2500,7 +2506,9 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("V")]
             ValorSolicitado = 0,
             [DefaultValue("R")]
-            ValorRMC = 1
+            ValorRMC = 1,
+            [DefaultValue("L")]
+            PercentualLimiteCartao = 2
         }
 
         /// <summary>
@@ -2718,7 +2726,25 @@ namespace TELVOVIO.BPOCartao.DML
             [Description("Saque Complementar Externo")]
             CartaoSaqueComplementarExterno = 9,
             [Description("Saque Refin Externo")]
-            CartaoSaqueRefinExterno = 10
+            CartaoSaqueRefinExterno = 10,
+            [Description("Automático Sem Conta")]
+            AutomaticoSC = 11,
+            [Description("Automático Conta Corrente")]
+            AutomaticoCC = 12,
+            [Description("Automático Ativo Consignado")]
+            AutomaticoAC = 13,
+            [Description("Qualifica Mais")]
+            QualificaMais = 14,
+            [Description("Averbação Online")]
+            AverbacaoOnline = 15,
+            [Description("Compra de Dívida")]
+            CompraDivida = 16,
+            [Description("Ativo Zan")]
+            AtivoZan = 17,
+            [Description("Ativo Pan")]
+            AtivoPan = 18,
+            [Description("Nova Vida")]
+            Novavida = 19
         }
 
         /// <summary>
@@ -2842,7 +2868,9 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("B")]
             DataBase = 0,
             [DefaultValue("V")]
-            DataVencimento = 1
+            DataVencimento = 1,
+            [DefaultValue("S")]
+            DataSolicitacao = 2
         }
 
         /// <summary>
@@ -2853,7 +2881,9 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("F")]
             Fixo = 0,
             [DefaultValue("P")]
-            Percentual = 1
+            Percentual = 1,
+            [DefaultValue("M")]
+            Monetario = 2
         }
 
         /// <summary>
