@@ -1,0 +1,36 @@
+-- Tables and procedures of the stand-ins in stubs/ (the maker's libraries share this database):
+-- the transaction audit entry (TELVOVIO.BPOAcesso.BLL.BoExtratoTransacao) and the financial
+-- history lookup (TELVOVIO.BPOBack.BLL.BoHistoricoFinanceiro).
+
+CREATE TABLE EXTRATO_TRANSACAO (
+    ETCODEXT     INT AUTO_INCREMENT PRIMARY KEY,
+    ETTPPROD     INT NOT NULL,
+    ETROTINA     INT NOT NULL,
+    ETIP         VARCHAR(60),
+    ETCODUSU     INT NOT NULL,
+    ETDATA       DATETIME NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE HISTORICO_FINANCEIRO (
+    HFCODHIST    INT PRIMARY KEY,
+    HFDESCRICAO  VARCHAR(200) NOT NULL,
+    HFTPHISTLIB  VARCHAR(10) NOT NULL
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+DELIMITER //
+
+CREATE PROCEDURE JD_SP_EXTRATO_TRANSACAO_INCLUIR(
+    IN p_tipoproduto INT, IN p_rotina INT, IN p_ip VARCHAR(60), IN p_codusu INT,
+    IN p_data DATETIME, OUT p_codextrato INT)
+BEGIN
+    INSERT INTO EXTRATO_TRANSACAO (ETTPPROD, ETROTINA, ETIP, ETCODUSU, ETDATA)
+    VALUES (p_tipoproduto, p_rotina, p_ip, p_codusu, p_data);
+    SET p_codextrato = LAST_INSERT_ID();
+END //
+
+CREATE PROCEDURE JD_SP_HISTORICOFINANCEIRO_CONSULTAR(IN p_codhist INT)
+BEGIN
+    SELECT HFCODHIST, HFDESCRICAO, HFTPHISTLIB FROM HISTORICO_FINANCEIRO WHERE HFCODHIST = p_codhist;
+END //
+
+DELIMITER ;

@@ -1,0 +1,30 @@
+using TELVOVIO.BPOCartao.DML;
+using Xunit;
+
+namespace TELVOVIO.BPOCartao.Tests
+{
+    /// <summary>
+    /// The DML job: stored codes converted to and from the enums through TiposCartao.
+    /// </summary>
+    public class TiposCartaoTests
+    {
+        [Fact]
+        public void CodigoGravadoViraMembroEVolta()
+        {
+            Assert.Equal(TiposCartao.TipoSituacaoProposta.Pendente, TiposCartao.ConverterTipoSituacaoProposta("PEN"));
+            Assert.Equal("APR", TiposCartao.ConverterTipoSituacaoProposta(TiposCartao.TipoSituacaoProposta.Aprovado));
+            Assert.Equal(TiposCartao.TipoSituacao.Inativo, TiposCartao.ConverterTipoSituacao(TiposCartao.ConverterTipoSituacao(TiposCartao.TipoSituacao.Inativo)));
+            Assert.Equal("Pendentes", TiposCartao.ConverterDescricaoTipoSituacaoProposta(TiposCartao.TipoSituacaoProposta.Pendente));
+            Assert.Equal("Saque Refin", TiposCartao.ConverterDescricaoTipoProposta(TiposCartao.TipoProposta.CartaoSaqueRefin));
+        }
+
+        [Fact]
+        public void CodigoDesconhecidoUsaOPadraoDocumentado()
+        {
+            Assert.Equal(TiposCartao.TipoSituacaoProposta.Cadastro, TiposCartao.ConverterTipoSituacaoProposta("XYZ"));
+            Assert.Equal(TiposCartao.TipoSituacaoProposta.Cadastro, TiposCartao.ConverterTipoSituacaoProposta(null));
+            Assert.Equal(TiposCartao.LayoutConsignacao.Padrao, TiposCartao.ConverterLayoutConsignacao("NAOEXISTE"));
+            Assert.Equal(TiposCartao.ProcessoEsteira.NaoDefinido, TiposCartao.ConverterProcessoEsteira("NAOEXISTE"));
+        }
+    }
+}
