@@ -371,6 +371,8 @@ CREATE TABLE ESTEIRA (
     EMCODEST        INT NOT NULL AUTO_INCREMENT,
     EMNOMEEST       VARCHAR(200) NOT NULL,
     UML_ESTEIRA     TEXT         NULL,
+    EMUSUALTATIV    VARCHAR(50)  NULL,                   -- login of the last activity replace (ESTEIRA_EXCLUIR_V4, workflows area)
+    EMDTALTATIV     DATETIME     NULL,                   -- its date
     PRIMARY KEY (EMCODEST)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -382,7 +384,7 @@ CREATE TABLE ESTEIRA_ATIVIDADE (
     ETNRATIV        INT          NOT NULL,
     ETDESCRICAO     VARCHAR(200) NOT NULL DEFAULT '',
     ETFASE          INT          NOT NULL DEFAULT 0,
-    ETPROCESSO      VARCHAR(10)  NOT NULL DEFAULT '',    -- ConverterProcessoEsteira code
+    ETPROCESSO      VARCHAR(30)  NOT NULL DEFAULT '',    -- ConverterProcessoEsteira code (up to 20 chars)
     ETTPACAO        VARCHAR(10)  NOT NULL DEFAULT '',    -- ConverterTipoAcaoProcessoEsteira code
     ETNRAPR         INT          NOT NULL DEFAULT 0,
     ETNRAPRF        INT          NOT NULL DEFAULT 0,
@@ -639,6 +641,7 @@ CREATE TABLE PROPOSTA (
     PRCADBANCO      CHAR(1)      NOT NULL DEFAULT 'N',
     PRTIPOCALCULOCONVENIO INT    NULL,
     PRIDCCB         VARCHAR(100) NULL,
+    PRCODCONVEMPR   VARCHAR(50)  NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_CODCONVEMPR (proposals part 1)
     PRDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
     PRUSUCAD        INT          NOT NULL DEFAULT 0,     -- USUARIO.USCODUSU
     PRDTALT         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,  -- PreencherDataSetPropostaEsteiraCartao
@@ -692,8 +695,115 @@ CREATE TABLE PROPOSTA_ESTEIRA (
     PENRATIV        INT          NOT NULL DEFAULT 0,
     PEFASE          INT          NOT NULL DEFAULT 0,
     PEACAO          VARCHAR(10)  NOT NULL DEFAULT '',    -- ConverterTipoAcaoEsteira code
-    PEPROCESSO      VARCHAR(10)  NOT NULL DEFAULT '',    -- ConverterProcessoEsteira code
+    PEPROCESSO      VARCHAR(30)  NOT NULL DEFAULT '',    -- ConverterProcessoEsteira code (up to 20 chars, e.g. ENVIACNABSTD: CNAB remittance, 90_diversos)
     PEDTSIT         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
     PRIMARY KEY (PENRSEQ),
     KEY IX_PROPEST_PROP (PENRPROP, PENRSEQ)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- ---- Added by the proposals part 1 area (issue 9); shared with proposals part 2 (issue 10),
+-- whose procedures write these tables (TRANSFER_INCLUIR_V3/ALTERAR_V1/EXCLUIR_V3,
+-- REFIN_INCLUIR, REFIN_PARCELAS_INCLUIR); part 1 reads them (TRANSFER_CONSULTAR_V4,
+-- REFIN_CONSULTAR, REFIN_PARCELAS_CONSULTAR in db/60_proposta.sql). Column names are the
+-- ones the inline readers of DispatcherProposta read.
+
+-- Debt-purchase transfer (boleto/TED) rows of a proposal. PTNRLIB is the release number, per
+-- proposal: the insert assigns it (MAX(PTNRLIB)+1 of the proposal). The insert's
+-- pCodigoHistoricoLiberacao goes into PTCODLIB; the read returns it also as PTCODHISTLIB
+-- (NULL when 0, i.e. no history lookup).
+CREATE TABLE PROPOSTA_TRANSFER (
+    PTNRPROP        INT          NOT NULL,
+    PTNRLIB         INT          NOT NULL,
+    PTNRBCO         VARCHAR(10)  NULL,
+    PTNRCONTR       VARCHAR(50)  NULL,
+    PTVLRPMT        DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PTLNHDIG        VARCHAR(100) NULL,
+    PTDTVCTOBOL     DATETIME     NOT NULL DEFAULT '1900-01-01 00:00:00',
+    PTVLRBOL        DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PTCODDESC       VARCHAR(20)  NULL,
+    PTPRAZO         INT          NOT NULL DEFAULT 0,
+    PTCODLIB        INT          NOT NULL DEFAULT 0,     -- release history code (HISTORICO_FINANCEIRO.HFCODHIST)
+    PTCCBCO         VARCHAR(10)  NULL,
+    PTCCAGE         VARCHAR(10)  NULL,
+    PTCCNRCC        VARCHAR(20)  NULL,
+    PTCCDVCC        VARCHAR(5)   NULL,
+    PTDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (PTNRPROP, PTNRLIB)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Refinanced contracts of a proposal (JD_SP_PROPOSTA_REFIN_INCLUIR: proposta, codcli, cpf,
+-- matricula, nroper, saldo, vlrparc, prazo, qtd abertas, qtd vencidas, qtd a vencer).
+-- Same PR* names as PROPOSTA's where they meet (PRCODCLI, PRNROPER, ...): alias in joins.
+CREATE TABLE PROPOSTA_REFIN (
+    PRNRPROP        INT          NOT NULL,
+    PRNROPER        VARCHAR(50)  NOT NULL,               -- refinanced contract number
+    PRCODCLI        VARCHAR(50)  NULL,
+    PRCPF           VARCHAR(14)  NULL,
+    PRMATRICULA     VARCHAR(30)  NULL,
+    PRSALDO         DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PRVLRPARC       DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PRQTDPARC       INT          NOT NULL DEFAULT 0,
+    PRQTDPARCAB     INT          NOT NULL DEFAULT 0,
+    PRQTDPARCVCD    INT          NOT NULL DEFAULT 0,
+    PRQTDPARCAVN    INT          NOT NULL DEFAULT 0,
+    PRIMARY KEY (PRNRPROP, PRNROPER)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Instalments of a refinanced contract (JD_SP_PROPOSTA_REFIN_PARCELAS_INCLUIR: proposta,
+-- nroper, nrparc, vlrparc, saldo, vencimento, vlr confirmado).
+CREATE TABLE PROPOSTA_REFIN_PARCELAS (
+    PPNRPROP        INT          NOT NULL,
+    PPNROPER        VARCHAR(50)  NOT NULL,
+    PPNRPARC        INT          NOT NULL,
+    PPVLRPARC       DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PPSLDPARC       DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PPDTVCTO        DATETIME     NOT NULL DEFAULT '1900-01-01 00:00:00',
+    PPVLRCONF       DECIMAL(18,4) NOT NULL DEFAULT 0,
+    PRIMARY KEY (PPNRPROP, PPNROPER, PPNRPARC)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- ---- Added by the proposals part 1 area (issue 9): lookup tables whose names the proposal
+-- mappers read through joins (PreencherDataSetProposta: BCNOMEBANCO, ORNOMEORG;
+-- PreencherDataSetPropostaSituacao: MRDESCRICAO). Owners (banks, employers' órgãos) may add
+-- columns here.
+
+-- Bank (PROPOSTA.PRCODBANCO).
+CREATE TABLE BANCO (
+    BCCODBANCO      INT          NOT NULL,
+    BCNOMEBANCO     VARCHAR(200) NOT NULL DEFAULT '',
+    PRIMARY KEY (BCCODBANCO)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Órgão of an employer (PROPOSTA.PRCODORGAO). Columns as DispatcherOrgao.PreencherDataSetOrgao
+-- reads them.
+CREATE TABLE ORGAO (
+    ORCODORG        INT NOT NULL AUTO_INCREMENT,
+    ORCODEMPR       INT          NOT NULL DEFAULT 0,
+    ORNOMEORG       VARCHAR(200) NOT NULL DEFAULT '',
+    ORATIVO         CHAR(1)      NOT NULL DEFAULT 'S',
+    ORCODEXT        VARCHAR(50)  NULL,
+    ORCODAVERB      VARCHAR(50)  NULL,
+    ORDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (ORCODORG),
+    KEY IX_ORGAO_EMPR (ORCODEMPR)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Refusal / pending reason (PROPOSTA_ESTEIRA.PECODMOTI).
+CREATE TABLE MOTIVO_RECUSA (
+    MRCODMOTI       INT          NOT NULL,
+    MRDESCRICAO     VARCHAR(200) NOT NULL DEFAULT '',
+    PRIMARY KEY (MRCODMOTI)
+) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+
+-- Operation (contract) of a proposal once handed to the back office; OPDTLIQ is its
+-- liquidation date, '1900-01-01' (Constantes.DataIndeterminada) while open. Read as OPDTLIQ
+-- by JD_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V10 (db/60_proposta.sql; a proposal without a
+-- row here counts as not liquidated). Added by proposals part 1 (issue 9); the back-office
+-- integration may write it.
+CREATE TABLE OPERACAO (
+    OPNRPROP        INT          NOT NULL,
+    OPNROPER        VARCHAR(30)  NULL,
+    OPDTLIQ         DATETIME     NOT NULL DEFAULT '1900-01-01 00:00:00',
+    OPDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    PRIMARY KEY (OPNRPROP)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
