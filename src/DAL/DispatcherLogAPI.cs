@@ -190,6 +190,7 @@ namespace TELVOVIO.BPOCartao.DAL
         {
             return new DatabaseTarget(pNomeTarget)
             {
+                DBProvider = "MySqlConnector.MySqlConnection, MySqlConnector",
                 ConnectionString = ((TELVOVIO.Dados.IDadosParaLogin)AcessoTabelasJD.dados).StringConexao(),
                 CommandType = System.Data.CommandType.StoredProcedure,
                 CommandText = PROC_LOGAPIEXT_REQUEST_ATUALIZAR,
