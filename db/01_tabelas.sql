@@ -642,6 +642,8 @@ CREATE TABLE PROPOSTA (
     PRTIPOCALCULOCONVENIO INT    NULL,
     PRIDCCB         VARCHAR(100) NULL,
     PRCODCONVEMPR   VARCHAR(50)  NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_CODCONVEMPR (proposals part 1)
+    PRTPFORMALIZ    CHAR(1)      NULL,                   -- TipoFormalizacao code F/D (JD_SP_PROPOSTA_ATUALIZAR_FORMALIZACAO, proposals part 2)
+    PRIDCERQ        BIGINT       NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_IDCERQ (proposals part 2)
     PRDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
     PRUSUCAD        INT          NOT NULL DEFAULT 0,     -- USUARIO.USCODUSU
     PRDTALT         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,  -- PreencherDataSetPropostaEsteiraCartao
