@@ -58,4 +58,14 @@ FLUSH PRIVILEGES;
 SQL
 fi
 
-dotnet test tests/TELVOVIO.BPOCartao.Tests.csproj "$@"
+# The runner's summary is repeated as a plain "N passed, N failed" closing line.
+SAIDA="${TMPDIR:-/tmp}/bpocartao-test.log"
+set +e
+dotnet test tests/TELVOVIO.BPOCartao.Tests.csproj "$@" 2>&1 | tee "$SAIDA"
+STATUS=${PIPESTATUS[0]}
+set -e
+RESUMO=$(grep -Eo 'Failed: +[0-9]+, Passed: +[0-9]+' "$SAIDA" | tail -n 1)
+if [ -n "$RESUMO" ]; then
+    echo "$(echo "$RESUMO" | grep -Eo 'Passed: +[0-9]+' | grep -Eo '[0-9]+') passed, $(echo "$RESUMO" | grep -Eo 'Failed: +[0-9]+' | grep -Eo '[0-9]+') failed"
+fi
+exit "$STATUS"
