@@ -53,7 +53,7 @@ namespace TELVOVIO.BPOCartao.DAL
                     DataBase = Convert.ToDateTime(ds.Tables[0].Rows[0]["FPDTBASE"]),
                     Fator = Convert.ToDouble(ds.Tables[0].Rows[0]["FPFATOR"]),
                     Prazo = Convert.ToInt32(ds.Tables[0].Rows[0]["FPPRAZO"]),
-                    Taxa = Convert.ToInt32(ds.Tables[0].Rows[0]["FPTAXA"])
+                    Taxa = Convert.ToDouble(ds.Tables[0].Rows[0]["FPTAXA"])
                 };
             }
 

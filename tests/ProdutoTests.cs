@@ -1,0 +1,441 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using TELVOVIO.BPOCartao.BLL;
+using TELVOVIO.BPOCartao.DML;
+using TELVOVIO.BPOCartao.Tests.Infra;
+using Xunit;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
+
+namespace TELVOVIO.BPOCartao.Tests
+{
+    /// <summary>
+    /// Produtos (BoProduto) e fator Price (BoFatorPrice) de ponta a ponta: procedimentos de
+    /// db/40_produto.sql no MariaDB. Cada teste grava os seus produtos (nomes únicos), esteiras,
+    /// promotoras, tabelas e propostas.
+    /// </summary>
+    [Collection(BancoFixture.COLECAO)]
+    public class ProdutoTests
+    {
+        private readonly BancoFixture fBanco;
+        private static int fContador;
+
+        public ProdutoTests(BancoFixture pBanco)
+        {
+            fBanco = pBanco;
+        }
+
+        #region => P1 consultas de produto
+
+        [Fact]
+        public void ObterListaEDescricao_TrazemCodigoENomeDosProdutos()
+        {
+            string lNome = "LISTA " + Unico();
+            int lA = IncluirProduto(lNome + " A");
+            int lB = IncluirProduto(lNome + " B");
+
+            Produtos lLista = new BoProduto().ObterListaProdutos();
+
+            Assert.Equal(new[] { lNome + " A", lNome + " B" },
+                lLista.Where(p => p.CodigoProduto == lA || p.CodigoProduto == lB).Select(p => p.NomeProduto).ToArray());
+            Assert.Equal(lNome + " B", new BoProduto().ConsultarDescricaoProduto(lB));
+        }
+
+        [Fact]
+        public void ConsultarProduto_TrazOProdutoComEsteiraCartaoEFaixasDeIdade()
+        {
+            int lEsteira = IncluirEsteira();
+            string lNome = "Cartao " + Unico();
+            int lCodigo = IncluirProduto(lNome, p => p.CodigoEsteira = lEsteira);
+
+            Produto lProduto = new BoProduto().ConsultarProduto(lCodigo);
+
+            Assert.Equal(lCodigo, lProduto.CodigoProduto);
+            Assert.Equal(lNome.ToUpperInvariant(), lProduto.NomeProduto);
+            Assert.Equal(TipoProduto.CartaoConsignado, lProduto.TipoProduto);
+            Assert.Equal("EXT1", lProduto.IDExterno);
+            Assert.Equal(21, lProduto.IdadeMinima);
+            Assert.Equal(80, lProduto.IdadeMaxima);
+            Assert.Equal(150.5, lProduto.ValorMinimoOperacao);
+            Assert.Equal(lEsteira, lProduto.CodigoEsteira);
+            Assert.Equal("ESTEIRA " + lEsteira, lProduto.NomeEsteira);
+            Assert.Equal(TipoQuantidadeDeOperacoes.CPF_Matricula, lProduto.TipoDeQuantidadeDeOperacoes);
+            Assert.Equal(3, lProduto.QuantidadeDeContratos);
+            Assert.Equal(TipoCalculoSimulacao.BPO, lProduto.TipoCalculoSimulacao);
+            Assert.Equal(TipoIOC.Decreto2219, lProduto.TipoIOC);
+            Assert.True(lProduto.FinanciaIOC);
+            Assert.Equal("CC", lProduto.PrefixoOperacao);
+            Assert.True(lProduto.CalcularDVOperacao);
+            Assert.Equal(TipoCalculoSaque.ValorRMC, lProduto.TipoCalculoSaque);
+            Assert.Equal(TipoValidacaoIdade.DataVencimento, lProduto.TipoValidacaoIdade);
+            Assert.Equal("18:30", lProduto.HorarioCorte);
+            Assert.Equal(TipoValor.Percentual, lProduto.TipoValorTC);
+            Assert.Equal(2.5, lProduto.ValorTC);
+            Assert.Equal(TipoValor.Fixo, lProduto.TipoValorSeguro);
+            Assert.Equal(12, lProduto.QuantidadeParcelasSeguro);
+            Assert.Equal(15.0, lProduto.ProdutoSeguro.ValorSeguro);
+            Assert.Equal("C", lProduto.ProdutoSeguro.Abatimento);
+            Assert.Equal("A", lProduto.ProdutoSeguro.Recorrencia);
+            Assert.True(lProduto.ProdutoSeguro.PermiteIsentarSeguro);
+            Assert.Equal(TipoCalculoConvenio.Split, lProduto.TipoCalculoConvenio);
+            Assert.Equal("CONV9", lProduto.CodigoConvenio);
+            Assert.Equal(7, lProduto.CodigoModalidadeSeguro);
+            Assert.Equal(8, lProduto.CodigoModalidadeSegPrestamista);
+
+            Assert.Equal(lCodigo, lProduto.CartaoConsignado.CodigoProduto);
+            Assert.Equal(30.0, lProduto.CartaoConsignado.PorcentagemCompras);
+            Assert.Equal(70.0, lProduto.CartaoConsignado.PorcentagemSaqueComplementar);
+            Assert.Equal(50.0, lProduto.CartaoConsignado.PorcentagemSaqueRotativo);
+            Assert.Equal(100.0, lProduto.CartaoConsignado.ValorMinimoSaqueComplementar);
+            Assert.Equal(9000.0, lProduto.CartaoConsignado.ValorMaximoSaqueComplementar);
+            Assert.Equal(10.0, lProduto.CartaoConsignado.ValorMinimoSaqueRotativo);
+            Assert.Equal(900.0, lProduto.CartaoConsignado.ValorMaximoSaqueRotativo);
+
+            Assert.Equal(new[] { 60, 81 }, lProduto.LimitesIdadeCartao.Select(f => f.IdadeMaxima).ToArray());
+            Assert.Equal(new[] { 20.0, 10.0 }, lProduto.LimitesIdadeCartao.Select(f => f.FatorRMC).ToArray());
+            Assert.Equal(2000.0, lProduto.LimitesIdadeCartao[1].ValorMaximoOperacao);
+            Assert.Equal(new[] { 50, 70 }, lProduto.LimitesIdadeSaque.Select(f => f.IdadeMaxima).ToArray());
+            Assert.Equal(8000.0, lProduto.LimitesIdadeSaque[1].ValorMaximoOperacao);
+            Assert.Equal(lCodigo, lProduto.LimitesIdadeSaque[0].CodigoProduto);
+        }
+
+        [Fact]
+        public void ConsultarProdutoProposta_TrazOProdutoDaPropostaSemCartao()
+        {
+            string lNome = "PROPOSTA " + Unico();
+            int lCodigo = IncluirProduto(lNome);
+            int lProposta = Inserir("INSERT INTO PROPOSTA (PRCODPRD, PRTPPROD, PRCODEST) VALUES (@p, 6, 0)", "@p", lCodigo);
+
+            Produto lProduto = new BoProduto().ConsultarProdutoProposta(lProposta);
+
+            Assert.Equal(lCodigo, lProduto.CodigoProduto);
+            Assert.Equal(lNome, lProduto.NomeProduto);
+            Assert.Equal(TipoProduto.CartaoConsignado, lProduto.TipoProduto);
+            Assert.Equal(21, lProduto.IdadeMinima);
+            Assert.Null(lProduto.CartaoConsignado);
+            Assert.Null(lProduto.LimitesIdadeCartao);
+        }
+
+        #endregion
+
+        #region => P2 tipos de produto da promotora
+
+        [Fact]
+        public void ConsultarTipoProdutoPromotora_TrazOsTiposDasTabelasVigentesDaPromotora()
+        {
+            int lPromotora = IncluirPromotora();
+            int lCartao = IncluirProduto("TIPO C " + Unico());
+            int lEmprestimo = IncluirProduto("TIPO E " + Unico(), p => p.TipoProduto = TipoProduto.EmprestimoConsignado);
+            int lBeneficio = IncluirProduto("TIPO B " + Unico(), p => p.TipoProduto = TipoProduto.CartaoBeneficio);
+            int lMeltatec = IncluirProduto("TIPO M " + Unico(), p => p.TipoProduto = TipoProduto.Meltatec);
+            VincularTabela(lPromotora, "S", DateTime.Today.AddDays(-5), DateTime.Today.AddDays(5), lCartao, lEmprestimo);
+            VincularTabela(lPromotora, "N", DateTime.Today.AddDays(-5), DateTime.Today.AddDays(5), lBeneficio);
+            VincularTabela(lPromotora, "S", DateTime.Today.AddDays(-30), DateTime.Today.AddDays(-1), lMeltatec);
+
+            List<int> lTipos = new BoProduto().ConsultarTipoProdutoPromotora(lPromotora);
+
+            Assert.Equal(new[] { (int)TipoProduto.CartaoConsignado, (int)TipoProduto.EmprestimoConsignado }, lTipos.ToArray());
+        }
+
+        #endregion
+
+        #region => P3 inclusão e alteração
+
+        [Fact]
+        public void AlterarProduto_GravaOsNovosDadosOCartaoEAsNovasFaixas()
+        {
+            int lCodigo = IncluirProduto("ANTIGO " + Unico());
+            Produto lProduto = new BoProduto().ConsultarProduto(lCodigo);
+            string lNome = "Novo " + Unico();
+            lProduto.NomeProduto = lNome;
+            lProduto.TipoProduto = TipoProduto.CartaoBeneficio;
+            lProduto.IdadeMaxima = 75;
+            lProduto.HorarioCorte = "16:00";
+            lProduto.FinanciaIOC = false;
+            lProduto.TipoValidacaoIdade = TipoValidacaoIdade.DataSolicitacao;
+            lProduto.ProdutoSeguro.Abatimento = "S";
+            lProduto.ProdutoSeguro.PermiteIsentarSeguro = false;
+            lProduto.CodigoModalidadeSeguro = 70;
+            lProduto.CodigoModalidadeSegPrestamista = 80;
+            lProduto.TipoCalculoConvenio = TipoCalculoConvenio.Agio;
+            lProduto.CartaoConsignado.PorcentagemCompras = 40;
+            lProduto.CartaoConsignado.ValorMaximoSaqueRotativo = 1200;
+            lProduto.LimitesIdadeCartao = new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 65, FatorRMC = 15, ValorMaximoOperacao = 3000 } };
+            lProduto.LimitesIdadeSaque = new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 55, ValorMaximoOperacao = 1000 } };
+
+            new BoProduto().AlterarProduto(lProduto, 42);
+
+            Produto lLido = new BoProduto().ConsultarProduto(lCodigo);
+            Assert.Equal(lNome.ToUpperInvariant(), lLido.NomeProduto);
+            Assert.Equal(TipoProduto.CartaoBeneficio, lLido.TipoProduto);
+            Assert.Equal(75, lLido.IdadeMaxima);
+            Assert.Equal("16:00", lLido.HorarioCorte);
+            Assert.False(lLido.FinanciaIOC);
+            Assert.Equal(TipoValidacaoIdade.DataSolicitacao, lLido.TipoValidacaoIdade);
+            Assert.Equal("S", lLido.ProdutoSeguro.Abatimento);
+            Assert.False(lLido.ProdutoSeguro.PermiteIsentarSeguro);
+            Assert.Equal(70, lLido.CodigoModalidadeSeguro);
+            Assert.Equal(80, lLido.CodigoModalidadeSegPrestamista);
+            Assert.Equal(TipoCalculoConvenio.Agio, lLido.TipoCalculoConvenio);
+            Assert.Equal(40.0, lLido.CartaoConsignado.PorcentagemCompras);
+            Assert.Equal(1200.0, lLido.CartaoConsignado.ValorMaximoSaqueRotativo);
+            Assert.Equal(70.0, lLido.CartaoConsignado.PorcentagemSaqueComplementar);
+            Assert.Equal(new[] { 65 }, lLido.LimitesIdadeCartao.Select(f => f.IdadeMaxima).ToArray());
+            Assert.Equal(15.0, lLido.LimitesIdadeCartao[0].FatorRMC);
+            Assert.Equal(new[] { 55 }, lLido.LimitesIdadeSaque.Select(f => f.IdadeMaxima).ToArray());
+            Assert.Equal(42, Convert.ToInt32(fBanco.ConsultarValor("SELECT PRCODUSERALT FROM PRODUTO WHERE PRCODPROD = @c", "@c", lCodigo)));
+        }
+
+        #endregion
+
+        #region => P4 lista paginada e P5 CSV
+
+        [Fact]
+        public void ListaPaginada_TrazAPaginaPedidaEAQuantidadeDoFiltro()
+        {
+            string lParte = "PAG" + Unico();
+            int lA = IncluirProduto("A " + lParte);
+            int lB = IncluirProduto("B " + lParte);
+            int lC = IncluirProduto("C " + lParte);
+
+            Produtos lPagina1 = new BoProduto().ConsultarProduto_ListaPaginada(0, lParte, 0, 0, 0, 2);
+            Produtos lPagina2 = new BoProduto().ConsultarProduto_ListaPaginada(0, lParte, 0, 0, 2, 2);
+
+            Assert.Equal(new[] { lA, lB }, lPagina1.Select(p => p.CodigoProduto).ToArray());
+            Assert.Equal(new[] { lC }, lPagina2.Select(p => p.CodigoProduto).ToArray());
+            Assert.Equal("C " + lParte, lPagina2[0].NomeProduto);
+            Assert.Equal(3, new BoProduto().ConsultarProduto_QtdListaPaginada(0, lParte, 0, 0));
+        }
+
+        [Fact]
+        public void GetDataSetToCSV_TrazOsProdutosParaUmLoginConhecido()
+        {
+            string lLogin = IncluirUsuario();
+            string lNome = "CSV " + Unico();
+            int lCodigo = IncluirProduto(lNome);
+
+            DataSet lDs = new BoProduto().GetDataSetToCSV(lLogin);
+
+            DataRow lLinha = lDs.Tables[0].Select("Codigo = " + lCodigo).Single();
+            Assert.Equal(lNome, Convert.ToString(lLinha["Nome"]));
+            Assert.Equal(21, Convert.ToInt32(lLinha["IdadeMinima"]));
+        }
+
+        #endregion
+
+        #region => F1 fator Price
+
+        [Fact]
+        public void FatorPrice_GuardaEConsultaOFatorDaTabelaDataPrazoETaxa()
+        {
+            int lTabela = 900000 + Interlocked.Increment(ref fContador);
+            DateTime lData = new DateTime(2024, 3, 15);
+
+            new BoFatorPrice().IncluirFatorPrice(lTabela, lData, 24, 1.85, 0.052178);
+            FatorPrice lFator = new BoFatorPrice().ConsultarFatorPrice(lTabela, lData.AddHours(10), 24, 1.85);
+
+            Assert.Equal(lTabela, lFator.IDTabela);
+            Assert.Equal(lData, lFator.DataBase);
+            Assert.Equal(24, lFator.Prazo);
+            Assert.Equal(1.85, lFator.Taxa);
+            Assert.Equal(0.052178, lFator.Fator);
+        }
+
+        #endregion
+
+        #region => Regras
+
+        [Fact]
+        public void Consultas_SemProdutoDevolvemNuloOuVazio()
+        {
+            int lSemTabela = IncluirPromotora();
+
+            Assert.Null(new BoProduto().ConsultarProduto(-1));
+            Assert.Null(new BoProduto().ConsultarProdutoProposta(-1));
+            Assert.Equal(String.Empty, new BoProduto().ConsultarDescricaoProduto(-1));
+            Assert.Null(new BoProduto().ConsultarTipoProdutoPromotora(lSemTabela));
+            Assert.Null(new BoProduto().ConsultarProduto_ListaPaginada(0, "NADA" + Unico(), 0, 0, 0, 10));
+            Assert.Null(new BoFatorPrice().ConsultarFatorPrice(-1, DateTime.Today, 12, 2.0));
+        }
+
+        [Fact]
+        public void ProdutoSemCartaoEFaixas_VoltaComListasVaziasEAlterarSemFaixasLimpaMasMantemOCartao()
+        {
+            int lSemCartao = IncluirProduto("SEM CARTAO " + Unico(), p =>
+            {
+                p.CartaoConsignado = null;
+                p.LimitesIdadeCartao = null;
+                p.LimitesIdadeSaque = null;
+                p.ProdutoSeguro.Abatimento = null;
+                p.ProdutoSeguro.Recorrencia = null;
+            });
+            Produto lSem = new BoProduto().ConsultarProduto(lSemCartao);
+            Assert.Null(lSem.CartaoConsignado);
+            Assert.Empty(lSem.LimitesIdadeCartao);
+            Assert.Empty(lSem.LimitesIdadeSaque);
+            Assert.Equal("S", lSem.ProdutoSeguro.Abatimento);
+            Assert.Equal("M", lSem.ProdutoSeguro.Recorrencia);
+
+            int lCodigo = IncluirProduto("FAIXAS " + Unico());
+            Produto lProduto = new BoProduto().ConsultarProduto(lCodigo);
+            lProduto.CartaoConsignado = null;
+            lProduto.LimitesIdadeCartao = null;
+            lProduto.LimitesIdadeSaque = new List<ProdutoIdade>();
+            new BoProduto().AlterarProduto(lProduto, 1);
+
+            Produto lLido = new BoProduto().ConsultarProduto(lCodigo);
+            Assert.Empty(lLido.LimitesIdadeCartao);
+            Assert.Empty(lLido.LimitesIdadeSaque);
+            Assert.Equal(30.0, lLido.CartaoConsignado.PorcentagemCompras);
+        }
+
+        [Fact]
+        public void ListaPaginada_FiltraPorCodigoTipoEEsteira()
+        {
+            string lParte = "FILTRO" + Unico();
+            int lEsteira = IncluirEsteira();
+            int lCartao = IncluirProduto("A " + lParte, p => p.CodigoEsteira = lEsteira);
+            int lEmprestimo = IncluirProduto("B " + lParte, p => p.TipoProduto = TipoProduto.EmprestimoConsignado);
+
+            Assert.Equal(new[] { lEmprestimo }, new BoProduto().ConsultarProduto_ListaPaginada(0, lParte, (int)TipoProduto.EmprestimoConsignado, 0, 0, 10)
+                .Select(p => p.CodigoProduto).ToArray());
+            Assert.Equal(new[] { lCartao }, new BoProduto().ConsultarProduto_ListaPaginada(0, lParte, 0, lEsteira, 0, 10)
+                .Select(p => p.CodigoProduto).ToArray());
+            Assert.Equal(1, new BoProduto().ConsultarProduto_QtdListaPaginada(lCartao, String.Empty, 0, 0));
+        }
+
+        [Fact]
+        public void FatorPrice_OutroPrazoNaoAchaEIncluirDeNovoTrocaOFator()
+        {
+            int lTabela = 900000 + Interlocked.Increment(ref fContador);
+            DateTime lData = new DateTime(2024, 5, 2);
+            new BoFatorPrice().IncluirFatorPrice(lTabela, lData, 12, 2.0, 0.094560);
+
+            new BoFatorPrice().IncluirFatorPrice(lTabela, lData, 12, 2.0, 0.094559);
+
+            Assert.Equal(0.094559, new BoFatorPrice().ConsultarFatorPrice(lTabela, lData, 12, 2.0).Fator);
+            Assert.Null(new BoFatorPrice().ConsultarFatorPrice(lTabela, lData, 18, 2.0));
+            Assert.Null(new BoFatorPrice().ConsultarFatorPrice(lTabela, lData.AddDays(1), 12, 2.0));
+        }
+
+        #endregion
+
+        #region => Apoio
+
+        private static string Unico()
+        {
+            return Interlocked.Increment(ref fContador) + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+        }
+
+        private int Inserir(string pSql, params object[] pNomesValores)
+        {
+            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
+        }
+
+        private int IncluirEsteira()
+        {
+            int lCodigo = Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES ('X')");
+            fBanco.Executar("UPDATE ESTEIRA SET EMNOMEEST = @n WHERE EMCODEST = @c", "@n", "ESTEIRA " + lCodigo, "@c", lCodigo);
+            return lCodigo;
+        }
+
+        private int IncluirPromotora()
+        {
+            return Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "PROMOTORA " + Unico());
+        }
+
+        private string IncluirUsuario()
+        {
+            string lLogin = "prod" + Unico();
+            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USNOMEUSU) VALUES (@l, @l)", "@l", lLogin);
+            return lLogin;
+        }
+
+        /// <summary>
+        /// Tabela ligada à promotora, na situação e vigência dadas, com os produtos dados.
+        /// </summary>
+        private void VincularTabela(int pPromotora, string pSituacao, DateTime pInicio, DateTime pFim, params int[] pProdutos)
+        {
+            int lTabela = Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB, TFATIVO, TFDTVIGINI, TFDTVIGFIM) VALUES (@c, @c, @s, @i, @f)",
+                "@c", "TP" + Unico(), "@s", pSituacao, "@i", pInicio, "@f", pFim);
+            fBanco.Executar("INSERT INTO TABFIN_PROMOTORA (TPRIDTAB, TPRCODPROM) VALUES (@t, @p)", "@t", lTabela, "@p", pPromotora);
+            foreach (int lProduto in pProdutos)
+                fBanco.Executar("INSERT INTO TABFIN_PRODUTO (TPIDTAB, TPTPPROP, TPCODPROD) VALUES (@t, 6, @p)", "@t", lTabela, "@p", lProduto);
+        }
+
+        /// <summary>
+        /// Inclui pelo BoProduto um cartão consignado completo (cartão e duas faixas de cada
+        /// idade), ajustado por pAjuste, e devolve o código gravado.
+        /// </summary>
+        private int IncluirProduto(string pNome, Action<Produto> pAjuste = null)
+        {
+            Produto lProduto = new Produto
+            {
+                NomeProduto = pNome,
+                IDExterno = "EXT1",
+                TipoProduto = TipoProduto.CartaoConsignado,
+                IdadeMinima = 21,
+                IdadeMaxima = 80,
+                ValorMinimoOperacao = 150.5,
+                TipoDeQuantidadeDeOperacoes = TipoQuantidadeDeOperacoes.CPF_Matricula,
+                QuantidadeDeContratos = 3,
+                TipoCalculoSimulacao = TipoCalculoSimulacao.BPO,
+                TipoIOC = TipoIOC.Decreto2219,
+                FinanciaIOC = true,
+                PrefixoOperacao = "CC",
+                MascaraOperacao = "###-##",
+                CalcularDVOperacao = true,
+                CodigoModalidade = 5,
+                TipoCalculoSaque = TipoCalculoSaque.ValorRMC,
+                TipoValidacaoIdade = TipoValidacaoIdade.DataVencimento,
+                HorarioCorte = "18:30",
+                ValidaBancoDigital = true,
+                TipoValorTC = TipoValor.Percentual,
+                ValorTC = 2.5,
+                TipoValorSeguro = TipoValor.Fixo,
+                ValorRegraSeguro = 9.9,
+                ValorMaximoSegurado = 50000,
+                PermiteIsentarSeguro = true,
+                ValorPremio = 3.5,
+                QuantidadeParcelasSeguro = 12,
+                TipoCalculoConvenio = TipoCalculoConvenio.Split,
+                CodigoConvenio = "CONV9",
+                CodigoModalidadeSeguro = 7,
+                CodigoModalidadeSegPrestamista = 8,
+                CartaoConsignado = new ProdutoCartao
+                {
+                    PorcentagemCompras = 30,
+                    PorcentagemSaqueComplementar = 70,
+                    PorcentagemSaqueRotativo = 50,
+                    ValorMinimoSaqueComplementar = 100,
+                    ValorMaximoSaqueComplementar = 9000,
+                    ValorMinimoSaqueRotativo = 10,
+                    ValorMaximoSaqueRotativo = 900
+                },
+                LimitesIdadeCartao = new List<ProdutoIdade>
+                {
+                    new ProdutoIdade { IdadeMaxima = 81, FatorRMC = 10, ValorMaximoOperacao = 2000 },
+                    new ProdutoIdade { IdadeMaxima = 60, FatorRMC = 20, ValorMaximoOperacao = 5000 }
+                },
+                LimitesIdadeSaque = new List<ProdutoIdade>
+                {
+                    new ProdutoIdade { IdadeMaxima = 50, ValorMaximoOperacao = 2000 },
+                    new ProdutoIdade { IdadeMaxima = 70, ValorMaximoOperacao = 8000 }
+                }
+            };
+            lProduto.ProdutoSeguro.ValorSeguro = 15;
+            lProduto.ProdutoSeguro.Abatimento = "C";
+            lProduto.ProdutoSeguro.Recorrencia = "A";
+            lProduto.ProdutoSeguro.PermiteIsentarSeguro = true;
+            if (pAjuste != null)
+                pAjuste(lProduto);
+
+            new BoProduto().IncluirProduto(lProduto, 1);
+            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", pNome));
+        }
+
+        #endregion
+    }
+}
