@@ -1542,7 +1542,7 @@ namespace TELVOVIO.BPOCartao.DAL
                 ValorRMC = Convert.ToDouble(dr["PCVLRRMC"]),
                 ValorLigalvaTiatal = Convert.ToDouble(dr["PCVLRLIMTOT"]),
                 ValorLimiteSaque = Convert.ToDouble(dr["PCVLRLIMSAQUE"]),
-                ValorLimiteCompra = Convert.ToInt32(dr["PCVLRLIMCOMPRA"]),
+                ValorLimiteCompra = Convert.ToDouble(dr["PCVLRLIMCOMPRA"]),
                 CodigoEmpregador = Convert.ToInt32(dr["PCCODEMPR"]),
                 NomeEmpregador = Convert.ToString(dr["EMNOMEEMP"]),
                 CodigoOrgao = Convert.ToInt32(dr["PCCODORGAO"]),
