@@ -220,14 +220,9 @@ namespace TELVOVIO.BPOCartao.Tests
             return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
-        }
-
         private int CriarPromotora()
         {
-            return Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "Promotora " + Unico());
+            return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "Promotora " + Unico());
         }
 
         /// <summary>

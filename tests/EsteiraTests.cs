@@ -128,8 +128,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             BoEsteira lBo = new BoEsteira();
             int lEsteira = CriarEsteira(Atividade(1, "Cadastro", 2), Atividade(2, "Análise", 3), Atividade(3, "Fim", 0));
-            int lPromotora = Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (0, @n)", "@n", "Prom " + Unico());
-            int lEmpregador = Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empr " + Unico());
+            int lPromotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (0, @n)", "@n", "Prom " + Unico());
+            int lEmpregador = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empr " + Unico());
             int lProposta = CriarProposta(lEsteira, 2, 0, lPromotora, lEmpregador);
 
             Assert.Equal(3, lBo.ConsultarAtividadesEsteira(lEsteira).Count);
@@ -386,11 +386,6 @@ namespace TELVOVIO.BPOCartao.Tests
             return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
-        }
-
         /// <summary>
         /// Atividade que segue a esteira para pAprovacao, com todas as ações definidas e sem
         /// limite de horário.
@@ -443,7 +438,7 @@ namespace TELVOVIO.BPOCartao.Tests
         /// </summary>
         private int CriarProposta(int pEsteira, int pAtividade, int pUsuario, int pPromotora = 0, int pEmpregador = 0)
         {
-            int lProposta = Inserir("INSERT INTO PROPOSTA (PRCODEST, PRCODPROM, PRCODEMPR) VALUES (@e, @p, @m)",
+            int lProposta = fBanco.Inserir("INSERT INTO PROPOSTA (PRCODEST, PRCODPROM, PRCODEMPR) VALUES (@e, @p, @m)",
                 "@e", pEsteira, "@p", pPromotora, "@m", pEmpregador);
             if (pAtividade > 0)
                 fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PEUSUCAD, PENRATIV, PEACAO) VALUES (@p, 'AND', @u, @a, 'APR')",

@@ -267,14 +267,9 @@ namespace TELVOVIO.BPOCartao.Tests
             return pCodigo.ToString("000000");
         }
 
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
-        }
-
         private int CriarOperador(int pGerente, string pNome)
         {
-            return Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, @n)", "@g", pGerente, "@n", pNome + " " + Unico());
+            return fBanco.Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, @n)", "@g", pGerente, "@n", pNome + " " + Unico());
         }
 
         /// <summary>
@@ -283,9 +278,9 @@ namespace TELVOVIO.BPOCartao.Tests
         private Hierarquia CriarHierarquia()
         {
             Hierarquia lHier = new Hierarquia();
-            lHier.Matriz = Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
-            lHier.Promotora = Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lHier.Matriz, "@n", "Promotora " + Unico());
-            lHier.Gerente = Inserir("INSERT INTO GERENTE (GECODPROM, GENOMEGER) VALUES (@p, @n)", "@p", lHier.Promotora, "@n", "Gerente " + Unico());
+            lHier.Matriz = fBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
+            lHier.Promotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lHier.Matriz, "@n", "Promotora " + Unico());
+            lHier.Gerente = fBanco.Inserir("INSERT INTO GERENTE (GECODPROM, GENOMEGER) VALUES (@p, @n)", "@p", lHier.Promotora, "@n", "Gerente " + Unico());
             lHier.Operador = CriarOperador(lHier.Gerente, "Operador");
             lHier.NomeOperador = Convert.ToString(fBanco.ConsultarValor("SELECT OPNOMEOPE FROM OPERADOR WHERE OPCODOPE = @o", "@o", lHier.Operador));
             return lHier;

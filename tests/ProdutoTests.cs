@@ -106,7 +106,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             string lNome = "PROPOSTA " + Unico();
             int lCodigo = IncluirProduto(lNome);
-            int lProposta = Inserir("INSERT INTO PROPOSTA (PRCODPRD, PRTPPROD, PRCODEST) VALUES (@p, 6, 0)", "@p", lCodigo);
+            int lProposta = fBanco.Inserir("INSERT INTO PROPOSTA (PRCODPRD, PRTPPROD, PRCODEST) VALUES (@p, 6, 0)", "@p", lCodigo);
 
             Produto lProduto = new BoProduto().ConsultarProdutoProposta(lProposta);
 
@@ -329,21 +329,16 @@ namespace TELVOVIO.BPOCartao.Tests
             return Interlocked.Increment(ref fContador) + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
         }
 
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
-        }
-
         private int IncluirEsteira()
         {
-            int lCodigo = Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES ('X')");
+            int lCodigo = fBanco.Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES ('X')");
             fBanco.Executar("UPDATE ESTEIRA SET EMNOMEEST = @n WHERE EMCODEST = @c", "@n", "ESTEIRA " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
 
         private int IncluirPromotora()
         {
-            return Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "PROMOTORA " + Unico());
+            return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "PROMOTORA " + Unico());
         }
 
         private string IncluirUsuario()
@@ -358,7 +353,7 @@ namespace TELVOVIO.BPOCartao.Tests
         /// </summary>
         private void VincularTabela(int pPromotora, string pSituacao, DateTime pInicio, DateTime pFim, params int[] pProdutos)
         {
-            int lTabela = Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB, TFATIVO, TFDTVIGINI, TFDTVIGFIM) VALUES (@c, @c, @s, @i, @f)",
+            int lTabela = fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB, TFATIVO, TFDTVIGINI, TFDTVIGFIM) VALUES (@c, @c, @s, @i, @f)",
                 "@c", "TP" + Unico(), "@s", pSituacao, "@i", pInicio, "@f", pFim);
             fBanco.Executar("INSERT INTO TABFIN_PROMOTORA (TPRIDTAB, TPRCODPROM) VALUES (@t, @p)", "@t", lTabela, "@p", pPromotora);
             foreach (int lProduto in pProdutos)

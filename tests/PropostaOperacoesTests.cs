@@ -470,7 +470,7 @@ namespace TELVOVIO.BPOCartao.Tests
             {
                 lProp.Cpf = lUnico;
                 lProp.NomeCliente = "Cliente " + lUnico;
-                lCliente = InserirComId(pBanco,
+                lCliente = pBanco.Inserir(
                     "INSERT INTO CLIENTE (CLNOMECLI, CLCPF, CLDTNASC, CLNRBENEF, CLNOMECARTAO) VALUES (@n, @c, '1970-05-20', @m, @nc)",
                     "@n", lProp.NomeCliente, "@c", lProp.Cpf, "@m", "MAT" + lProp.Cpf, "@nc", "CARTAO " + lProp.Cpf);
             }
@@ -482,20 +482,15 @@ namespace TELVOVIO.BPOCartao.Tests
             }
 
             lProp.NomeEmpregador = "Empregador " + lUnico;
-            lProp.CodigoEmpregador = InserirComId(pBanco, "INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", lProp.NomeEmpregador);
+            lProp.CodigoEmpregador = pBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", lProp.NomeEmpregador);
             lProp.NomeOrgao = "Órgão " + lUnico;
-            lProp.CodigoOrgao = InserirComId(pBanco, "INSERT INTO ORGAO (ORCODEMPR, ORNOMEORG) VALUES (@e, @n)",
+            lProp.CodigoOrgao = pBanco.Inserir("INSERT INTO ORGAO (ORCODEMPR, ORNOMEORG) VALUES (@e, @n)",
                 "@e", lProp.CodigoEmpregador, "@n", lProp.NomeOrgao);
             lProp.NumeroContrato = "OP" + lUnico;
-            lProp.Numero = InserirComId(pBanco,
+            lProp.Numero = pBanco.Inserir(
                 "INSERT INTO PROPOSTA (PRTPPROP, PRCODCLI, PRCODEMPR, PRCODORGAO, PRNROPER) VALUES (@t, @c, @e, @o, @op)",
                 "@t", (int)pTipo, "@c", lCliente, "@e", lProp.CodigoEmpregador, "@o", lProp.CodigoOrgao, "@op", lProp.NumeroContrato);
             return lProp;
-        }
-
-        private static int InserirComId(BancoFixture pBanco, string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(pBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
         }
     }
 }

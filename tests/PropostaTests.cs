@@ -382,7 +382,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         internal int Inserir(string pSql, params object[] pNomesValores)
         {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
+            return fBanco.Inserir(pSql, pNomesValores);
         }
 
         /// <summary>

@@ -115,6 +115,14 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
         }
 
         /// <summary>
+        /// Executa um INSERT no banco de teste e devolve o código gerado (LAST_INSERT_ID).
+        /// </summary>
+        public int Inserir(string pSql, params object[] pNomesValores)
+        {
+            return Convert.ToInt32(ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
+        }
+
+        /// <summary>
         /// Resultado de uma consulta no banco de teste.
         /// </summary>
         public DataTable Consultar(string pSql, params object[] pNomesValores)
