@@ -33,9 +33,9 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
-        public void SeguroMonetarioESemRegra()
+        public void SeguroFixoESemRegra()
         {
-            Produto produto = new Produto { ValorRegraSeguro = 50, ValorMaximoSegurado = 5000, TipoValorSeguro = TiposCartao.TipoValor.Monetario };
+            Produto produto = new Produto { ValorRegraSeguro = 50, ValorMaximoSegurado = 5000, TipoValorSeguro = TiposCartao.TipoValor.Fixo };
             PropostaSeguro seguro = BoCartaoConsignado.CalcularSeguroProposta(produto, 1000);
             Assert.Equal(1000, seguro.ValorSegurado);
             Assert.Equal(50, seguro.ValorSeguro);

@@ -238,6 +238,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             int lProduto = IncluirProduto();
             int lOutroProduto = IncluirProduto();
+            int lPeloValor = IncluirProduto(p => p.TipoCalculoSaque = TipoCalculoSaque.ValorSolicitado);
             int lEmpregador = IncluirEmpregador(true, null, 30, 50);
             List<ProdutoIdade> lFaixas = new List<ProdutoIdade> { new ProdutoIdade { IdadeMaxima = 50, FatorRMC = 20, ValorMaximoOperacao = 5000 } };
             int lEmpregadorFaixas = IncluirEmpregador(false, lFaixas, 30, 50);
@@ -255,7 +256,9 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Contains("menor que o mínimo permitido pelo Empregador", lErro(lEmpregador, 0, lProduto, 49.99, 3000.0, Nascimento(55)));
             // Saque acima do máximo do produto (9000,00).
             Assert.Contains("maior que o máximo permitido pelo Produto", lErro(lEmpregador, 0, lProduto, 100.0, 9000.01, Nascimento(55)));
-            // Cliente de 75 anos: as faixas de saque do produto vão até 70.
+            // Saque pelo valor solicitado: 3000,00 acima do limite de 105,00.
+            Assert.Equal("Valor Solicitado é maior do que o limite disponível!", lErro(lEmpregador, 0, lPeloValor, 100.0, 3000.0, Nascimento(55)));
+            // Cliente de 75 anos, idade na data base: as faixas de saque do produto vão até 70.
             Assert.Contains("fora das políticas do Produto", lErro(lEmpregador, 0, lProduto, 100.0, 3000.0, Nascimento(75)));
             // Cliente de 55 anos: dentro do produto, fora da faixa do empregador (até 50).
             Assert.Contains("fora das políticas do Empregador", lErro(lEmpregadorFaixas, 0, lProduto, 100.0, 3000.0, Nascimento(55)));
@@ -354,7 +357,7 @@ namespace TELVOVIO.BPOCartao.Tests
         /// Produto de cartão: idade 18 a 80, operação mínima 500,00; 30% compras e 70% saque
         /// complementar (saque de 100,00 a 9000,00); faixas do cartão até 60 (fator 20, máx.
         /// 5000,00) e até 81 (fator 10, máx. 2000,00); faixas do saque até 50 (máx. 2000,00) e até
-        /// 70 (máx. 8000,00); saque pelo RMC, idade na data da solicitação; seguro de 15,00 nas compras.
+        /// 70 (máx. 8000,00); saque pelo RMC, idade na data base (hoje); seguro de 15,00 nas compras.
         /// </summary>
         private int IncluirProduto(Action<Produto> pAjuste = null)
         {
@@ -370,7 +373,7 @@ namespace TELVOVIO.BPOCartao.Tests
                 QuantidadeDeContratos = 0,
                 TipoIOC = TiposCartao.TipoIOC.Isento,
                 TipoCalculoSaque = TipoCalculoSaque.ValorRMC,
-                TipoValidacaoIdade = TipoValidacaoIdade.DataSolicitacao,
+                TipoValidacaoIdade = TipoValidacaoIdade.DataBase,
                 HorarioCorte = "23:59",
                 TipoValorTC = TipoValor.Fixo,
                 TipoValorSeguro = TipoValor.Fixo,

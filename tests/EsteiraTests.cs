@@ -159,7 +159,7 @@ namespace TELVOVIO.BPOCartao.Tests
             l1.ProcessoEsteira = ProcessoEsteira.BankSoftPropostaCadastro;
             AtividadeEsteira l2 = Atividade(2, "Análise", 0, lEsteira);
             l2.AtividadeAPRF = 3;
-            l2.ProcessoEsteira = ProcessoEsteira.Outro;
+            l2.ProcessoEsteira = ProcessoEsteira.NaoDefinido;
             AtividadeEsteira l3 = Atividade(3, "Fim", 3, lEsteira);
             l3.ProcessoEsteira = ProcessoEsteira.BankSoftIntegracaoBackOffice;
             AtividadeEsteira lFora = Atividade(9, "Fora do caminho", 0, lEsteira);
@@ -363,7 +363,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Usuario lUsuario = new Usuario { CodigoUsuario = 700 };
 
             int lP1 = CriarProposta(lEsteira, 1, 400);
-            Assert.StartsWith("Essa atividade não permite",
+            Assert.Equal("Essa atividade não permite Aprovar",
                 Assert.Throws<MsgErroException>(() => lBo.CriticarAcionamentoProposta(lP1, TipoAcaoEsteira.Aprovar, lUsuario)).Message);
 
             int lP2 = CriarProposta(lEsteira, 2, 400);

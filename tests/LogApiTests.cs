@@ -37,7 +37,7 @@ namespace TELVOVIO.BPOCartao.Tests
         #region => BoLogAPI
 
         [Fact]
-        public void IncluirLogAPI_GravaAChamadaDaPropostaComOMetodoZero()
+        public void IncluirLogAPI_GravaAChamadaDaPropostaComOMetodo()
         {
             int lProposta = NovoNumero();
 
@@ -45,7 +45,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             DataTable lLinhas = fBanco.Consultar("SELECT LAMETODO, LAUSUCAD, LAXML FROM LOGAPI WHERE LANRPROP = @p", "@p", lProposta);
             Assert.Single(lLinhas.Rows);
-            Assert.Equal(0, Convert.ToInt32(lLinhas.Rows[0]["LAMETODO"]));
+            Assert.Equal((int)MetodosAPI.Post, Convert.ToInt32(lLinhas.Rows[0]["LAMETODO"]));
             Assert.Equal("login1", lLinhas.Rows[0]["LAUSUCAD"]);
             Assert.Equal("<xml>1</xml>", lLinhas.Rows[0]["LAXML"]);
         }
@@ -263,14 +263,21 @@ namespace TELVOVIO.BPOCartao.Tests
             BoListaRestritiva lBo = new BoListaRestritiva();
             string lCpf = NovoCpf();
             string lOutro = NovoCpf();
-            lBo.IncluirRestritiva(NovaRestritiva(lCpf, TipoSituacao.Ativo, "antes", TiposComando.Manual));
+            Restritiva lIncluida = NovaRestritiva(lCpf, TipoSituacao.Ativo, "antes", TiposComando.Manual);
+            lIncluida.DataCadastro = new DateTime(2024, 3, 5, 10, 20, 30);
+            lBo.IncluirRestritiva(lIncluida);
             lBo.IncluirRestritiva(NovaRestritiva(lOutro, TipoSituacao.Ativo, "outro", TiposComando.Manual));
 
-            Restritiva lAlterada = NovaRestritiva(lCpf, TipoSituacao.Pendente, "depois", TiposComando.Arquivo);
+            // Lida, editada e gravada: a data de cadastro lida volta ao banco como estava.
+            Restritiva lAlterada = lBo.ConsultarRestritiva(lCpf);
+            lAlterada.Status = TipoSituacao.Pendente;
+            lAlterada.Motivo = "depois";
+            lAlterada.TipoComando = TiposComando.Arquivo;
             lAlterada.UsuarioCadastro = "alteracao";
             lBo.AlterarRestritiva(lAlterada);
 
             Restritiva lLida = lBo.ConsultarRestritiva(lCpf);
+            Assert.Equal(lIncluida.DataCadastro, lLida.DataCadastro);
             Assert.Equal(TipoSituacao.Pendente, lLida.Status);
             Assert.Equal("depois", lLida.Motivo);
             Assert.Equal("alteracao", lLida.UsuarioCadastro);

@@ -154,7 +154,7 @@ namespace TELVOVIO.BPOCartao.Tests
             lProduto.IdadeMaxima = 75;
             lProduto.HorarioCorte = "16:00";
             lProduto.FinanciaIOC = false;
-            lProduto.TipoValidacaoIdade = TipoValidacaoIdade.DataSolicitacao;
+            lProduto.TipoValidacaoIdade = TipoValidacaoIdade.DataBase;
             lProduto.ProdutoSeguro.Abatimento = "S";
             lProduto.ProdutoSeguro.PermiteIsentarSeguro = false;
             lProduto.CodigoModalidadeSeguro = 70;
@@ -173,7 +173,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(75, lLido.IdadeMaxima);
             Assert.Equal("16:00", lLido.HorarioCorte);
             Assert.False(lLido.FinanciaIOC);
-            Assert.Equal(TipoValidacaoIdade.DataSolicitacao, lLido.TipoValidacaoIdade);
+            Assert.Equal(TipoValidacaoIdade.DataBase, lLido.TipoValidacaoIdade);
             Assert.Equal("S", lLido.ProdutoSeguro.Abatimento);
             Assert.False(lLido.ProdutoSeguro.PermiteIsentarSeguro);
             Assert.Equal(70, lLido.CodigoModalidadeSeguro);

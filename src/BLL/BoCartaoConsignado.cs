@@ -480,7 +480,7 @@ namespace TELVOVIO.BPOCartao.BLL
 			}
 			// pValorLimite is compared against the withdrawal amount or against the installment,
 			// depending on TipoCalculoSaque.
-			if (produto.TipoCalculoSaque == TiposCartao.TipoCalculoSaque.PercentualLimiteCartao && pValorSaque > pValorLimite)
+			if (produto.TipoCalculoSaque == TiposCartao.TipoCalculoSaque.ValorSolicitado && pValorSaque > pValorLimite)
 			{
 				throw new Exception("Valor Solicitado é maior do que o limite disponível!");
 			}
@@ -491,9 +491,8 @@ namespace TELVOVIO.BPOCartao.BLL
 			double num2 = 0.0;
 			ProdutoIdade produtoIdade = null;
 			ProdutoIdade produtoIdade2 = null;
-			// Age is measured either at today or at the last due date. Any other
-			// TipoValidacaoIdade leaves the age at 0.
-			if (produto.TipoValidacaoIdade == TiposCartao.TipoValidacaoIdade.DataSolicitacao)
+			// Age is measured at today for DataBase and at the last due date for DataVencimento.
+			if (produto.TipoValidacaoIdade == TiposCartao.TipoValidacaoIdade.DataBase)
 			{
 				num2 = CalcularIdadeCliente(pDataNascimento);
 			}
@@ -664,7 +663,7 @@ namespace TELVOVIO.BPOCartao.BLL
 			if (pProduto.ValorRegraSeguro > 0.0)
 			{
 				propostaSeguro.ValorSegurado = ((pValorFinanciado > pProduto.ValorMaximoSegurado) ? pProduto.ValorMaximoSegurado : pValorFinanciado);
-				propostaSeguro.ValorSeguro = ((pProduto.TipoValorSeguro == TiposCartao.TipoValor.Monetario) ? pProduto.ValorRegraSeguro : (Math.Round(propostaSeguro.ValorSegurado * pProduto.ValorRegraSeguro / 100.0, 2)));
+				propostaSeguro.ValorSeguro = ((pProduto.TipoValorSeguro == TiposCartao.TipoValor.Fixo) ? pProduto.ValorRegraSeguro : (Math.Round(propostaSeguro.ValorSegurado * pProduto.ValorRegraSeguro / 100.0, 2)));
 				// Example: a premium of 100.00 gives 100.00 × 0.38 / 100 = 0.38.
 				propostaSeguro.ValorIOFSeguro = Math.Round(propostaSeguro.ValorSeguro * 0.38 / 100.0, 2);
 			}

@@ -71,6 +71,7 @@ namespace TELVOVIO.BPOCartao.BLL
                 PossuiReservaMargem = pReservaMargem,
                 TamanhoMatricula = pTamanhoMatricula,
                 CodigoExterno = pCodigoBanco,
+                PossuiMargemExclusiva = pPossuiMargemExclusiva,
                 UtilizarPoliticaDeIdadeDoProduto = pUtilizarPoliticaIdadeDoProduto,
                 LimitesIdade = pPoliticaIdade,
                 CodigoConvenio = pCodigoConvenio,
@@ -183,7 +184,7 @@ namespace TELVOVIO.BPOCartao.BLL
                                       TipoCalculoConvenio tipoCalculoConvenio, List<DadosConsignacao> dadosConsignacao, Boolean pPossRemConsig, int pCodigoGerenteComercial)
         {
             // The shape matches the insert method, but here the record is picked out by the code
-            // passed as text. Unlike the insert, PossuiMargemExclusiva is carried into the record.
+            // passed as text.
             DispatcherEmpregador objDAO = new DispatcherEmpregador();
             Empregador objDML = new Empregador
             {

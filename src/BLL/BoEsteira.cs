@@ -219,7 +219,7 @@ namespace TELVOVIO.BPOCartao.BLL
                 }
 
                 plantUmlText.AppendLine($":{currentAtividade.NumeroAtividade} - {currentAtividade.DescricaoAtividade};");
-                if (currentAtividade.ProcessoEsteira != ProcessoEsteira.Outro)
+                if (currentAtividade.ProcessoEsteira != ProcessoEsteira.NaoDefinido)
                 {
                     plantUmlText.AppendLine($"-> {currentAtividade.ProcessoEsteira.ToDescricao()};");
                 }

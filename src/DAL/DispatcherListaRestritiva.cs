@@ -44,8 +44,8 @@ namespace TELVOVIO.BPOCartao.DAL
         }
 
         /// <summary>
-        /// Maps one row; DataCadastro and NumeroSequencial are left at their defaults because no
-        /// column is read for them. Convert.ToString turns DBNull into an empty string.
+        /// Maps one row; NumeroSequencial is left at its default because no column is read for
+        /// it. Convert.ToString turns DBNull into an empty string.
         /// </summary>
         public Restritiva PreencherDataSetRestritiva(DataRow dr)
         {
@@ -53,6 +53,7 @@ namespace TELVOVIO.BPOCartao.DAL
             {
                 Cpf = Convert.ToString(dr["LRCPF"]),
                 Status = TiposCartao.ConverterTipoSituacao(Convert.ToString(dr["LRSTATUS"])),
+                DataCadastro = Convert.ToDateTime(dr["LRDTCAD"]),
                 UsuarioCadastro = Convert.ToString(dr["LRUSUCAD"]),
                 Motivo = Convert.ToString(dr["LRMOTIVO"]),
                 TipoComando = TiposCartao.ConverterTipoComando(Convert.ToString(dr["LRTPCOM"])),

@@ -29,17 +29,16 @@ namespace TELVOVIO.BPOCartao.DAL
         private const string PROC_PARAMETROS_LOG_INCLUIR = "JD_SP_PARAMETROS_LOG_INCLUIR_V1";
 
         /// <summary>
-        /// Writes one API log entry stamped with the local server time. The second slot is always
-        /// sent as 0, whatever method is passed in.
+        /// Writes one API log entry stamped with the local server time.
         /// </summary>
         public void IncluirLogAPI(Int32 pNumeroProposta, DML.TiposCartao.MetodosAPI pMetodoAPI, string pLoginUsuario, string pXML)
         {
-            // The positional order is proposal, 0, login, timestamp, payload. Reordering the array
+            // The positional order is proposal, method, login, timestamp, payload. Reordering the array
             // shifts every value into the wrong parameter.
             object[] ParametrosLogAPI = new object[]
                 {
                 pNumeroProposta, 
-                0,
+                (int)pMetodoAPI,
                 pLoginUsuario, 
                 System.DateTime.Now, 
                 pXML

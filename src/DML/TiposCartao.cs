@@ -2311,10 +2311,7 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("BKSVALIDACTO")]
             [PermiteAlterarProcessamentoEmLote]
             [PermiteAlterarRetornoDeFluxo]
-            BankSoft_ValidaContratoExistente = 125,
-            [Description("Outro")]
-            [DefaultValue("OUTRO")]
-            Outro = 126
+            BankSoft_ValidaContratoExistente = 125
         }
 
         /// <summary>
@@ -2506,9 +2503,7 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("V")]
             ValorSolicitado = 0,
             [DefaultValue("R")]
-            ValorRMC = 1,
-            [DefaultValue("L")]
-            PercentualLimiteCartao = 2
+            ValorRMC = 1
         }
 
         /// <summary>
@@ -2868,9 +2863,7 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("B")]
             DataBase = 0,
             [DefaultValue("V")]
-            DataVencimento = 1,
-            [DefaultValue("S")]
-            DataSolicitacao = 2
+            DataVencimento = 1
         }
 
         /// <summary>
@@ -2881,9 +2874,7 @@ namespace TELVOVIO.BPOCartao.DML
             [DefaultValue("F")]
             Fixo = 0,
             [DefaultValue("P")]
-            Percentual = 1,
-            [DefaultValue("M")]
-            Monetario = 2
+            Percentual = 1
         }
 
         /// <summary>

@@ -22,13 +22,13 @@ namespace TELVOVIO.Util.Tipos
         }
 
         /// <summary>
-        /// Texto [Description] do membro. Um membro sem o atributo dá ""; um valor que não é membro
-        /// do enum lança ArgumentException.
+        /// Texto [Description] do membro. Um membro sem o atributo dá o seu nome; um valor que não
+        /// é membro do enum lança ArgumentException.
         /// </summary>
         public static string ToDescription(this Enum pValor)
         {
             var atributo = EnumUtil.Atributo<DescriptionAttribute>(pValor);
-            return atributo == null ? string.Empty : atributo.Description ?? string.Empty;
+            return atributo == null ? pValor.ToString() : atributo.Description ?? string.Empty;
         }
 
         /// <summary>
