@@ -703,7 +703,7 @@ CREATE TABLE PROPOSTA_ESTEIRA (
     KEY IX_PROPEST_PROP (PENRPROP, PENRSEQ)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ---- Added by the proposals part 1 area (issue 9); shared with proposals part 2 (issue 10),
+-- ---- Added by the proposals part 1 area (60_proposta); shared with part 2 (65_proposta2),
 -- whose procedures write these tables (TRANSFER_INCLUIR_V3/ALTERAR_V1/EXCLUIR_V3,
 -- REFIN_INCLUIR, REFIN_PARCELAS_INCLUIR); part 1 reads them (TRANSFER_CONSULTAR_V4,
 -- REFIN_CONSULTAR, REFIN_PARCELAS_CONSULTAR in db/60_proposta.sql). Column names are the
@@ -764,7 +764,7 @@ CREATE TABLE PROPOSTA_REFIN_PARCELAS (
     PRIMARY KEY (PPNRPROP, PPNROPER, PPNRPARC)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ---- Added by the proposals part 1 area (issue 9): lookup tables whose names the proposal
+-- ---- Added by the proposals part 1 area (60_proposta): lookup tables whose names the proposal
 -- mappers read through joins (PreencherDataSetProposta: BCNOMEBANCO, ORNOMEORG;
 -- PreencherDataSetPropostaSituacao: MRDESCRICAO). Owners (banks, employers' órgãos) may add
 -- columns here.
@@ -800,7 +800,7 @@ CREATE TABLE MOTIVO_RECUSA (
 -- Operation (contract) of a proposal once handed to the back office; OPDTLIQ is its
 -- liquidation date, '1900-01-01' (Constantes.DataIndeterminada) while open. Read as OPDTLIQ
 -- by JD_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V10 (db/60_proposta.sql; a proposal without a
--- row here counts as not liquidated). Added by proposals part 1 (issue 9); the back-office
+-- row here counts as not liquidated). Added by proposals part 1 (60_proposta); the back-office
 -- integration may write it.
 CREATE TABLE OPERACAO (
     OPNRPROP        INT          NOT NULL,

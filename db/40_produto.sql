@@ -503,10 +503,9 @@ BEGIN
             SET v_campo = 'TFIDTAB';
         END IF;
         SET @TMP_TABFIN_SQL = CONCAT('SELECT * FROM TMP_TABFIN_PAG ORDER BY ', v_campo,
-            IF(UPPER(TRIM(IFNULL(p_direcao, ''))) = 'DESC', ' DESC', ' ASC'),
-            ', TFIDTAB LIMIT ', IFNULL(p_startrow, 0), ', ', v_qtd);
+            IF(UPPER(TRIM(IFNULL(p_direcao, ''))) = 'DESC', ' DESC', ' ASC'), ', TFIDTAB LIMIT ?, ?');
         PREPARE lComando FROM @TMP_TABFIN_SQL;
-        EXECUTE lComando;
+        EXECUTE lComando USING IFNULL(p_startrow, 0), v_qtd;
         DEALLOCATE PREPARE lComando;
     END IF;
     DROP TEMPORARY TABLE TMP_TABFIN_PAG;

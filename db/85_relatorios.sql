@@ -3,9 +3,8 @@
 -- Tables: 01_tabelas.sql, and GESTORA_MARGEM / VW_GESTORA_MARGEM of 30_empregador.sql.
 --
 -- VW_RL_PROPOSTA: one row per proposal with its client, hierarchy, employer, product, table
--- and current step (the last PROPOSTA_ESTEIRA row). A login sees a proposal when its USUARIO
--- row limits no level (USCODxxx NULL) or limits it to the proposal's matriz/promotora/
--- gerente/operador/loja (VW_RL_PROPOSTA_USUARIO: one row per login and proposal it sees).
+-- and current step (VW_PROPOSTA_ULTIMA of 60_proposta.sql). The proposals a login sees:
+-- VW_PROPOSTA_USUARIO of 60_proposta.sql.
 -- Parameter codes used below:
 --   tipo de origem (TiposAcesso.ConverterTipoOrigem): M matriz, P promotora, G gerente,
 --     L loja, E empregador, S sindicato;
@@ -44,18 +43,7 @@ LEFT JOIN SINDICATO S ON S.SDCODSIND = P.PRCODSIND
 LEFT JOIN PRODUTO PD ON PD.PRCODPROD = P.PRCODPRD
 LEFT JOIN TABFIN T ON T.TFIDTAB = P.PRIDTABFIN
 LEFT JOIN USUARIO U ON U.USCODUSU = P.PRUSUCAD
-LEFT JOIN PROPOSTA_ESTEIRA PE ON PE.PENRSEQ =
-    (SELECT MAX(X.PENRSEQ) FROM PROPOSTA_ESTEIRA X WHERE X.PENRPROP = P.PRNRPROP);
-
-CREATE VIEW VW_RL_PROPOSTA_USUARIO AS
-SELECT U.USLOGIN AS VUUSLOGIN, P.PRNRPROP AS VUNRPROP
-FROM USUARIO U
-JOIN PROPOSTA P
-  ON (U.USCODMAT  IS NULL OR U.USCODMAT  = P.PRCODMAT)
- AND (U.USCODPROM IS NULL OR U.USCODPROM = P.PRCODPROM)
- AND (U.USCODGER  IS NULL OR U.USCODGER  = P.PRCODGER)
- AND (U.USCODOPE  IS NULL OR U.USCODOPE  = P.PRCODOPE)
- AND (U.USCODLOJA IS NULL OR U.USCODLOJA = P.PRCODLOJA);
+LEFT JOIN VW_PROPOSTA_ULTIMA PE ON PE.PENRPROP = P.PRNRPROP;
 
 DELIMITER //
 
@@ -66,7 +54,7 @@ CREATE PROCEDURE JD_SP_RDL_DEMONSTRATIVOPROPOSTA_V12(
 BEGIN
     SELECT p_siglacliente AS SiglaCliente, V.*
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     WHERE V.NumeroProposta = p_nrprop;
 END //
 
@@ -78,7 +66,7 @@ BEGIN
            V.Loja, V.Empregador, V.Produto, V.ValorSolicitado, V.ValorFinanciado, V.Situacao,
            V.UsuarioCadastro
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     WHERE V.DataCadastro >= p_dataini AND V.DataCadastro < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
     ORDER BY V.NumeroProposta;
 END //
@@ -154,7 +142,7 @@ BEGIN
     FROM CLIENTE C
     WHERE C.CLDTALT >= p_dataini AND C.CLDTALT < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
       AND EXISTS (SELECT 1 FROM PROPOSTA P
-                  JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = P.PRNRPROP AND A.VUUSLOGIN = p_login
+                  JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = P.PRNRPROP AND A.VPUSLOGIN = p_login
                   WHERE P.PRCODCLI = C.CLCODCLI)
     ORDER BY C.CLDTALT, C.CLCODCLI;
 END //
@@ -178,7 +166,7 @@ BEGIN
                IF(p_tpdata = 2, V.DataBaseProposta, V.DataCadastro) AS DataFiltro,
                IF(p_vlrliqsol = 1, V.ValorLiquido, V.ValorSolicitado) AS Valor
         FROM VW_RL_PROPOSTA V
-        JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+        JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     ) X
     WHERE X.DataFiltro >= p_dataini AND X.DataFiltro < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
       AND (IFNULL(p_codorigem, 0) = 0 OR X.CodigoOrigem = p_codorigem)
@@ -197,7 +185,7 @@ BEGIN
            V.ValorSolicitado, V.ValorLiquido, V.ValorFinanciado, V.ValorParcela,
            V.QuantidadeParcelas, V.Situacao, V.UsuarioCadastro
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     WHERE IF(p_tpdata = 2, V.DataBaseProposta, V.DataCadastro) >= p_dataini
       AND IF(p_tpdata = 2, V.DataBaseProposta, V.DataCadastro) < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
       AND (IFNULL(p_codorigem, 0) = 0 OR p_codorigem =
@@ -223,7 +211,7 @@ BEGIN
            V.ValorParcela, V.QuantidadeParcelas, V.TaxaMensal, V.NumeroContrato, V.Situacao,
            V.DataSituacao, V.UsuarioCadastro
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     WHERE IF(p_tpdata = 2, V.DataBaseProposta, V.DataCadastro) >= p_dataini
       AND IF(p_tpdata = 2, V.DataBaseProposta, V.DataCadastro) < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
       AND (IFNULL(p_codmatriz, 0) = 0 OR V.CodigoMatriz = p_codmatriz)
@@ -241,7 +229,7 @@ BEGIN
     SELECT V.CodigoEsteira, ES.EMNOMEEST AS Esteira, V.Atividade, EA.ETDESCRICAO AS DescricaoAtividade,
            COUNT(*) AS Quantidade, SUM(IF(p_vlrliqsol = 1, V.ValorLiquido, V.ValorSolicitado)) AS ValorTotal
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     LEFT JOIN ESTEIRA ES ON ES.EMCODEST = V.CodigoEsteira
     LEFT JOIN ESTEIRA_ATIVIDADE EA ON EA.ETCODEST = V.CodigoEsteira AND EA.ETNRATIV = V.Atividade
     WHERE V.DataCadastro >= p_dataini AND V.DataCadastro < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
@@ -267,7 +255,7 @@ BEGIN
            V.CodigoPromotora, V.Promotora, V.Loja, V.CodigoEmpregador, V.Empregador, V.Produto,
            V.ValorSolicitado, V.ValorFinanciado, V.ValorComissao, V.Situacao, V.UsuarioCadastro
     FROM VW_RL_PROPOSTA V
-    JOIN VW_RL_PROPOSTA_USUARIO A ON A.VUNRPROP = V.NumeroProposta AND A.VUUSLOGIN = p_login
+    JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = V.NumeroProposta AND A.VPUSLOGIN = p_login
     WHERE V.DataCadastro >= p_dataini AND V.DataCadastro < DATE_ADD(DATE(p_datafim), INTERVAL 1 DAY)
       AND (IFNULL(p_codmatriz, 0) = 0 OR V.CodigoMatriz = p_codmatriz)
       AND (IFNULL(p_codpromotora, 0) = 0 OR V.CodigoPromotora = p_codpromotora)

@@ -313,8 +313,7 @@ BEGIN
            B.PBNOMEBNF, B.PBCGC, B.PBTPCONTA, B.PBNRBCO, B.PBNRAGE, B.PBDVAGE, B.PBNRCC, B.PBDVCC,
            E.PESITPROP, E.PEDTSIT
     FROM PROPOSTA P
-    JOIN PROPOSTA_ESTEIRA E ON E.PENRPROP = P.PRNRPROP
-     AND E.PENRSEQ = (SELECT MAX(X.PENRSEQ) FROM PROPOSTA_ESTEIRA X WHERE X.PENRPROP = P.PRNRPROP)
+    JOIN VW_PROPOSTA_ULTIMA E ON E.PENRPROP = P.PRNRPROP
     LEFT JOIN CLIENTE C ON C.CLCODCLI = P.PRCODCLI
     LEFT JOIN PROPOSTA_BENEFICIARIO B ON B.PBNRPROP = P.PRNRPROP
     WHERE E.PEPROCESSO = 'ENVIACNABSTD'
@@ -377,52 +376,37 @@ END //
 
 -- ---- Home dashboard (BoDashboard) ---------------------------------------------------------
 
--- Scope: the proposals and stores the login sees (its USUARIO row's USCODxxx, NULL = no limit
--- at that level; stores through VW_LOJA_USUARIO). A proposal's situation is that of its last
--- PROPOSTA_ESTEIRA row ('CAD' when it has none); value = financed amount (PRVLRFIN);
+-- Scope: the proposals and stores the login sees (VW_PROPOSTA_USUARIO; stores through
+-- VW_LOJA_USUARIO). A proposal's situation is that of its last PROPOSTA_ESTEIRA row
+-- (VW_PROPOSTA_ULTIMA; 'CAD' when it has none); value = financed amount (PRVLRFIN);
 -- DBPERCENTUAL = share of the set's proposals, in percent.
--- Set 1: proposals registered in the month of the reference date; set 2: on that day.
+-- Set 1: proposals registered in the month of the reference date; set 2: on that day (the
+-- same query run for each range).
 -- Set 3 (one row): stores the login sees: total, active (LOATIVO 'S'), prospects (no proposal
 -- up to the date), and those whose last proposal up to the date is 30, 60, 90 or more days
 -- older than the date.
 CREATE PROCEDURE JD_SP_DASHBOARD_CONSULTAR(IN p_login VARCHAR(50), IN p_dtref DATETIME)
 BEGIN
     DECLARE v_dia DATE;
-    DECLARE v_mes DATE;
+    DECLARE v_ini DATE;
+    DECLARE v_fim DATE;
+    DECLARE v_conjunto INT DEFAULT 1;
     SET v_dia = DATE(p_dtref);
-    SET v_mes = v_dia - INTERVAL (DAYOFMONTH(v_dia) - 1) DAY;
 
-    SELECT S.DBSITPROP, COUNT(*) AS DBQTDE, CAST(SUM(S.PRVLRFIN) AS DOUBLE) AS DBVALOR,
-           CAST(ROUND(COUNT(*) * 100 / SUM(COUNT(*)) OVER (), 4) AS DOUBLE) AS DBPERCENTUAL
-    FROM (SELECT P.PRVLRFIN, P.PRDTCAD,
-                 COALESCE((SELECT E.PESITPROP FROM PROPOSTA_ESTEIRA E WHERE E.PENRPROP = P.PRNRPROP
-                           ORDER BY E.PENRSEQ DESC LIMIT 1), 'CAD') AS DBSITPROP
-          FROM PROPOSTA P
-          JOIN USUARIO U ON U.USLOGIN = p_login
-          WHERE (U.USCODMAT IS NULL OR U.USCODMAT = P.PRCODMAT)
-            AND (U.USCODPROM IS NULL OR U.USCODPROM = P.PRCODPROM)
-            AND (U.USCODGER IS NULL OR U.USCODGER = P.PRCODGER)
-            AND (U.USCODOPE IS NULL OR U.USCODOPE = P.PRCODOPE)
-            AND (U.USCODLOJA IS NULL OR U.USCODLOJA = P.PRCODLOJA)
-            AND P.PRDTCAD >= v_mes AND P.PRDTCAD < v_mes + INTERVAL 1 MONTH) S
-    GROUP BY S.DBSITPROP
-    ORDER BY S.DBSITPROP;
-
-    SELECT S.DBSITPROP, COUNT(*) AS DBQTDE, CAST(SUM(S.PRVLRFIN) AS DOUBLE) AS DBVALOR,
-           CAST(ROUND(COUNT(*) * 100 / SUM(COUNT(*)) OVER (), 4) AS DOUBLE) AS DBPERCENTUAL
-    FROM (SELECT P.PRVLRFIN, P.PRDTCAD,
-                 COALESCE((SELECT E.PESITPROP FROM PROPOSTA_ESTEIRA E WHERE E.PENRPROP = P.PRNRPROP
-                           ORDER BY E.PENRSEQ DESC LIMIT 1), 'CAD') AS DBSITPROP
-          FROM PROPOSTA P
-          JOIN USUARIO U ON U.USLOGIN = p_login
-          WHERE (U.USCODMAT IS NULL OR U.USCODMAT = P.PRCODMAT)
-            AND (U.USCODPROM IS NULL OR U.USCODPROM = P.PRCODPROM)
-            AND (U.USCODGER IS NULL OR U.USCODGER = P.PRCODGER)
-            AND (U.USCODOPE IS NULL OR U.USCODOPE = P.PRCODOPE)
-            AND (U.USCODLOJA IS NULL OR U.USCODLOJA = P.PRCODLOJA)
-            AND P.PRDTCAD >= v_dia AND P.PRDTCAD < v_dia + INTERVAL 1 DAY) S
-    GROUP BY S.DBSITPROP
-    ORDER BY S.DBSITPROP;
+    WHILE v_conjunto <= 2 DO
+        SET v_ini = IF(v_conjunto = 1, v_dia - INTERVAL (DAYOFMONTH(v_dia) - 1) DAY, v_dia);
+        SET v_fim = IF(v_conjunto = 1, v_ini + INTERVAL 1 MONTH, v_dia + INTERVAL 1 DAY);
+        SELECT COALESCE(E.PESITPROP, 'CAD') AS DBSITPROP, COUNT(*) AS DBQTDE,
+               CAST(SUM(P.PRVLRFIN) AS DOUBLE) AS DBVALOR,
+               CAST(ROUND(COUNT(*) * 100 / SUM(COUNT(*)) OVER (), 4) AS DOUBLE) AS DBPERCENTUAL
+        FROM PROPOSTA P
+        JOIN VW_PROPOSTA_USUARIO A ON A.VPNRPROP = P.PRNRPROP AND A.VPUSLOGIN = p_login
+        LEFT JOIN VW_PROPOSTA_ULTIMA E ON E.PENRPROP = P.PRNRPROP
+        WHERE P.PRDTCAD >= v_ini AND P.PRDTCAD < v_fim
+        GROUP BY COALESCE(E.PESITPROP, 'CAD')
+        ORDER BY DBSITPROP;
+        SET v_conjunto = v_conjunto + 1;
+    END WHILE;
 
     SELECT COUNT(*) AS DBQTDTOTAL,
            COALESCE(SUM(L.LOATIVO = 'S'), 0) AS DBQTDATIVAS,
