@@ -9,8 +9,8 @@ using BPOT = TELVOVIO.BPOCartao.DML.TiposCartao;
 using BPOTP = TELVOVIO.BPOPadrao.DML.Tipos;
 using JDCDal = TELVOVIO.BPOCartao.DAL;
 using JDCBLL = TELVOVIO.BPOCartao.BLL;
+using DataRowExtensions = TELVOVIO.Util.UtilExtensions;
 using JDUtil = TELVOVIO.Util;
-using TELVOVIO.Util;
 using TELVOVIO.Modulos.DAL;
 
 namespace TELVOVIO.BPOCartao.DAL
@@ -1310,17 +1310,17 @@ namespace TELVOVIO.BPOCartao.DAL
 
             // The optional columns let this mapper serve procedures that return different column
             // sets. A missing column leaves the property unset instead of failing.
-            if (dr.ExisteCampo("PROPERCONS"))
+            if (DataRowExtensions.ExisteCampo(dr,"PROPERCONS"))
             {
                 oDoc.NumeroOperacaoConsignada = Convert.ToString(dr["PROPERCONS"]);
             }
 
-            if (dr.ExisteCampo("PRNROPER"))
+            if (DataRowExtensions.ExisteCampo(dr, "PRNROPER"))
             {
                 oDoc.NumeroOperacao = Convert.ToString(dr["PRNROPER"]);
             }
 
-            if (dr.ExisteCampo("EMNOMEEMP"))
+            if (DataRowExtensions.ExisteCampo(dr, "EMNOMEEMP"))
             {
                 oDoc.NomeEmpregador = Convert.ToString(dr["EMNOMEEMP"]);
             }
@@ -1522,7 +1522,7 @@ namespace TELVOVIO.BPOCartao.DAL
 
             // PRIDCCB is present only in some versions of the result set. IDCCB stays unset when
             // the column is absent.
-            if (dr.ExisteCampo("PRIDCCB"))
+            if (DataRowExtensions.ExisteCampo(dr, "PRIDCCB"))
             {
                 oProposta.IDCCB = Convert.ToString(dr["PRIDCCB"]);
             }
@@ -1782,7 +1782,7 @@ namespace TELVOVIO.BPOCartao.DAL
             propostacartaodock.DataValidadeCartaoDock= Convert.ToDateTime(dr["PCDDTVALIDCARTAODOCK"]);
 
             // When the column is absent, the process situation defaults to not started.
-            if (!dr.ExisteCampo("PCDSITPROCDOCK"))
+            if (!DataRowExtensions.ExisteCampo(dr, "PCDSITPROCDOCK"))
             {
                 propostacartaodock.SituacaoProcessoDock = BPOT.SituacaoProcessoDock.NaoIniciado;
             }
@@ -1794,7 +1794,7 @@ namespace TELVOVIO.BPOCartao.DAL
             }
             
             // When the column is absent, the card situation defaults to primary block.
-            if (!dr.ExisteCampo("PCDSITCARTAODOCK"))
+            if (!DataRowExtensions.ExisteCampo(dr, "PCDSITCARTAODOCK"))
             {
                 propostacartaodock.SituacaoCartaoDock = BPOT.SituacaoCartaoDock.BloqueioPrimario;
             }
