@@ -13,13 +13,6 @@ namespace TELVOVIO.BPOPadrao.Util
     }
 }
 
-namespace TELVOVIO.BPOPadrao.Exceptions
-{
-    internal static class EspacoDeNomes
-    {
-    }
-}
-
 namespace TELVOVIO.BPOPadrao.Tipos
 {
     // MetodosAPI is not repeated here: the project's own TiposCartao.MetodosAPI is used instead.

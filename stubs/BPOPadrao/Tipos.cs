@@ -145,7 +145,6 @@ namespace TELVOVIO.BPOPadrao.DML
         /// </summary>
         public enum TipoPlano
         {
-            NaoDefinido = 0
         }
 
         #endregion

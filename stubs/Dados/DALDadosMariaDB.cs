@@ -10,9 +10,10 @@ namespace TELVOVIO.Dados
     /// <summary>
     /// Executa procedimentos armazenados no MariaDB.
     /// Chamadas por posição: a lista de parâmetros do procedimento é lida do servidor
-    /// (information_schema.PARAMETERS) e o array é ligado na ordem dela; valores OUT/INOUT
-    /// voltam para o array. Um último parâmetro "OUT RETURN_VALUE INT" faz o papel do valor de
-    /// retorno: não ocupa posição no array e é o que ExecuteCmd retorna (0 quando não existe).
+    /// (information_schema.PARAMETERS) e o array, um valor por parâmetro, é ligado na ordem dela;
+    /// valores OUT/INOUT voltam para o array. Um último parâmetro "OUT RETURN_VALUE INT" faz o
+    /// papel do valor de retorno: não ocupa posição no array e é o que ExecuteCmd retorna (0
+    /// quando não existe).
     /// </summary>
     internal class DALDadosMariaDB : IDALDados, IDadosParaLogin
     {
@@ -73,26 +74,25 @@ namespace TELVOVIO.Dados
 
         private DataSet Executar(string pProc, ref object[] pParams, bool pComResultado, out int pRetorno)
         {
-            string lProc = NormalizarNome(pProc);
             object[] lValores = pParams ?? new object[0];
             pRetorno = 0;
 
             MySqlConnection lConexao = AbrirConexao();
             try
             {
-                ParametroProcedimento[] lDefinicao = ObterParametros(lConexao, lProc);
+                ParametroProcedimento[] lDefinicao = ObterParametros(lConexao, pProc);
 
                 int lQtdPosicoes = lDefinicao.Length;
                 bool lTemRetorno = lQtdPosicoes > 0 && lDefinicao[lQtdPosicoes - 1].EhRetorno;
                 if (lTemRetorno)
                     lQtdPosicoes--;
 
-                if (lValores.Length > lQtdPosicoes)
+                if (lValores.Length != lQtdPosicoes)
                     throw new ArgumentException(String.Format(
                         "O procedimento {0} tem {1} parâmetro(s), mas foram passados {2} valores.",
-                        lProc, lQtdPosicoes, lValores.Length), "pParams");
+                        pProc, lQtdPosicoes, lValores.Length), "pParams");
 
-                using (MySqlCommand lCmd = CriarComando(lConexao, lProc))
+                using (MySqlCommand lCmd = CriarComando(lConexao, pProc))
                 {
                     MySqlParameter[] lLigados = new MySqlParameter[lDefinicao.Length];
                     for (int i = 0; i < lDefinicao.Length; i++)
@@ -102,14 +102,14 @@ namespace TELVOVIO.Dados
                         lPar.ParameterName = lDef.Nome;
                         lPar.Direction = lDef.Direcao;
                         if (lDef.Direcao != ParameterDirection.Output)
-                            lPar.Value = ConverterValor(i < lQtdPosicoes && i < lValores.Length ? lValores[i] : null);
+                            lPar.Value = ConverterValor(lValores[i]);
                         lCmd.Parameters.Add(lPar);
                         lLigados[i] = lPar;
                     }
 
                     DataSet lDs = Preencher(lCmd, pComResultado);
 
-                    for (int i = 0; i < lQtdPosicoes && i < lValores.Length; i++)
+                    for (int i = 0; i < lQtdPosicoes; i++)
                     {
                         if (lDefinicao[i].Direcao != ParameterDirection.Input)
                             lValores[i] = lLigados[i].Value ?? DBNull.Value;
@@ -147,19 +147,18 @@ namespace TELVOVIO.Dados
 
         private DataSet ExecutarPorNome(string pProc, string[] pNomes, ref object[] pValores, DbType[] pTipos, ParameterDirection[] pDirecoes, bool pComResultado)
         {
-            string lProc = NormalizarNome(pProc);
             string[] lNomes = pNomes ?? new string[0];
             object[] lValores = pValores ?? new object[lNomes.Length];
 
             if (lValores.Length != lNomes.Length
                 || (pTipos != null && pTipos.Length != lNomes.Length)
                 || (pDirecoes != null && pDirecoes.Length != lNomes.Length))
-                throw new ArgumentException("Os arrays de nomes, valores, tipos e direções do procedimento " + lProc + " têm tamanhos diferentes.");
+                throw new ArgumentException("Os arrays de nomes, valores, tipos e direções do procedimento " + pProc + " têm tamanhos diferentes.");
 
             MySqlConnection lConexao = AbrirConexao();
             try
             {
-                using (MySqlCommand lCmd = CriarComando(lConexao, lProc))
+                using (MySqlCommand lCmd = CriarComando(lConexao, pProc))
                 {
                     MySqlParameter[] lLigados = new MySqlParameter[lNomes.Length];
                     for (int i = 0; i < lNomes.Length; i++)
@@ -306,20 +305,6 @@ namespace TELVOVIO.Dados
             return lDs;
         }
 
-        /// <summary>
-        /// Tira colchetes e o esquema "dbo." dos nomes escritos para o SQL Server.
-        /// </summary>
-        private static string NormalizarNome(string pProc)
-        {
-            if (String.IsNullOrWhiteSpace(pProc))
-                throw new ArgumentException("Nome do procedimento não informado.", "pProc");
-
-            string lNome = pProc.Trim().Replace("[", String.Empty).Replace("]", String.Empty);
-            if (lNome.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
-                lNome = lNome.Substring(4);
-            return lNome;
-        }
-
         private static object ConverterValor(object pValor)
         {
             if (pValor == null)
@@ -339,29 +324,19 @@ namespace TELVOVIO.Dados
             if (fCacheParametros.TryGetValue(lChave, out lParametros))
                 return lParametros;
 
-            string lEsquema = null;
-            string lNome = pProc;
-            int lPonto = pProc.IndexOf('.');
-            if (lPonto > 0)
-            {
-                lEsquema = pProc.Substring(0, lPonto);
-                lNome = pProc.Substring(lPonto + 1);
-            }
-
             using (MySqlCommand lCmd = pConexao.CreateCommand())
             {
                 lCmd.Transaction = pConexao == fConexaoTransacao ? fTransacao : null;
                 lCmd.CommandText =
                     "SELECT COUNT(*) FROM information_schema.ROUTINES " +
-                    "WHERE ROUTINE_SCHEMA = COALESCE(@esquema, DATABASE()) AND ROUTINE_NAME = @nome AND ROUTINE_TYPE = 'PROCEDURE'";
-                lCmd.Parameters.AddWithValue("@esquema", (object)lEsquema ?? DBNull.Value);
-                lCmd.Parameters.AddWithValue("@nome", lNome);
+                    "WHERE ROUTINE_SCHEMA = DATABASE() AND ROUTINE_NAME = @nome AND ROUTINE_TYPE = 'PROCEDURE'";
+                lCmd.Parameters.AddWithValue("@nome", pProc);
                 if (Convert.ToInt32(lCmd.ExecuteScalar()) == 0)
                     throw new InvalidOperationException("O procedimento " + pProc + " não existe no banco.");
 
                 lCmd.CommandText =
                     "SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.PARAMETERS " +
-                    "WHERE SPECIFIC_SCHEMA = COALESCE(@esquema, DATABASE()) AND SPECIFIC_NAME = @nome " +
+                    "WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = @nome " +
                     "AND ROUTINE_TYPE = 'PROCEDURE' AND ORDINAL_POSITION > 0 ORDER BY ORDINAL_POSITION";
 
                 List<ParametroProcedimento> lLista = new List<ParametroProcedimento>();

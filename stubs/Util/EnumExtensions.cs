@@ -73,7 +73,7 @@ namespace TELVOVIO.Util.Tipos
         /// <summary>
         /// Membro cujo [Description] é o texto. Sem correspondência lança ArgumentException.
         /// </summary>
-        public static object GetEnumByDescription(string pValor, Type pTipo)
+        internal static object GetEnumByDescription(string pValor, Type pTipo)
         {
             object retorno = Buscar(pValor, pTipo, typeof(DescriptionAttribute));
             if (retorno == null)

@@ -7,15 +7,11 @@ namespace TELVOVIO.BPOAcesso.DML
     public class Tipos
     {
         /// <summary>
-        /// Grupo de usuários com acesso a uma campanha; o código de cada grupo é a letra gravada em
-        /// Banner.AcessoCampanha ("P", "G", "O", "L").
+        /// Grupo de usuários com acesso a uma campanha. Nenhum membro é citado pelo projeto; só o
+        /// tipo (Banner.AcessoCampanha guarda as letras "P", "G", "O", "L" como texto).
         /// </summary>
         public enum TipoAcesso
         {
-            Promotora = 1,
-            Gerente = 2,
-            Operador = 3,
-            Loja = 4
         }
     }
 }
