@@ -59,7 +59,7 @@ SQL
 fi
 
 # The runner's summary is repeated as a plain "N passed, N failed" closing line.
-SAIDA="${TMPDIR:-/tmp}/bpocartao-test.log"
+SAIDA=$(mktemp)
 set +e
 dotnet test tests/TELVOVIO.BPOCartao.Tests.csproj "$@" 2>&1 | tee "$SAIDA"
 STATUS=${PIPESTATUS[0]}
