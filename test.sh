@@ -64,7 +64,7 @@ set +e
 dotnet test tests/TELVOVIO.BPOCartao.Tests.csproj "$@" 2>&1 | tee "$SAIDA"
 STATUS=${PIPESTATUS[0]}
 set -e
-RESUMO=$(grep -Eo 'Failed: +[0-9]+, Passed: +[0-9]+' "$SAIDA" | tail -n 1)
+RESUMO=$(grep -aEo 'Failed: +[0-9]+, Passed: +[0-9]+' "$SAIDA" | tail -n 1)
 if [ -n "$RESUMO" ]; then
     echo "$(echo "$RESUMO" | grep -Eo 'Passed: +[0-9]+' | grep -Eo '[0-9]+') passed, $(echo "$RESUMO" | grep -Eo 'Failed: +[0-9]+' | grep -Eo '[0-9]+') failed"
 fi
