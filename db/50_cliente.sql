@@ -5,7 +5,7 @@
 --
 -- Own tables:
 --   CLIENTE_ENDERECO / CLIENTE_TELEFONE          client addresses (CE*) and phones (CT*)
---   CLIENTE_HISTORICO                            snapshot of a client (CH*), key CHCODCLI
+--   CLIENTE_HISTORICO                            snapshot of a client (CH*), key CHCODHCLI
 --   CLIENTE_HISTORICO_ENDERECO / _TELEFONE       the snapshot's addresses (CEH*) and phones (CTH*)
 --   CLIENTE_ATUALIZACAO                          registration-update requests (CA*)
 --   CLIENTE_VALIDACAO                            registration validated for a proposal (CV*)
@@ -46,10 +46,11 @@ CREATE TABLE CLIENTE_TELEFONE (
     KEY IX_CLIENTE_TELEFONE (CTCODCLI, CTTPTEL)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- A snapshot has the client's columns with the CH prefix; CHCODCLI is the snapshot's own code
--- (the insert receives no client code).
+-- A snapshot has the client's columns with the CH prefix; CHCODHCLI is the snapshot's own code,
+-- CHCODCLI the client with that CPF (0 when the person is not a client yet).
 CREATE TABLE CLIENTE_HISTORICO (
-    CHCODCLI        INT NOT NULL AUTO_INCREMENT,
+    CHCODHCLI       INT NOT NULL AUTO_INCREMENT,
+    CHCODCLI        INT          NOT NULL DEFAULT 0,
     CHIDEXT         VARCHAR(100) NULL,
     CHCHAVEEXT      VARCHAR(100) NULL,
     CHNOMECLI       VARCHAR(200) NOT NULL,
@@ -106,11 +107,11 @@ CREATE TABLE CLIENTE_HISTORICO (
     CHUSUCAD        VARCHAR(50)  NULL,
     CHDTALT         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
     CHUSUALT        VARCHAR(50)  NULL,
-    PRIMARY KEY (CHCODCLI)
+    PRIMARY KEY (CHCODHCLI)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE CLIENTE_HISTORICO_ENDERECO (
-    CEHCODCLI       INT          NOT NULL,   -- CLIENTE_HISTORICO.CHCODCLI
+    CEHCODCLI       INT          NOT NULL,   -- CLIENTE_HISTORICO.CHCODHCLI
     CEHTPEND        INT          NOT NULL DEFAULT 0,
     CEHCEP          VARCHAR(10)  NULL,
     CEHEND          VARCHAR(200) NULL,
@@ -125,7 +126,7 @@ CREATE TABLE CLIENTE_HISTORICO_ENDERECO (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE CLIENTE_HISTORICO_TELEFONE (
-    CTHCODCLI       INT          NOT NULL,   -- CLIENTE_HISTORICO.CHCODCLI
+    CTHCODCLI       INT          NOT NULL,   -- CLIENTE_HISTORICO.CHCODHCLI
     CTHTPTEL        INT          NOT NULL DEFAULT 0,
     CTHDDD          VARCHAR(5)   NULL,
     CTHFONE         VARCHAR(20)  NULL,
@@ -322,14 +323,15 @@ CREATE PROCEDURE JD_SP_CLIENTE_HISTORICO_INCLUIR_V4(
     IN p_chaveexterna VARCHAR(100), IN p_usuario VARCHAR(50), IN p_data DATETIME,
     IN p_cpfrepresentante VARCHAR(14), IN p_nomerepresentante VARCHAR(200), OUT p_codhistorico INT)
 BEGIN
-    INSERT INTO CLIENTE_HISTORICO (CHNOMECLI, CHNOMECARTAO, CHTPFJ, CHCPF, CHDTNASC, CHRG, CHDTEMISS, CHRGLOCEMI,
+    INSERT INTO CLIENTE_HISTORICO (CHCODCLI, CHNOMECLI, CHNOMECARTAO, CHTPFJ, CHCPF, CHDTNASC, CHRG, CHDTEMISS, CHRGLOCEMI,
         CHRGUFEMI, CHNATUCID, CHNATUUF, CHSEXO, CHESTCIV, CHTPRESID, CHTEMPRESID, CHNOMEPAI, CHNOMEMAE,
         CHCNH, CHNATOCUP, CHEMPRESA, CHDTADMIS, CHCODPROF, CHCARGO, CHCNPJEMP, CHRENDA, CHRENDAOUT,
         CHNRBENEF, CHREF1, CHDDDREF1, CHFONEREF1, CHREF2, CHDDDREF2, CHFONEREF2, CHTPCONTA, CHBCONR,
         CHAGNR, CHCONTA, CHCONTADV, CHCONJNOME, CHCONJCPF, CHCONJRG, CHCONJDTNASC, CHCONJRENDA, CHEMAIL,
         CHRAMOATIV, CHTIPOINST, CHIDENTMARG, CHMESANOCC, CHIDEXT, CHCHAVEEXT, CHUSUCAD, CHDTCAD, CHDTALT,
         CHCPFREPR, CHNOMEREPR)
-    VALUES (p_nome, p_nomecartao, p_tipopessoa, p_cpf, p_dtnasc, p_rg, p_dtemissao, p_localemissao,
+    VALUES (COALESCE((SELECT MAX(CLCODCLI) FROM CLIENTE WHERE CLCPF = p_cpf), 0),
+        p_nome, p_nomecartao, p_tipopessoa, p_cpf, p_dtnasc, p_rg, p_dtemissao, p_localemissao,
         p_ufemissao, p_cidadenatal, p_ufnatal, FN_CLIENTE_SEXO(p_sexo), p_estadocivil, p_tiporesidencia,
         p_temporesidencia, p_nomepai, p_nomemae, p_cnh, p_naturezaocupacao, p_empresa, p_dtadmissao,
         p_codprofissao, p_cargo, p_cnpjempresa, p_renda, p_outrasrendas, p_nrbeneficio, p_nomeref1,
@@ -534,11 +536,11 @@ BEGIN
         IF v_codcli IS NULL OR v_codcli = 0 THEN
             INSERT INTO CLIENTE (CLNOMECLI, CLTPFJ, CLCPF, CLDTNASC, CLUSUCAD, CLDTCAD)
             SELECT CHNOMECLI, CHTPFJ, CHCPF, CHDTNASC, p_usuario, p_data FROM CLIENTE_HISTORICO
-            WHERE CHCODCLI = v_codhist;
+            WHERE CHCODHCLI = v_codhist;
             SET v_codcli = LAST_INSERT_ID();
         END IF;
 
-        UPDATE CLIENTE C JOIN CLIENTE_HISTORICO H ON H.CHCODCLI = v_codhist
+        UPDATE CLIENTE C JOIN CLIENTE_HISTORICO H ON H.CHCODHCLI = v_codhist
         SET C.CLNOMECLI = H.CHNOMECLI, C.CLNOMECARTAO = H.CHNOMECARTAO, C.CLTPFJ = H.CHTPFJ,
             C.CLCPF = H.CHCPF, C.CLDTNASC = H.CHDTNASC, C.CLRG = H.CHRG, C.CLDTEMISS = H.CHDTEMISS,
             C.CLRGLOCEMI = H.CHRGLOCEMI, C.CLRGUFEMI = H.CHRGUFEMI, C.CLNATUCID = H.CHNATUCID,
@@ -577,7 +579,7 @@ END //
 
 CREATE PROCEDURE JD_SP_CLIENTE_HISTORICO_CONSULTA_V3(IN p_codhistorico INT)
 BEGIN
-    SELECT H.* FROM CLIENTE_HISTORICO H WHERE H.CHCODCLI = p_codhistorico;
+    SELECT H.* FROM CLIENTE_HISTORICO H WHERE H.CHCODHCLI = p_codhistorico;
 END //
 
 CREATE PROCEDURE JD_SP_CLIENTE_HISTORICO_ENDERECOCONSULTA(IN p_codhistorico INT)

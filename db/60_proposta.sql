@@ -159,7 +159,9 @@ DELIMITER //
 -- =========================================================================================
 
 -- Args 52, [51] out = new PRNRPROP. Hierarchy codes arrive as zero-padded strings ('' or NULL
--- = 0). Also creates the payout row (PROPOSTA_BENEFICIARIO) and the first value snapshot.
+-- = 0). Also creates the payout row (PROPOSTA_BENEFICIARIO) and the first value snapshot. The
+-- product, its type and workflow are those the financing table offers for the proposal type
+-- (TABFIN_PRODUTO, PRODUTO); 0 when it offers none.
 CREATE PROCEDURE JD_SP_PROPOSTA_INCLUIR_V14(
     IN p_tipoproposta INT, IN p_codcliente INT, IN p_tipobeneficiario VARCHAR(5),
     IN p_database DATETIME, IN p_vlrsolicitado DECIMAL(18,4), IN p_vlriof DECIMAL(18,4),
@@ -183,7 +185,7 @@ BEGIN
     INSERT INTO PROPOSTA (PRTPPROP, PRCODCLI, PRCODPROP, PRDTBASE, PRVLRSOL, PRVLRIOF, PRVLRFIN,
         PRQTDPARC, PRVLRPARC, PRVLRBRUTO, PRVLRLIQ, PRVLRCOMPRA, PRVLRREFIN, PRVLRANUID,
         PRVLRSAQCOMP, PRVLRSAQROT, PRVLRTARIFA, PRVLRLIMSAQROT, PRVLRLIMSAQCOMP, PRVLRLIMCOMPRA,
-        PRVLRMARGEM, PRTXCLAM, PRTXCLAA, PRTXAPAM, PRTXAPAA, PRTXNOMAM, PRTXNOMAA, PRTXCETAM,
+        PRVLRRMCDSP, PRTXCLAM, PRTXCLAA, PRTXAPAM, PRTXAPAA, PRTXNOMAM, PRTXNOMAA, PRTXCETAM,
         PRTXCETAA, PRCODMAT, PRCODPROM, PRCODGER, PRCODOPE, PRCODLOJA, PRCODEMPR, PRCODORGAO,
         PRCODSIND, PRIDTABFIN, PRTABELA, PRDT1VCTO, PRDTULTVCTO, PRNROPER, PRNRCARTAO, PRNRLOTE,
         PRORIGEM, PRSEGURO, PRVLRSEGURADO, PRVLRSEGURO, PRIOFSEGURO, PRDTCAD, PRUSUCAD, PRDTALT)
@@ -203,6 +205,12 @@ BEGIN
         p_origem, p_seguro, p_vlrsegurado, p_vlrseguro, p_iofseguro, p_data, p_codusuario, p_data);
 
     SET p_nrproposta = LAST_INSERT_ID();
+
+    UPDATE PROPOSTA P
+    JOIN TABFIN_PRODUTO TP ON TP.TPIDTAB = P.PRIDTABFIN AND TP.TPTPPROP = P.PRTPPROP
+    JOIN PRODUTO PR ON PR.PRCODPROD = TP.TPCODPROD
+    SET P.PRCODPRD = PR.PRCODPROD, P.PRTPPROD = PR.PRTPPROD, P.PRCODEST = PR.PRCODEST
+    WHERE P.PRNRPROP = p_nrproposta;
 
     INSERT INTO PROPOSTA_BENEFICIARIO (PBNRPROP, PBTPBNF) VALUES (p_nrproposta, COALESCE(p_tipobeneficiario, ''));
 
@@ -699,13 +707,14 @@ END //
 -- =========================================================================================
 
 -- Args 3 (CPF, matricula, status code): the CPF's proposals (matricula '' = any; status
--- 'TOT' or '' = any current status) with their operation's liquidation date
--- ('1900-01-01' = open, also when no operation exists yet).
+-- 'TOT' or '' = any current status) with their product and their operation's liquidation
+-- date ('1900-01-01' = open, also when no operation exists yet).
 CREATE PROCEDURE JD_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V10(
     IN p_cpf VARCHAR(14), IN p_matricula VARCHAR(30), IN p_situacao VARCHAR(10))
 BEGIN
     SELECT COALESCE(OP.OPDTLIQ, '1900-01-01') AS OPDTLIQ, P.PRNRPROP, C.CLCPF, C.CLNOMECLI,
-           C.CLNRBENEF, C.CLDTNASC, P.PRCODEMPR, P.PRCODORGAO, P.PRDTBASE, P.PRVLRPARC, P.PRTPPROP
+           C.CLNRBENEF, C.CLDTNASC, P.PRCODEMPR, P.PRCODORGAO, P.PRDTBASE, P.PRVLRPARC, P.PRTPPROP,
+           P.PRCODPRD
     FROM PROPOSTA P
     JOIN CLIENTE C ON C.CLCODCLI = P.PRCODCLI
     LEFT JOIN VW_PROPOSTA_ULTIMA UL ON UL.PENRPROP = P.PRNRPROP
@@ -759,7 +768,7 @@ BEGIN
     JOIN VW_PROPOSTA_ULTIMA UL ON UL.PENRPROP = P.PRNRPROP
     LEFT JOIN OPERACAO OP ON OP.OPNRPROP = P.PRNRPROP
     WHERE C.CLCPF = p_cpf AND UL.PESITPROP IN ('INT', 'LIB', 'PAG')
-      AND COALESCE(OP.OPDTLIQ, '1900-01-01') = '1900-01-01';
+      AND (OP.OPDTLIQ IS NULL OR OP.OPDTLIQ = '1900-01-01');
 
     SET p_total = (SELECT COUNT(*) FROM TMP_PROP_RISCO);
     IF p_contar <> 'S' THEN

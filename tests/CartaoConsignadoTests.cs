@@ -13,9 +13,9 @@ namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
     /// Simulações de cartão e de saque (BoCartaoConsignado) sobre produtos, empregadores,
-    /// tabelas e propostas gravados pelo teste (BoProduto, BoEmpregador, BoTabFin; propostas por
-    /// INSERT). As contas esperadas são refeitas aqui: RMC e limite pelas regras dos comentários
-    /// de BoCartaoConsignado, e o saque pela fórmula fechada da Tabela Price com o primeiro
+    /// tabelas e propostas gravados pelo teste (BoProduto, BoEmpregador, BoTabFin, BoProposta).
+    /// As contas esperadas são refeitas aqui: RMC e limite pelas regras dos comentários de
+    /// BoCartaoConsignado, e o saque pela fórmula fechada da Tabela Price com o primeiro
     /// período pro rata (juros compostos, mês de 30 dias), como descreve stubs/CalcOper.
     /// A idade e o seguro sem banco estão em CartaoConsignadoCalculoTests.
     /// </summary>
@@ -326,6 +326,24 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
+        public void ValidarQuantidadeMaximaDeContratos_LimiteDoProdutoContaAsPropostasDoProduto()
+        {
+            int lProduto = IncluirProduto(p => p.QuantidadeDeContratos = 2);
+            int lEmpregador = IncluirEmpregador(true, null, 30, 50);
+            string lCpf = NovoCpf();
+            int lCliente = IncluirCliente(lCpf, "MAT3");
+            IncluirProposta(lCliente, lEmpregador, lProduto, TipoProposta.CartaoDeCredito, null);
+            IncluirProposta(lCliente, lEmpregador, IncluirProduto(), TipoProposta.CartaoDeCredito, null);
+
+            // Uma do produto (a do outro produto não conta): passa.
+            Assert.False(BoCartaoConsignado.ValidarQuantidadeMaximaDeContratos(lProduto, lEmpregador, TipoProposta.CartaoDeCredito, lCpf, "MAT3", null));
+
+            IncluirProposta(lCliente, lEmpregador, lProduto, TipoProposta.CartaoMaisSaqueRotativo, null);
+            Exception lErro = Assert.Throws<Exception>(() => BoCartaoConsignado.ValidarQuantidadeMaximaDeContratos(lProduto, lEmpregador, TipoProposta.CartaoDeCredito, lCpf, "MAT3", null));
+            Assert.Equal("Cliente com CPF " + lCpf + " e matrícula MAT3 já possui o número máximo de Operações permitidas pelo Produto!", lErro.Message);
+        }
+
+        [Fact]
         public void ValidarQuantidadeMaximaDeContratos_RefinJaEmAndamentoParaOContrato()
         {
             int lProduto = IncluirProduto();
@@ -442,13 +460,13 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Proposta do cliente no empregador; pContratoRefin grava o contrato que ela refinancia.
+        /// Proposta do cliente no empregador, cadastrada pelo BoProposta por uma tabela que oferece o
+        /// produto no tipo; pContratoRefin grava o contrato que ela refinancia.
         /// </summary>
         private int IncluirProposta(int pCliente, int pEmpregador, int pProduto, TipoProposta pTipo, string pContratoRefin)
         {
-            fBanco.Executar("INSERT INTO PROPOSTA (PRTPPROP, PRCODCLI, PRCODEMPR, PRCODPRD, PRVLRPARC) VALUES (@t, @c, @e, @p, 100)",
-                "@t", (int)pTipo, "@c", pCliente, "@e", pEmpregador, "@p", pProduto);
-            int lNumero = Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(PRNRPROP) FROM PROPOSTA WHERE PRCODCLI = @c", "@c", pCliente));
+            int lNumero = new PropostaApoio(fBanco).Registrar(new PropostaApoio.Origem { TabFin = IncluirTabela(pProduto, pTipo), Empregador = pEmpregador },
+                pCliente, 0, pTipo);
             if (pContratoRefin != null)
                 fBanco.Executar("INSERT INTO PROPOSTA_REFIN (PRNRPROP, PRNROPER, PRSALDO) VALUES (@p, @o, 500)", "@p", lNumero, "@o", pContratoRefin);
             return lNumero;

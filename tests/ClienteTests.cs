@@ -179,6 +179,12 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal("Rua A", lRetrato.DadosCliente.Enderecos.Single(e => e.TipoEndereco == TipoEndereco.Residencial).Logradouro);
             Assert.Equal(2, lRetrato.DadosCliente.Telefones.Count);
             Assert.Equal("999998888", lRetrato.DadosCliente.Telefones.Single(t => t.TipoTelefone == TipoTelefone.Celular).NumeroTelefone);
+
+            // O código do cliente do retrato: 0 enquanto o CPF não é cliente, depois o do cliente.
+            Assert.Equal(0, lRetrato.CodigoCliente);
+            int lCliente = IncluirCliente(lCpf, "Retrato Cliente", NovoNumero());
+            int lOutroRetrato = IncluirCliente(lCpf, "Retrato Novo", NovoNumero(), pHistorico: true);
+            Assert.Equal(lCliente, new BoCliente().ConsultarClienteHistorico_Codigo(lOutroRetrato).CodigoCliente);
         }
 
         [Fact]

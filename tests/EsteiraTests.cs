@@ -336,9 +336,9 @@ namespace TELVOVIO.BPOCartao.Tests
             int lEsteira = CriarEsteira(lFase, lFinal);
             Usuario lUsuario = new Usuario { CodigoUsuario = 500, AlcadaUsuario = new AlcadaUsuario { Fases = new[] { "01" } } };
 
-            int lSemPasso = CriarProposta(lEsteira, 0, 0);
+            int lSemEsteira = CriarProposta(0, 1, 0);
             Assert.Equal("Proposta não localizada",
-                Assert.Throws<MsgWarningException>(() => lBo.CriticarAcionamentoProposta(lSemPasso, TipoAcaoEsteira.Aprovar, lUsuario)).Message);
+                Assert.Throws<MsgWarningException>(() => lBo.CriticarAcionamentoProposta(lSemEsteira, TipoAcaoEsteira.Aprovar, lUsuario)).Message);
 
             int lNoFim = CriarProposta(lEsteira, 2, 400);
             Assert.StartsWith("Proposta Finalizada",
@@ -433,16 +433,17 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Proposta na esteira; com pAtividade > 0 ganha um passo nessa atividade feito por
-        /// pUsuario.
+        /// Proposta cadastrada por pUsuario (BoProposta) com um produto da esteira pEsteira (0 = sem
+        /// esteira); o primeiro passo é na atividade 1 e, com pAtividade > 1, ganha um passo nessa
+        /// atividade feito por pUsuario.
         /// </summary>
         private int CriarProposta(int pEsteira, int pAtividade, int pUsuario, int pPromotora = 0, int pEmpregador = 0)
         {
-            int lProposta = fBanco.Inserir("INSERT INTO PROPOSTA (PRCODEST, PRCODPROM, PRCODEMPR) VALUES (@e, @p, @m)",
-                "@e", pEsteira, "@p", pPromotora, "@m", pEmpregador);
-            if (pAtividade > 0)
-                fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PEUSUCAD, PENRATIV, PEACAO) VALUES (@p, 'AND', @u, @a, 'APR')",
-                    "@p", lProposta, "@u", pUsuario, "@a", pAtividade);
+            PropostaApoio lApoio = new PropostaApoio(fBanco);
+            int lProposta = lApoio.Registrar(new PropostaApoio.Origem { TabFin = lApoio.CriarTabela(lApoio.CriarProduto(pEsteira, out _)),
+                Promotora = pPromotora, Empregador = pEmpregador }, 0, pUsuario);
+            if (pAtividade > 1)
+                new BoProposta().IncluirEsteiraProposta(lProposta, TipoSituacaoProposta.Andamento, 0, pUsuario, pAtividade, TipoAcaoEsteira.Aprovar, ProcessoEsteira.NaoDefinido);
             return lProposta;
         }
 

@@ -212,9 +212,12 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             BoDocumentosObrigatorios lBo = new BoDocumentosObrigatorios();
 
+            int lId = lBo.IncluirDocumentosObrigatorios("Sem produto " + Unico(), 1);
+            lBo.AtualizarDocumentosObrigatoriosDetalhes(Detalhes(lId, Linha(TipoDocumento.RG, true, "AND")), 0);
+
             Assert.True(lBo.ValidarCheckListDocumentosObrigatorios(CriarPropostaComProduto(0, "AND")));
-            Assert.True(lBo.ValidarCheckListDocumentosObrigatorios(
-                Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO PROPOSTA (PRCODPRD) VALUES (0); SELECT LAST_INSERT_ID();"))));
+            // Tipo que a tabela não oferece: a proposta fica sem produto e o checklist dele não conta.
+            Assert.True(lBo.ValidarCheckListDocumentosObrigatorios(CriarPropostaComProduto(lId, "AND", TipoProposta.CartaoSaqueRotativo)));
         }
 
         #endregion
@@ -269,17 +272,14 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Produto com o checklist pChecklist e uma proposta dele cujo passo atual tem a situação
-        /// pSituacao.
+        /// Produto com o checklist pChecklist, oferecido por uma tabela, e uma proposta do tipo
+        /// pTipo cadastrada por ela (BoProposta) cujo passo atual tem a situação pSituacao.
         /// </summary>
-        private int CriarPropostaComProduto(int pChecklist, string pSituacao)
+        private int CriarPropostaComProduto(int pChecklist, string pSituacao, TipoProposta pTipo = TipoProposta.CartaoDeCredito)
         {
-            int lProduto = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PRODUTO (PRNOMEPROD, PRIDDOCOBRIG) VALUES (@n, @c); SELECT LAST_INSERT_ID();",
-                "@n", "Produto " + Unico(), "@c", pChecklist));
-            int lProposta = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PROPOSTA (PRCODPRD) VALUES (@p); SELECT LAST_INSERT_ID();", "@p", lProduto));
-            fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP) VALUES (@p, @s)", "@p", lProposta, "@s", pSituacao);
+            PropostaApoio lApoio = new PropostaApoio(fBanco);
+            int lProposta = lApoio.Registrar(new PropostaApoio.Origem { TabFin = lApoio.CriarTabela(lApoio.CriarProduto(0, out _, pChecklist)) }, 0, 0, pTipo);
+            lApoio.Etapa(lProposta, ConverterTipoSituacaoProposta(pSituacao));
             return lProposta;
         }
 

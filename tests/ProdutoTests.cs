@@ -106,7 +106,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             string lNome = "PROPOSTA " + Unico();
             int lCodigo = IncluirProduto(lNome);
-            int lProposta = fBanco.Inserir("INSERT INTO PROPOSTA (PRCODPRD, PRTPPROD, PRCODEST) VALUES (@p, 6, 0)", "@p", lCodigo);
+            PropostaApoio lApoio = new PropostaApoio(fBanco);
+            int lProposta = lApoio.Registrar(new PropostaApoio.Origem { TabFin = lApoio.CriarTabela(lCodigo) }, 0);
 
             Produto lProduto = new BoProduto().ConsultarProdutoProposta(lProposta);
 

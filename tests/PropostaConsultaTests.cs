@@ -240,8 +240,9 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(0, lBo.ConsultarPropostaRiscoQtd(lCpf));
 
             fApoio.Etapa(lNumero, TipoSituacaoProposta.Integrado, 3);
+            // A outra vai ao back office, que abre a operação (não liquidada).
             int lOutra = fApoio.Registrar(lOrigem, lCliente);
-            fApoio.Etapa(lOutra, TipoSituacaoProposta.Integrado, 3);
+            lBo.IntegrarPropostaNoBackOffice(lOutra, 0);
 
             Assert.False(lBo.ConsultarPropostasAndamento(lCpf).ConsultaPropAndamento);
             Assert.True(lBo.ConsultaPropostaIntegrada(lNumero));

@@ -312,7 +312,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             PropostaTeste lProp1 = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
             PropostaTeste lProp2 = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito, lProp1);
-            fBanco.Executar("UPDATE PROPOSTA SET PRVLRMARGEM = 210.4, PRVLRLIMCOMPRA = 1500.5, PRVLRLIMSAQCOMP = 900.25 WHERE PRNRPROP = @p", "@p", lProp2.Numero);
+            fBanco.Executar("UPDATE PROPOSTA SET PRVLRRMCDSP = 210.4, PRVLRLIMCOMPRA = 1500.5, PRVLRLIMSAQCOMP = 900.25 WHERE PRNRPROP = @p", "@p", lProp2.Numero);
             BoProposta lBo = new BoProposta();
 
             lBo.IncluirCartaoProposta(lProp1.Numero);

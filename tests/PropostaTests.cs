@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using TELVOVIO.BPOAcesso.DML;
@@ -77,10 +78,17 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(TipoBeneficiarioProposta.Cliente, lProposta.Beneficiario.TipoBeneficiario);
             Assert.Equal(lUsuario.ToString(), lProposta.CodigoUsuario);
             Assert.Equal(new DateTime(2026, 3, 10), lProposta.DataBase);
+            Assert.Equal(400, lProposta.ValorMargemTotal);
+            // Produto e esteira: os que a tabela oferece para o tipo de proposta.
+            Assert.Equal(lOrigem.Produto, lProposta.CodigoProduto);
+            Assert.Equal(lOrigem.Esteira, lProposta.CodigoEsteira);
+            Assert.Equal(TipoProduto.CartaoConsignado, lProposta.TipoProduto);
+            Assert.Equal(lOrigem.Produto, new BoProduto().ConsultarProdutoProposta(lNumero).CodigoProduto);
 
             PropostaSituacao lEtapa = new BoProposta().ConsultarSituacaoProposta(lNumero).Single();
             Assert.Equal(TipoSituacaoProposta.Cadastro, lEtapa.SituacaoProposta);
             Assert.Equal(1, lEtapa.NumeroAtividade);
+            Assert.Equal(1, lEtapa.Fase);
             Assert.Equal(TipoAcaoEsteira.Aprovar, lEtapa.AcaoEsteira);
             Assert.Equal(lLogin, lEtapa.LoginUsuario);
         }
@@ -326,8 +334,8 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Single(new BoProposta().ConsultarSituacaoProposta(lNumero));
             Assert.Empty(new BoProposta().ConsultarObservacaoProposta(lNumero, lDigitador));
 
-            // Sem esteira associada a proposta não tem atividade atual.
-            int lSemEsteira = fApoio.Registrar(lOrigem, fApoio.CriarCliente(fApoio.NovoCpf(), "Sem", "M11"), lDigitador, pComEsteira: false);
+            // Tipo que a tabela não oferece: sem produto nem esteira, a proposta não tem atividade atual.
+            int lSemEsteira = fApoio.Registrar(lOrigem, fApoio.CriarCliente(fApoio.NovoCpf(), "Sem", "M11"), lDigitador, TipoProposta.CartaoSaqueRotativo);
             MsgWarningException lAviso = Assert.Throws<MsgWarningException>(() =>
                 new BoProposta().AprovarProposta(lSemEsteira, new Usuario { CodigoUsuario = lDigitador + 1000000 }, null));
             Assert.Equal("Proposta não localizada", lAviso.Message);
@@ -350,9 +358,9 @@ namespace TELVOVIO.BPOCartao.Tests
     }
 
     /// <summary>
-    /// Linhas das outras áreas (hierarquia, empregador, órgão, sindicato, tabela, produto,
-    /// esteira, cliente, usuário, motivo) por INSERTs parametrizados, e o cadastro de propostas
-    /// pelo BoProposta.
+    /// Linhas das outras áreas (hierarquia, empregador, órgão, sindicato, esteira, cliente,
+    /// usuário, motivo) por INSERTs parametrizados, produtos pelo BoProduto, tabelas pelo BoTabFin
+    /// e o cadastro de propostas pelo BoProposta.
     /// </summary>
     internal class PropostaApoio
     {
@@ -386,11 +394,11 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Hierarquia, empregador com órgão, sindicato, tabela de financiamento, produto e uma
-        /// esteira de três atividades: 1 Cadastro (aprova para 2, AND), 2 Análise (aprova para 3,
-        /// APR), 3 Aprovada (finaliza).
+        /// Hierarquia, empregador com órgão, sindicato, produto na esteira pEsteira, tabela de
+        /// financiamento que o oferece e, sem pEsteira, uma esteira de três atividades:
+        /// 1 Cadastro (aprova para 2, AND), 2 Análise (aprova para 3, APR), 3 Aprovada (finaliza).
         /// </summary>
-        internal Origem CriarOrigem()
+        internal Origem CriarOrigem(int pEsteira = 0)
         {
             Origem o = new Origem();
             string u = Unico();
@@ -409,14 +417,43 @@ namespace TELVOVIO.BPOCartao.Tests
             o.Sindicato = Inserir("INSERT INTO SINDICATO (SDNOMESIND) VALUES (@n)", "@n", o.NomeSindicato);
             o.NomeTabela = "Tabela P " + u;
             o.CodigoTabela = "T" + u.Substring(0, Math.Min(u.Length, 15));
-            o.TabFin = Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @n)", "@c", o.CodigoTabela, "@n", o.NomeTabela);
-            o.Esteira = Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES (@n)", "@n", "Esteira P " + u);
-            InserirAtividade(o.Esteira, 1, "Cadastro", 1, "A", 2, "AND", 'N');
-            InserirAtividade(o.Esteira, 2, "Análise", 2, "A", 3, "APR", 'N');
-            InserirAtividade(o.Esteira, 3, "Aprovada", 3, "F", 0, "APR", 'N');
-            o.NomeProduto = "Produto P " + u;
-            o.Produto = Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD, PRCODEST) VALUES (@n, 1, @e)", "@n", o.NomeProduto, "@e", o.Esteira);
+            o.Esteira = pEsteira;
+            if (pEsteira == 0)
+            {
+                o.Esteira = Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES (@n)", "@n", "Esteira P " + u);
+                InserirAtividade(o.Esteira, 1, "Cadastro", 1, "A", 2, "AND", 'N');
+                InserirAtividade(o.Esteira, 2, "Análise", 2, "A", 3, "APR", 'N');
+                InserirAtividade(o.Esteira, 3, "Aprovada", 3, "F", 0, "APR", 'N');
+            }
+            o.Produto = CriarProduto(o.Esteira, out o.NomeProduto);
+            o.TabFin = CriarTabela(o.Produto, o.CodigoTabela, o.NomeTabela);
             return o;
+        }
+
+        /// <summary>
+        /// Produto de cartão (BoProduto) na esteira e com o checklist dados; pNome é o nome gravado.
+        /// </summary>
+        internal int CriarProduto(int pEsteira, out string pNome, int pChecklist = 0)
+        {
+            pNome = "PRODUTO P " + Unico().ToUpper();
+            new BoProduto().IncluirProduto(new Produto { NomeProduto = pNome, TipoProduto = TipoProduto.CartaoConsignado,
+                CodigoEsteira = pEsteira, IDDocumentosObrigatorios = pChecklist }, 0);
+            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", pNome));
+        }
+
+        /// <summary>
+        /// Tabela de financiamento (BoTabFin) que oferece o produto nos tipos de proposta que os
+        /// testes cadastram (não no Saque Rotativo). Devolve o ID da tabela.
+        /// </summary>
+        internal int CriarTabela(int pProduto, string pCodigo = null, string pNome = null)
+        {
+            pCodigo = pCodigo ?? "T" + Unico();
+            List<TabFinProduto> lProdutos = new[] { TipoProposta.CartaoDeCredito, TipoProposta.CartaoMaisSaqueParcelado, TipoProposta.CartaoSaqueRefin,
+                TipoProposta.CartaoCompraDeDivida, TipoProposta.CartaoSaqueRefinExterno }
+                .Select(t => new TabFinProduto { TipoProposta = t, CodigoProduto = pProduto, TipoFormalizacao = TipoFormalizacao.Fisica }).ToList();
+            new BoTabFin().IncluirTabelaFinanciamento(0, pCodigo, pNome ?? "Tabela " + pCodigo, DateTime.Today.AddDays(-1), DateTime.Today.AddYears(1),
+                "", "", new List<TabFinTaxas>(), lProdutos, "teste");
+            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(TFIDTAB) FROM TABFIN WHERE TFCODTAB = @c", "@c", pCodigo));
         }
 
         private void InserirAtividade(int pEsteira, int pNumero, string pDescricao, int pFase, string pAcao, int pApr, string pSitApr, char pAprCns)
@@ -455,12 +492,11 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Cadastra pelo BoProposta (valor solicitado 1000, 12 x 150) e liga a proposta ao
-        /// produto e à esteira da origem: o cadastro (JD_SP_PROPOSTA_INCLUIR_V14) não recebe
-        /// produto nem esteira, então a ligação é um UPDATE direto.
+        /// Cadastra pelo BoProposta (valor solicitado 1000, 12 x 150); o produto e a esteira vêm
+        /// da tabela da origem para o tipo de proposta.
         /// </summary>
         internal int Registrar(Origem pOrigem, int pCliente, int pUsuario = 0, TipoProposta pTipo = TipoProposta.CartaoDeCredito,
-            string pOrigemProposta = "LOJA", bool pComEsteira = true, int pNumeroLote = 0, string pNumeroCartao = null, bool pSeguro = false)
+            string pOrigemProposta = "LOJA", int pNumeroLote = 0, string pNumeroCartao = null, bool pSeguro = false)
         {
             int lNumero = new BoProposta().IncluirPropostaCartaoConsignado(pCliente, 0, pTipo, TipoBeneficiarioProposta.Cliente,
                 pOrigem.TabFin, pOrigem.Matriz.ToString("000000"), pOrigem.Promotora.ToString("000000"), pOrigem.Gerente.ToString("000000"),
@@ -468,9 +504,6 @@ namespace TELVOVIO.BPOCartao.Tests
                 DateTime.Today, 1000, 10, 1010, 990, 0, 0, 0, 0, 0, 0, 0, 0, 2000, 1.5, 19.6, 1.6, 20.9, 1.4, 18.2, 1.9, 25.3,
                 12, 150, pNumeroCartao, pNumeroLote, DateTime.Today.AddMonths(1), DateTime.Today.AddMonths(12),
                 TipoSituacaoProposta.Cadastro, pOrigemProposta, pSeguro, 0, 0, 0, 300, pUsuario);
-            if (pComEsteira)
-                fBanco.Executar("UPDATE PROPOSTA SET PRCODPRD = @p, PRTPPROD = 1, PRCODEST = @e WHERE PRNRPROP = @n",
-                    "@p", pOrigem.Produto, "@e", pOrigem.Esteira, "@n", lNumero);
             return lNumero;
         }
 

@@ -1890,7 +1890,7 @@ namespace TELVOVIO.BPOCartao.DAL
                 foreach (DataRow dr in oDs.Tables[0].Rows)
                 {
                     // Only rows whose OPDTLIQ equals the indeterminate-date constant are kept.
-                    // Each kept row builds a partial Proposta with just these fields.
+                    // Each kept row builds a partial Proposta with just the fields below, the product included.
                     if (Convert.ToDateTime(dr["OPDTLIQ"]) == JDUtil.Constantes.DataIndeterminada)
                     {
                         var oCdParcial = new BPOCD.Proposta();
@@ -1904,6 +1904,7 @@ namespace TELVOVIO.BPOCartao.DAL
                         oCdParcial.DataBase = Convert.ToDateTime(dr["PRDTBASE"]);
                         oCdParcial.ValorParcela = Convert.ToDouble(dr["PRVLRPARC"]);
                         oCdParcial.TipoProposta = BPOT.ConverterTipoProposta(Convert.ToInt32(dr["PRTPPROP"]));
+                        oCdParcial.CodigoProduto = Convert.ToInt32(dr["PRCODPRD"]);
 
                         // Refinancing proposals get their contract data with one extra call per
                         // proposal.
