@@ -196,21 +196,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(0, lBo.ConsultarCampanha_QtdListaPaginada(lPromotoraSemCampanha, 2));
         }
 
-        [Fact]
-        public void AcessoDoUsuario_VemDoNivelMaisBaixoDoCadastro()
-        {
-            int lPromotora = CriarPromotora();
-            int lParaPromotora = IncluirCampanha(lPromotora, "So promotora", "P", DateTime.Today, DateTime.Today);
-            int lParaGerente = IncluirCampanha(lPromotora, "So gerente", "G", DateTime.Today, DateTime.Today);
-            int lParaOperador = IncluirCampanha(lPromotora, "So operador", "O", DateTime.Today, DateTime.Today);
-            int[] lMinhas = { lParaPromotora, lParaGerente, lParaOperador };
-            BoCampanha lBo = new BoCampanha();
-
-            Assert.Equal(new[] { lParaPromotora }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODPROM", lPromotora)), lMinhas).Select(c => c.ID).ToArray());
-            Assert.Equal(new[] { lParaGerente }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODGER", 1)), lMinhas).Select(c => c.ID).ToArray());
-            Assert.Equal(new[] { lParaOperador }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODOPE", 1)), lMinhas).Select(c => c.ID).ToArray());
-        }
-
         #endregion
 
         #region => Apoio

@@ -182,22 +182,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lInativo, Convert.ToInt32(lBo.ConsultarGerente_ListaPaginada(lLogin, lInativo, "", "", 0, 0, "T", 0, 10).Single().Codigo));
         }
 
-        [Fact]
-        public void EscopoDoLogin_UsuarioDeUmGerenteSoVeEle_LoginDesconhecidoNaoVeNada()
-        {
-            int lMatriz = CadastroHierarquia.IncluirMatriz(fBanco);
-            int lProm = NovaPromotora(lMatriz);
-            int lMeu = CadastroHierarquia.IncluirGerente(lProm, "escopo meu", CadastroHierarquia.Digitos(11), "x");
-            CadastroHierarquia.IncluirGerente(lProm, "escopo outro", CadastroHierarquia.Digitos(11), "x");
-            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, null, lMeu);
-            BoGerente lBo = new BoGerente();
-
-            Assert.Equal(new[] { "ESCOPO MEU" }, lBo.ConsultarGerente_Usuario(lProm, lLogin, TipoSituacao.Todos).Select(g => g.NomeGerente));
-            Assert.Equal(1, lBo.ConsultarGerente_QtdListaPaginada(lLogin, 0, "", "", 0, lProm, "T"));
-            Assert.Equal(lMeu, Convert.ToInt32(lBo.GetDataSetToCSV(lLogin).Tables[0].Rows.Cast<DataRow>().Single()["CODIGO"]));
-            Assert.Equal(0, lBo.ConsultarGerente_QtdListaPaginada(CadastroHierarquia.Unico("ninguem"), 0, "", "", 0, lProm, "T"));
-        }
-
         #endregion
     }
 

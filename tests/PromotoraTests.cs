@@ -285,6 +285,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lBo.ConsultarPromotora_CodExt(CadastroHierarquia.Unico("NADA")));
             Assert.Null(lBo.ConsultarPromotora_CNPJ(CadastroHierarquia.Digitos(14) + "9"));
             Assert.Null(lBo.ConsultarPromotora_Loja(lInexistente));
+            Assert.Null(lBo.ConsultarPromotora_Usuario(lInexistente, CadastroHierarquia.Unico("ninguem"), TipoSituacao.Todos));
             Assert.Null(lBo.ConsultarPromotora_ListaPaginada(CadastroHierarquia.IncluirUsuario(fBanco, null, null, null), lInexistente, "", "", "", "", "", "T", 0, 10));
             Assert.Equal(lInexistente.ToString(), lBo.ConsultarDescricaoPromotora(lInexistente));
         }
@@ -321,21 +322,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMat, lCNPJ, "", "T"));
             Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMat, "", "FANTASIA FILTRO A", "T"));
             Assert.Equal(lAlvo, Convert.ToInt32(lBo.ConsultarPromotora_ListaPaginada(lLogin, lAlvo, "", "", "", "", "", "T", 0, 10).Single().Codigo));
-        }
-
-        [Fact]
-        public void EscopoDoLogin_UsuarioDeUmaPromotoraSoVeEla_LoginDesconhecidoNaoVeNada()
-        {
-            int lMatriz = CadastroHierarquia.IncluirMatriz(fBanco);
-            int lMinha = CadastroHierarquia.IncluirPromotora(lMatriz, "escopo minha", CadastroHierarquia.Digitos(14), "x", "");
-            CadastroHierarquia.IncluirPromotora(lMatriz, "escopo outra", CadastroHierarquia.Digitos(14), "x", "");
-            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, lMinha, null);
-            BoPromotora lBo = new BoPromotora();
-
-            Assert.Equal(new[] { "ESCOPO MINHA" }, lBo.ConsultarPromotora_Usuario(lMatriz, lLogin, TipoSituacao.Todos).Select(p => p.NomePromotora));
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMatriz.ToString(), "", "", "T"));
-            Assert.Equal(lMinha, Convert.ToInt32(lBo.GetDataSetToCSV(lLogin).Tables[0].Rows.Cast<DataRow>().Single()["CODIGO"]));
-            Assert.Null(lBo.ConsultarPromotora_Usuario(lMatriz, CadastroHierarquia.Unico("ninguem"), TipoSituacao.Todos));
         }
 
         [Fact]

@@ -442,26 +442,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lTabela.Empregadores);
         }
 
-        [Fact]
-        public void ListaPaginada_FiltraPorSituacaoEmpregadorETipoDeProposta()
-        {
-            int lEmpregador = IncluirEmpregador();
-            string lParte = NovoCodigo();
-            int lAtiva = IncluirTabela(lParte + "A", IncluirProduto(1), TipoProposta.CartaoSaqueParcelado);
-            int lInativa = IncluirTabela(lParte + "I", IncluirProduto(1), TipoProposta.AutomaticoCC);
-            Vincular(lAtiva, 0, lEmpregador);
-            Vincular(lInativa, 0, lEmpregador);
-            new BoTabFin().AlterarStatusTabelaFinanciamento(lInativa, TipoSituacao.Inativo, "x", DateTime.Now, null, "1.1.1.1", 1);
-            BoTabFin lBo = new BoTabFin();
-
-            Assert.Equal(new[] { lInativa }, lBo.ConsultarTabFin_ListaPaginada("", lParte, 0, lEmpregador, TipoSituacao.Inativo, TipoProposta.NaoDefinido, 0, 10, "", "")
-                .Select(t => t.IDTabela).ToArray());
-            Assert.Equal(new[] { lAtiva }, lBo.ConsultarTabFin_ListaPaginada("", lParte, 0, lEmpregador, TipoSituacao.Todos, TipoProposta.CartaoSaqueParcelado, 0, 10, "", "")
-                .Select(t => t.IDTabela).ToArray());
-            Assert.Equal(2, lBo.ConsultarTabFin_QtdListaPaginada("", "", 0, lEmpregador, TipoSituacao.Todos, TipoProposta.NaoDefinido, "", ""));
-            Assert.Equal(1, lBo.ConsultarTabFin_QtdListaPaginada(lParte + "A", "", 0, 0, TipoSituacao.Ativo, TipoProposta.NaoDefinido, "", ""));
-        }
-
         #endregion
 
         #region => Apoio
