@@ -17,7 +17,8 @@ namespace TELVOVIO.BPOCartao.Tests
             DateTime nascimento = new DateTime(1990, 6, 15);
             Assert.Equal(35, BoCartaoConsignado.CalcularIdadeCliente(nascimento, new DateTime(2026, 6, 14)));
             Assert.Equal(36, BoCartaoConsignado.CalcularIdadeCliente(nascimento, new DateTime(2026, 6, 15)));
-            Assert.Equal(BoCartaoConsignado.CalcularIdadeCliente(nascimento, DateTime.Now), BoCartaoConsignado.CalcularIdadeCliente(nascimento));
+            // A idade de hoje tem a sua própria conta: quem faz 36 amanhã tem 35.
+            Assert.Equal(35, BoCartaoConsignado.CalcularIdadeCliente(DateTime.Today.AddDays(1).AddYears(-36)));
         }
 
         [Fact]
