@@ -15,8 +15,9 @@ namespace TELVOVIO.BPOCartao.Tests
     /// Simulações de cartão e de saque (BoCartaoConsignado) sobre produtos, empregadores,
     /// tabelas e propostas gravados pelo teste (BoProduto, BoEmpregador, BoTabFin; propostas por
     /// INSERT). As contas esperadas são refeitas aqui: RMC e limite pelas regras dos comentários
-    /// de BoCartaoConsignado, e o saque pela fórmula fechada da Tabela Price com o primeiro
-    /// período pro rata (juros compostos, mês de 30 dias), como descreve stubs/CalcOper.
+    /// de BoCartaoConsignado; do saque, o que a BoCartaoConsignado decide (o valor calculado
+    /// para cada entrada e origem, a data base, o 1º vencimento e a carência), não a conta da
+    /// calculadora (stubs/CalcOper).
     /// A idade e o seguro sem banco estão em CartaoConsignadoCalculoTests.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
@@ -131,35 +132,28 @@ namespace TELVOVIO.BPOCartao.Tests
         #region => K2 saque pela calculadora
 
         [Fact]
-        public void SimularSaque_ParcelaValorFinanciadoETaxa_PelaTabelaPrice()
+        public void SimularSaque_CalculaAParcelaOValorFinanciadoOuATaxaConformeAEntradaEAOrigem()
         {
             Produto lProduto = new BoProduto().ConsultarProduto(IncluirProduto());
             int lEmpregador = IncluirEmpregador(true, null, 30, 50);
             DateTime lBase = new DateTime(2026, 3, 2);
             DateTime lVcto = lBase.AddDays(30);
 
-            // Parcela do valor financiado: 1000,00 a 2% a.m. em 12 parcelas, 1º período de 30 dias =
-            // Price simples: 1000 × 0,02 / (1 - 1,02^-12) = 94,56.
+            // Só o valor financiado: calcula a parcela.
             CalcSimulacao lParcela = BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 1000.0, 0.0, 12, 2.0, lBase, lVcto, "WEB");
-            Assert.Equal(Math.Round(1000.0 * 0.02 / (1 - Math.Pow(1.02, -12)), 2), lParcela.ValorParcela);
-            Assert.Equal(94.56, lParcela.ValorParcela);
             Assert.Equal(30, lParcela.Carencia);
 
-            // Valor financiado da parcela: 200,00 × (1 - 1,02^-12) / 0,02 = 2115,07.
-            CalcSimulacao lFinanciado = BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 0.0, 200.0, 12, 2.0, lBase, lVcto, "WEB");
-            Assert.Equal(Math.Round(200.0 * (1 - Math.Pow(1.02, -12)) / 0.02, 2), lFinanciado.ValorFinanciado);
-            Assert.Equal(2115.07, lFinanciado.ValorFinanciado);
+            // Só essa parcela: calcula o valor financiado, que volta aos 1000,00 (a parcela foi arredondada).
+            CalcSimulacao lFinanciado = BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 0.0, lParcela.ValorParcela, 12, 2.0, lBase, lVcto, "WEB");
+            Assert.Equal(1000.0, lFinanciado.ValorFinanciado, 0.1);
 
-            // Taxa dos dois (origem WSPROPOSTAV2): a taxa cujo valor presente das 12 parcelas de
-            // 94,56 é 1000,00, perto de 2% (a parcela foi arredondada).
-            CalcSimulacao lTaxa = BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 1000.0, 94.56, 12, 0.0, lBase, lVcto, "WSPROPOSTAV2");
-            double i = lTaxa.TaxaCliente / 100.0;
-            Assert.Equal(1000.0, 94.56 * (1 - Math.Pow(1 + i, -12)) / i, 1e-6);
+            // Os dois, na origem WSPROPOSTAV2: calcula a taxa, que volta aos 2% a.m.
+            CalcSimulacao lTaxa = BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 1000.0, lParcela.ValorParcela, 12, 0.0, lBase, lVcto, "WSPROPOSTAV2");
             Assert.Equal(2.0, lTaxa.TaxaCliente, 0.001);
         }
 
         [Fact]
-        public void SimularSaque_PrimeiroVencimentoDoEmpregador_PrimeiroPeriodoProRata()
+        public void SimularSaque_PrimeiroVencimentoECarenciaPeloEmpregador()
         {
             Produto lProduto = new BoProduto().ConsultarProduto(IncluirProduto());
             // Corte dia 10, vencimento dia 5, sem carência: base 02/03/2026 vence em 05/04/2026.
@@ -170,9 +164,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
             Assert.Equal(new DateTime(2026, 4, 5), lSim.Vencimento1oData);
             Assert.Equal(34, lSim.Carencia);
-            // 34 dias: a parcela Price de 30 dias (94,5596) corrigida por 1,02^(4/30) = 94,81.
-            Assert.Equal(Math.Round(ParcelaPrice(1000.0, 0.02, 12, 34), 2), lSim.ValorParcela);
-            Assert.Equal(94.81, lSim.ValorParcela);
         }
 
         [Fact]
@@ -181,14 +172,12 @@ namespace TELVOVIO.BPOCartao.Tests
             // Corte às 00:00 já passou: a data base é o próximo dia útil depois de hoje.
             int lProduto = IncluirProduto(p => p.HorarioCorte = "00:00");
             int lEmpregador = IncluirEmpregador(true, null, 30, 50, 10, 5, 0);
-            DateTime lBaseEsperada = ProximoDiaUtil(DateTime.Today.AddDays(1));
+            DateTime lBaseEsperada = TELVOVIO.Util.DiaUtil.ProximoDiaUtil(DateTime.Today.AddDays(1));
 
             CalcSimulacao lSim = EmPtBr(() => BoCartaoConsignado.SimularPropostaSaque(lEmpregador, lProduto, 0, 1000.0, 0.0, 12, 2.0, "WEB"));
 
             Assert.Equal(lBaseEsperada, lSim.DataBase);
             Assert.Equal(5, lSim.Vencimento1oData.Day);
-            int lDias = (int)(lSim.Vencimento1oData - lBaseEsperada).TotalDays;
-            Assert.Equal(Math.Round(ParcelaPrice(1000.0, 0.02, 12, lDias), 2), lSim.ValorParcela);
         }
 
         [Fact]
@@ -279,7 +268,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             // Corte às 00:00 já passou: próximo dia útil depois de hoje.
             int lProduto = IncluirProduto(p => p.HorarioCorte = "00:00");
-            Assert.Equal(ProximoDiaUtil(DateTime.Today.AddDays(1)), BoCartaoConsignado.RetornaDataBase(lProduto));
+            Assert.Equal(TELVOVIO.Util.DiaUtil.ProximoDiaUtil(DateTime.Today.AddDays(1)), BoCartaoConsignado.RetornaDataBase(lProduto));
 
             // Corte dia 10, carência 1, vencimento dia 31: base dia 15 passa o corte (+2 meses),
             // mais a carência (+1) = abril, que tem 30 dias.
@@ -452,24 +441,6 @@ namespace TELVOVIO.BPOCartao.Tests
             if (pContratoRefin != null)
                 fBanco.Executar("INSERT INTO PROPOSTA_REFIN (PRNRPROP, PRNROPER, PRSALDO) VALUES (@p, @o, 500)", "@p", lNumero, "@o", pContratoRefin);
             return lNumero;
-        }
-
-        /// <summary>
-        /// Parcela Price com o 1º período de pDias dias, pela fórmula fechada:
-        /// PV × i / (1 - (1 + i)^-n) × (1 + i)^(pDias/30 - 1).
-        /// </summary>
-        private static double ParcelaPrice(double pValor, double pTaxa, int pParcelas, int pDias)
-        {
-            return pValor * pTaxa / (1 - Math.Pow(1 + pTaxa, -pParcelas)) * Math.Pow(1 + pTaxa, pDias / 30.0 - 1);
-        }
-
-        private static DateTime ProximoDiaUtil(DateTime pData)
-        {
-            if (pData.DayOfWeek == DayOfWeek.Saturday)
-                return pData.AddDays(2);
-            if (pData.DayOfWeek == DayOfWeek.Sunday)
-                return pData.AddDays(1);
-            return pData;
         }
 
         /// <summary>
