@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -18,7 +18,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class CampanhaTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public CampanhaTests(BancoFixture pBanco)
         {
@@ -200,11 +199,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private int CriarPromotora()
         {
             return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "Promotora " + Unico());
@@ -219,16 +213,6 @@ namespace TELVOVIO.BPOCartao.Tests
             BoCampanha lBo = new BoCampanha();
             lBo.IncluirTiposCampanha(lDescricao);
             return lBo.ConsultarTiposCampanha().Single(t => t.Descricao == lDescricao).Codigo;
-        }
-
-        /// <summary>
-        /// Usuário novo limitado a um nível da hierarquia (pColuna = USCODPROM, USCODLOJA, ...).
-        /// </summary>
-        private string CriarUsuario(string pColuna, int pCodigo)
-        {
-            string lLogin = "c" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, " + pColuna + ") VALUES (@l, @c)", "@l", lLogin, "@c", pCodigo);
-            return lLogin;
         }
 
         private static int IncluirCampanha(int pPromotora, string pNome, string pAcesso, DateTime pIni, DateTime pFim, int pTipo = 0)

@@ -7,6 +7,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using CalcSimulacao = TELVOVIO.CalcOper.DML.Simulacao;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -340,61 +341,6 @@ namespace TELVOVIO.BPOCartao.Tests
         #region => Apoio
 
         /// <summary>
-        /// Produto de cartão: idade 18 a 80, operação mínima 500,00; 30% compras e 70% saque
-        /// complementar (saque de 100,00 a 9000,00); faixas do cartão até 60 (fator 20, máx.
-        /// 5000,00) e até 81 (fator 10, máx. 2000,00); faixas do saque até 50 (máx. 2000,00) e até
-        /// 70 (máx. 8000,00); saque pelo RMC, idade na data da solicitação; seguro de 15,00 nas compras.
-        /// </summary>
-        private int IncluirProduto(Action<Produto> pAjuste = null)
-        {
-            string lNome = "PRD K " + Unico();
-            Produto lProduto = new Produto
-            {
-                NomeProduto = lNome,
-                TipoProduto = TipoProduto.CartaoConsignado,
-                IdadeMinima = 18,
-                IdadeMaxima = 80,
-                ValorMinimoOperacao = 500,
-                TipoDeQuantidadeDeOperacoes = TipoQuantidadeDeOperacoes.CPF,
-                QuantidadeDeContratos = 0,
-                TipoIOC = TiposCartao.TipoIOC.Isento,
-                TipoCalculoSaque = TipoCalculoSaque.ValorRMC,
-                TipoValidacaoIdade = TipoValidacaoIdade.DataSolicitacao,
-                HorarioCorte = "23:59",
-                TipoValorTC = TipoValor.Fixo,
-                TipoValorSeguro = TipoValor.Fixo,
-                CartaoConsignado = new ProdutoCartao
-                {
-                    PorcentagemCompras = 30,
-                    PorcentagemSaqueComplementar = 70,
-                    PorcentagemSaqueRotativo = 50,
-                    ValorMinimoSaqueComplementar = 100,
-                    ValorMaximoSaqueComplementar = 9000,
-                    ValorMinimoSaqueRotativo = 10,
-                    ValorMaximoSaqueRotativo = 900
-                },
-                LimitesIdadeCartao = new List<ProdutoIdade>
-                {
-                    new ProdutoIdade { IdadeMaxima = 60, FatorRMC = 20, ValorMaximoOperacao = 5000 },
-                    new ProdutoIdade { IdadeMaxima = 81, FatorRMC = 10, ValorMaximoOperacao = 2000 }
-                },
-                LimitesIdadeSaque = new List<ProdutoIdade>
-                {
-                    new ProdutoIdade { IdadeMaxima = 50, ValorMaximoOperacao = 2000 },
-                    new ProdutoIdade { IdadeMaxima = 70, ValorMaximoOperacao = 8000 }
-                }
-            };
-            lProduto.ProdutoSeguro.ValorSeguro = 15;
-            lProduto.ProdutoSeguro.Abatimento = "C";
-            lProduto.ProdutoSeguro.Recorrencia = "M";
-            if (pAjuste != null)
-                pAjuste(lProduto);
-
-            new BoProduto().IncluirProduto(lProduto, 1);
-            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", lNome));
-        }
-
-        /// <summary>
         /// Empregador com cartão (RMC a pPorcentagemRMC %) e a política de idade do produto ou as
         /// faixas dadas.
         /// </summary>
@@ -473,11 +419,6 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             long lAleatorio = BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0) & 0x7FFFFFFFFFFFFFFFL;
             return "9" + (lAleatorio % 10000000000L).ToString("0000000000");
-        }
-
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
         private static string Cod(int pCodigo)

@@ -510,8 +510,8 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarLoja()
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO LOJA (LONOMELOJA) VALUES (@n); SELECT LAST_INSERT_ID();",
-                "@n", "Loja Cliente " + NovoNumero()));
+            return fBanco.Inserir("INSERT INTO LOJA (LONOMELOJA) VALUES (@n)",
+                "@n", "Loja Cliente " + NovoNumero());
         }
 
         private string CriarUsuario(int pLoja)
@@ -523,14 +523,14 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarProposta(int pCliente, int pLoja)
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO PROPOSTA (PRCODCLI, PRCODLOJA) VALUES (@c, @j); SELECT LAST_INSERT_ID();",
-                "@c", pCliente, "@j", pLoja));
+            return fBanco.Inserir("INSERT INTO PROPOSTA (PRCODCLI, PRCODLOJA) VALUES (@c, @j)",
+                "@c", pCliente, "@j", pLoja);
         }
 
         private int CriarProfissao(NaturezaOcupacao pNatureza, string pDescricao)
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO PROFISSAO (PFCODCLASSE, PFDESCRICAO) VALUES (@n, @d); SELECT LAST_INSERT_ID();",
-                "@n", (int)pNatureza, "@d", pDescricao));
+            return fBanco.Inserir("INSERT INTO PROFISSAO (PFCODCLASSE, PFDESCRICAO) VALUES (@n, @d)",
+                "@n", (int)pNatureza, "@d", pDescricao);
         }
 
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOAcesso.DML;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
@@ -10,6 +9,7 @@ using TELVOVIO.BPOCartao.DML.Exceptions;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -24,7 +24,6 @@ namespace TELVOVIO.BPOCartao.Tests
         private const string HORA_LIVRE = "23:59:59";
 
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public EsteiraTests(BancoFixture pBanco)
         {
@@ -380,11 +379,6 @@ namespace TELVOVIO.BPOCartao.Tests
         #endregion
 
         #region => Apoio
-
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         /// <summary>
         /// Atividade que segue a esteira para pAprovacao, com todas as ações definidas e sem

@@ -13,6 +13,7 @@ using TELVOVIO.BPOPadrao.Interfaces;
 using TELVOVIO.BPOPadrao.Log;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using MetodosCrediLink = TELVOVIO.BPOBack.DML.TiposBack.MetodosCrediLink;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -363,11 +364,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         /// <summary>
         /// Número de proposta que nenhum outro teste usa (os logs não exigem a proposta).
         /// </summary>
@@ -383,8 +379,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarPromotora()
         {
-            return Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n); SELECT LAST_INSERT_ID();", "@n", "Promotora " + Unico()));
+            return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "Promotora " + Unico());
         }
 
         private static Restritiva NovaRestritiva(string pCpf, TipoSituacao pStatus, string pMotivo, TiposComando pComando)

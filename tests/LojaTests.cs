@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using TipoPessoa = TELVOVIO.BPOPadrao.DML.Tipos.TipoPessoa;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -20,7 +20,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class LojaTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public LojaTests(BancoFixture pBanco)
         {
@@ -252,11 +251,6 @@ namespace TELVOVIO.BPOCartao.Tests
             internal string NomeOperador;
         }
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static string NovoCnpj()
         {
             return String.Concat(Guid.NewGuid().ToByteArray().Select(b => (char)('0' + b % 10))).Substring(0, 14);
@@ -284,16 +278,6 @@ namespace TELVOVIO.BPOCartao.Tests
             lHier.Operador = CriarOperador(lHier.Gerente, "Operador");
             lHier.NomeOperador = Convert.ToString(fBanco.ConsultarValor("SELECT OPNOMEOPE FROM OPERADOR WHERE OPCODOPE = @o", "@o", lHier.Operador));
             return lHier;
-        }
-
-        /// <summary>
-        /// Usuário novo limitado a um nível da hierarquia (pColuna = USCODMAT, USCODPROM, ...).
-        /// </summary>
-        private string CriarUsuario(string pColuna, int pCodigo)
-        {
-            string lLogin = "u" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, " + pColuna + ") VALUES (@l, @c)", "@l", lLogin, "@c", pCodigo);
-            return lLogin;
         }
 
         private static int IncluirLoja(int pOperador, string pNome, string pCnpj, string pCidade)

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -19,7 +19,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class ObrigatoriosTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public ObrigatoriosTests(BancoFixture pBanco)
         {
@@ -214,17 +213,12 @@ namespace TELVOVIO.BPOCartao.Tests
 
             Assert.True(lBo.ValidarCheckListDocumentosObrigatorios(CriarPropostaComProduto(0, "AND")));
             Assert.True(lBo.ValidarCheckListDocumentosObrigatorios(
-                Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO PROPOSTA (PRCODPRD) VALUES (0); SELECT LAST_INSERT_ID();"))));
+                fBanco.Inserir("INSERT INTO PROPOSTA (PRCODPRD) VALUES (0)")));
         }
 
         #endregion
 
         #region => Apoio
-
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         private static DocumentoDetalhe Linha(TipoDocumento pTipo, bool pObrigatorio, string pSituacao)
         {
@@ -274,11 +268,10 @@ namespace TELVOVIO.BPOCartao.Tests
         /// </summary>
         private int CriarPropostaComProduto(int pChecklist, string pSituacao)
         {
-            int lProduto = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PRODUTO (PRNOMEPROD, PRIDDOCOBRIG) VALUES (@n, @c); SELECT LAST_INSERT_ID();",
-                "@n", "Produto " + Unico(), "@c", pChecklist));
-            int lProposta = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PROPOSTA (PRCODPRD) VALUES (@p); SELECT LAST_INSERT_ID();", "@p", lProduto));
+            int lProduto = fBanco.Inserir(
+                "INSERT INTO PRODUTO (PRNOMEPROD, PRIDDOCOBRIG) VALUES (@n, @c)",
+                "@n", "Produto " + Unico(), "@c", pChecklist);
+            int lProposta = fBanco.Inserir("INSERT INTO PROPOSTA (PRCODPRD) VALUES (@p)", "@p", lProduto);
             fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP) VALUES (@p, @s)", "@p", lProposta, "@s", pSituacao);
             return lProposta;
         }

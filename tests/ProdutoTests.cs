@@ -8,6 +8,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -48,7 +49,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             int lEsteira = IncluirEsteira();
             string lNome = "Cartao " + Unico();
-            int lCodigo = IncluirProduto(lNome, p => p.CodigoEsteira = lEsteira);
+            int lCodigo = IncluirProduto(lNome, p => { Completar(p); p.CodigoEsteira = lEsteira; });
 
             Produto lProduto = new BoProduto().ConsultarProduto(lCodigo);
 
@@ -113,7 +114,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lCodigo, lProduto.CodigoProduto);
             Assert.Equal(lNome, lProduto.NomeProduto);
             Assert.Equal(TipoProduto.CartaoConsignado, lProduto.TipoProduto);
-            Assert.Equal(21, lProduto.IdadeMinima);
+            Assert.Equal(18, lProduto.IdadeMinima);
             Assert.Null(lProduto.CartaoConsignado);
             Assert.Null(lProduto.LimitesIdadeCartao);
         }
@@ -146,7 +147,7 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void AlterarProduto_GravaOsNovosDadosOCartaoEAsNovasFaixas()
         {
-            int lCodigo = IncluirProduto("ANTIGO " + Unico());
+            int lCodigo = IncluirProduto("ANTIGO " + Unico(), Completar);
             Produto lProduto = new BoProduto().ConsultarProduto(lCodigo);
             string lNome = "Novo " + Unico();
             lProduto.NomeProduto = lNome;
@@ -220,7 +221,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             DataRow lLinha = lDs.Tables[0].Select("Codigo = " + lCodigo).Single();
             Assert.Equal(lNome, Convert.ToString(lLinha["Nome"]));
-            Assert.Equal(21, Convert.ToInt32(lLinha["IdadeMinima"]));
+            Assert.Equal(18, Convert.ToInt32(lLinha["IdadeMinima"]));
         }
 
         #endregion
@@ -324,11 +325,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
-        }
-
         private int IncluirEsteira()
         {
             int lCodigo = fBanco.Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES ('X')");
@@ -361,74 +357,33 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Inclui pelo BoProduto um cartão consignado completo (cartão e duas faixas de cada
-        /// idade), ajustado por pAjuste, e devolve o código gravado.
+        /// Os dados que a leitura do produto confere, além do cartão e das faixas de
+        /// BancoFixture.IncluirProduto; as faixas do cartão vão fora de ordem.
         /// </summary>
-        private int IncluirProduto(string pNome, Action<Produto> pAjuste = null)
+        private static void Completar(Produto pProduto)
         {
-            Produto lProduto = new Produto
-            {
-                NomeProduto = pNome,
-                IDExterno = "EXT1",
-                TipoProduto = TipoProduto.CartaoConsignado,
-                IdadeMinima = 21,
-                IdadeMaxima = 80,
-                ValorMinimoOperacao = 150.5,
-                TipoDeQuantidadeDeOperacoes = TipoQuantidadeDeOperacoes.CPF_Matricula,
-                QuantidadeDeContratos = 3,
-                TipoCalculoSimulacao = TipoCalculoSimulacao.BPO,
-                TipoIOC = TipoIOC.Decreto2219,
-                FinanciaIOC = true,
-                PrefixoOperacao = "CC",
-                MascaraOperacao = "###-##",
-                CalcularDVOperacao = true,
-                CodigoModalidade = 5,
-                TipoCalculoSaque = TipoCalculoSaque.ValorRMC,
-                TipoValidacaoIdade = TipoValidacaoIdade.DataVencimento,
-                HorarioCorte = "18:30",
-                ValidaBancoDigital = true,
-                TipoValorTC = TipoValor.Percentual,
-                ValorTC = 2.5,
-                TipoValorSeguro = TipoValor.Fixo,
-                ValorRegraSeguro = 9.9,
-                ValorMaximoSegurado = 50000,
-                PermiteIsentarSeguro = true,
-                ValorPremio = 3.5,
-                QuantidadeParcelasSeguro = 12,
-                TipoCalculoConvenio = TipoCalculoConvenio.Split,
-                CodigoConvenio = "CONV9",
-                CodigoModalidadeSeguro = 7,
-                CodigoModalidadeSegPrestamista = 8,
-                CartaoConsignado = new ProdutoCartao
-                {
-                    PorcentagemCompras = 30,
-                    PorcentagemSaqueComplementar = 70,
-                    PorcentagemSaqueRotativo = 50,
-                    ValorMinimoSaqueComplementar = 100,
-                    ValorMaximoSaqueComplementar = 9000,
-                    ValorMinimoSaqueRotativo = 10,
-                    ValorMaximoSaqueRotativo = 900
-                },
-                LimitesIdadeCartao = new List<ProdutoIdade>
-                {
-                    new ProdutoIdade { IdadeMaxima = 81, FatorRMC = 10, ValorMaximoOperacao = 2000 },
-                    new ProdutoIdade { IdadeMaxima = 60, FatorRMC = 20, ValorMaximoOperacao = 5000 }
-                },
-                LimitesIdadeSaque = new List<ProdutoIdade>
-                {
-                    new ProdutoIdade { IdadeMaxima = 50, ValorMaximoOperacao = 2000 },
-                    new ProdutoIdade { IdadeMaxima = 70, ValorMaximoOperacao = 8000 }
-                }
-            };
-            lProduto.ProdutoSeguro.ValorSeguro = 15;
-            lProduto.ProdutoSeguro.Abatimento = "C";
-            lProduto.ProdutoSeguro.Recorrencia = "A";
-            lProduto.ProdutoSeguro.PermiteIsentarSeguro = true;
-            if (pAjuste != null)
-                pAjuste(lProduto);
-
-            new BoProduto().IncluirProduto(lProduto, 1);
-            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", pNome));
+            pProduto.IDExterno = "EXT1";
+            pProduto.IdadeMinima = 21;
+            pProduto.ValorMinimoOperacao = 150.5;
+            pProduto.TipoDeQuantidadeDeOperacoes = TipoQuantidadeDeOperacoes.CPF_Matricula;
+            pProduto.QuantidadeDeContratos = 3;
+            pProduto.TipoCalculoSimulacao = TipoCalculoSimulacao.BPO;
+            pProduto.TipoIOC = TipoIOC.Decreto2219;
+            pProduto.FinanciaIOC = true;
+            pProduto.PrefixoOperacao = "CC";
+            pProduto.CalcularDVOperacao = true;
+            pProduto.TipoValidacaoIdade = TipoValidacaoIdade.DataVencimento;
+            pProduto.HorarioCorte = "18:30";
+            pProduto.TipoValorTC = TipoValor.Percentual;
+            pProduto.ValorTC = 2.5;
+            pProduto.QuantidadeParcelasSeguro = 12;
+            pProduto.TipoCalculoConvenio = TipoCalculoConvenio.Split;
+            pProduto.CodigoConvenio = "CONV9";
+            pProduto.CodigoModalidadeSeguro = 7;
+            pProduto.CodigoModalidadeSegPrestamista = 8;
+            pProduto.LimitesIdadeCartao.Reverse();
+            pProduto.ProdutoSeguro.Recorrencia = "A";
+            pProduto.ProdutoSeguro.PermiteIsentarSeguro = true;
         }
 
         #endregion

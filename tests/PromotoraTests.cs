@@ -40,8 +40,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         public static int IncluirMatriz(BancoFixture pBanco)
         {
-            return Convert.ToInt32(pBanco.ConsultarValor("INSERT INTO MATRIZ (MANOMEMAT, MACNPJ) VALUES (@n, @c); SELECT LAST_INSERT_ID()",
-                                                         "@n", Unico("MATRIZ "), "@c", Digitos(14)));
+            return pBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT, MACNPJ) VALUES (@n, @c)", "@n", Unico("MATRIZ "), "@c", Digitos(14));
         }
 
         /// <summary>
@@ -183,9 +182,8 @@ namespace TELVOVIO.BPOCartao.Tests
             int lProm2 = CadastroHierarquia.IncluirPromotora(lMatriz, "chave dois", lCNPJ, "x", "");
             string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, lMatriz, null, null);
             int lGerente = CadastroHierarquia.IncluirGerente(lProm2, "gerente da loja", CadastroHierarquia.Digitos(11), "x");
-            int lLoja = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR'); " +
-                "INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (LAST_INSERT_ID(), 'LOJA'); SELECT LAST_INSERT_ID()", "@g", lGerente));
+            int lLoja = fBanco.Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR'); " +
+                "INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (LAST_INSERT_ID(), 'LOJA')", "@g", lGerente);
             BoPromotora lBo = new BoPromotora();
 
             Assert.Equal("CHAVE UM", lBo.ConsultarPromotora_CodExt(lCodExt).NomePromotora);
@@ -344,8 +342,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirTabFin()
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @c); SELECT LAST_INSERT_ID()",
-                                                         "@c", CadastroHierarquia.Unico("T")));
+            return fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @c)", "@c", CadastroHierarquia.Unico("T"));
         }
 
         private int[] TabelasDaPromotora(int pCodigo)

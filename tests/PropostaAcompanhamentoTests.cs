@@ -189,7 +189,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarProposta()
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO PROPOSTA (PRTPPROP) VALUES (0); SELECT LAST_INSERT_ID();"));
+            return fBanco.Inserir("INSERT INTO PROPOSTA (PRTPPROP) VALUES (0)");
         }
 
         private static string NovoCpf()

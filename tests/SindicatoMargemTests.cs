@@ -7,6 +7,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -19,7 +20,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class SindicatoMargemTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public SindicatoMargemTests(BancoFixture pBanco)
         {
@@ -225,9 +225,9 @@ namespace TELVOVIO.BPOCartao.Tests
             string lPrefixo = "Esc " + Unico();
             int lVisto = IncluirSindicato(lPrefixo + " Visto", NovoNumero(14));
             IncluirSindicato(lPrefixo + " Oculto", NovoNumero(14));
-            int lMatriz = Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
-            int lPromotora = Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lMatriz, "@n", "Promotora " + Unico());
-            int lEmpregador = Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empregador " + Unico());
+            int lMatriz = fBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
+            int lPromotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lMatriz, "@n", "Promotora " + Unico());
+            int lEmpregador = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empregador " + Unico());
             fBanco.Executar("INSERT INTO PROMOTORA_EMPREGADOR (EPCODEMPR, EPCODPROM) VALUES (@e, @p)", "@e", lEmpregador, "@p", lPromotora);
             fBanco.Executar("INSERT INTO SINDICATO_EMPREGADOR (SECODSIND, SECODEMPR) VALUES (@s, @e)", "@s", lVisto, "@e", lEmpregador);
             string lLogin = "u" + Unico();
@@ -242,11 +242,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static string NovoNumero(int pTamanho)
         {
             return String.Concat(Guid.NewGuid().ToByteArray().Concat(Guid.NewGuid().ToByteArray()).Select(b => (char)('0' + b % 10))).Substring(0, pTamanho);
@@ -255,11 +250,6 @@ namespace TELVOVIO.BPOCartao.Tests
         private static string Cod(int pCodigo)
         {
             return pCodigo.ToString("000000");
-        }
-
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
         }
 
         /// <summary>

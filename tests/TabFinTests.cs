@@ -8,6 +8,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -431,7 +432,7 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void TabelaSemFilhos_VoltaComListasNulas()
         {
-            int lId = Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, 'VAZIA')", "@c", NovoCodigo());
+            int lId = fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, 'VAZIA')", "@c", NovoCodigo());
 
             TabFin lTabela = new BoTabFin().ConsultarTabelaFinanciamento_ID(lId);
 
@@ -454,19 +455,9 @@ namespace TELVOVIO.BPOCartao.Tests
             public int Produto;
         }
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
-        }
-
         private static string NovoCodigo()
         {
             return "TF" + Unico();
-        }
-
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
         }
 
         private string CodigoDe(int pIdTabela)
@@ -476,21 +467,21 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirPromotora()
         {
-            int lCodigo = Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES ('X')");
+            int lCodigo = fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES ('X')");
             fBanco.Executar("UPDATE PROMOTORA SET PRNOMEPROM = @n WHERE PRCODPROM = @c", "@n", "PROMOTORA " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
 
         private int IncluirEmpregador()
         {
-            int lCodigo = Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES ('X')");
+            int lCodigo = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES ('X')");
             fBanco.Executar("UPDATE EMPREGADOR SET EMNOMEEMP = @n WHERE EMCODEMPR = @c", "@n", "EMPREGADOR " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
 
         private int IncluirProduto(int pTipoProduto)
         {
-            int lCodigo = Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD) VALUES ('X', @t)", "@t", pTipoProduto);
+            int lCodigo = fBanco.Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD) VALUES ('X', @t)", "@t", pTipoProduto);
             fBanco.Executar("UPDATE PRODUTO SET PRNOMEPROD = @n WHERE PRCODPROD = @c", "@n", "PRODUTO " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }

@@ -7,6 +7,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using TipoConta = TELVOVIO.BPOPadrao.DML.Tipos.TipoConta;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -19,7 +20,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class TelreNixTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
         private static int fProximoBanco = 100000 + new Random().Next(800000);
 
         public TelreNixTests(BancoFixture pBanco)
@@ -151,15 +151,9 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private int CriarProposta(TipoProposta pTipo)
         {
-            return Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO PROPOSTA (PRTPPROP) VALUES (@t); SELECT LAST_INSERT_ID();", "@t", (int)pTipo));
+            return fBanco.Inserir("INSERT INTO PROPOSTA (PRTPPROP) VALUES (@t)", "@t", (int)pTipo);
         }
 
         private void InserirGed(TipoProposta pTipo, TipoDocumento pDocumento, int pSequencial)

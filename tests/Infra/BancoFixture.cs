@@ -4,7 +4,10 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using MySqlConnector;
+using TELVOVIO.BPOCartao.BLL;
+using TELVOVIO.BPOCartao.DML;
 using Xunit;
 
 namespace TELVOVIO.BPOCartao.Tests.Infra
@@ -84,6 +87,7 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
             lBuilder.Database = NomeBanco;
             StringConexao = lBuilder.ConnectionString;
             Environment.SetEnvironmentVariable(FONTE_DADOS, StringConexao);
+            fAtual = this;
         }
 
         #region => Apoio para os testes
@@ -147,6 +151,99 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
             for (int i = 0; i < lPares.Length; i += 2)
                 lCmd.Parameters.AddWithValue(Convert.ToString(lPares[i]), lPares[i + 1] ?? DBNull.Value);
             return lCmd;
+        }
+
+        #endregion
+
+        #region => Apoio comum dos testes
+
+        // Os apoios estáticos abaixo gravam no banco desta execução; os testes os chamam sem
+        // qualificar, com "using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;".
+        private static BancoFixture fAtual;
+        private static int fContador;
+
+        /// <summary>
+        /// Texto único na execução (contador e oito dígitos hexadecimais maiúsculos), para nomes,
+        /// logins e códigos.
+        /// </summary>
+        public static string Unico()
+        {
+            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+        }
+
+        /// <summary>
+        /// Usuário novo limitado a um nível da hierarquia (pColuna = USCODMAT, USCODPROM, USCODGER,
+        /// USCODOPE ou USCODLOJA); devolve o login.
+        /// </summary>
+        public static string CriarUsuario(string pColuna, int pCodigo)
+        {
+            string lLogin = "u" + Unico();
+            fAtual.Executar("INSERT INTO USUARIO (USLOGIN, " + pColuna + ") VALUES (@l, @c)", "@l", lLogin, "@c", pCodigo);
+            return lLogin;
+        }
+
+        /// <summary>
+        /// Produto de cartão com nome único; ver IncluirProduto(string, Action).
+        /// </summary>
+        public static int IncluirProduto(Action<Produto> pAjuste = null)
+        {
+            return IncluirProduto("PRD K " + Unico(), pAjuste);
+        }
+
+        /// <summary>
+        /// Inclui pelo BoProduto um cartão consignado, ajustado por pAjuste, e devolve o código
+        /// gravado. Idade 18 a 80, operação mínima 500,00; 30% compras e 70% saque complementar
+        /// (saque de 100,00 a 9000,00); faixas do cartão até 60 (fator 20, máx. 5000,00) e até 81
+        /// (fator 10, máx. 2000,00); faixas do saque até 50 (máx. 2000,00) e até 70 (máx.
+        /// 8000,00); saque pelo RMC, idade na data da solicitação, corte às 23:59; seguro de 15,00
+        /// nas compras.
+        /// </summary>
+        public static int IncluirProduto(string pNome, Action<Produto> pAjuste = null)
+        {
+            Produto lProduto = new Produto
+            {
+                NomeProduto = pNome,
+                TipoProduto = TiposCartao.TipoProduto.CartaoConsignado,
+                IdadeMinima = 18,
+                IdadeMaxima = 80,
+                ValorMinimoOperacao = 500,
+                TipoDeQuantidadeDeOperacoes = TiposCartao.TipoQuantidadeDeOperacoes.CPF,
+                QuantidadeDeContratos = 0,
+                TipoIOC = TiposCartao.TipoIOC.Isento,
+                TipoCalculoSaque = TiposCartao.TipoCalculoSaque.ValorRMC,
+                TipoValidacaoIdade = TiposCartao.TipoValidacaoIdade.DataSolicitacao,
+                HorarioCorte = "23:59",
+                TipoValorTC = TiposCartao.TipoValor.Fixo,
+                TipoValorSeguro = TiposCartao.TipoValor.Fixo,
+                CartaoConsignado = new ProdutoCartao
+                {
+                    PorcentagemCompras = 30,
+                    PorcentagemSaqueComplementar = 70,
+                    PorcentagemSaqueRotativo = 50,
+                    ValorMinimoSaqueComplementar = 100,
+                    ValorMaximoSaqueComplementar = 9000,
+                    ValorMinimoSaqueRotativo = 10,
+                    ValorMaximoSaqueRotativo = 900
+                },
+                LimitesIdadeCartao = new List<ProdutoIdade>
+                {
+                    new ProdutoIdade { IdadeMaxima = 60, FatorRMC = 20, ValorMaximoOperacao = 5000 },
+                    new ProdutoIdade { IdadeMaxima = 81, FatorRMC = 10, ValorMaximoOperacao = 2000 }
+                },
+                LimitesIdadeSaque = new List<ProdutoIdade>
+                {
+                    new ProdutoIdade { IdadeMaxima = 50, ValorMaximoOperacao = 2000 },
+                    new ProdutoIdade { IdadeMaxima = 70, ValorMaximoOperacao = 8000 }
+                }
+            };
+            lProduto.ProdutoSeguro.ValorSeguro = 15;
+            lProduto.ProdutoSeguro.Abatimento = "C";
+            lProduto.ProdutoSeguro.Recorrencia = "M";
+            if (pAjuste != null)
+                pAjuste(lProduto);
+
+            new BoProduto().IncluirProduto(lProduto, 1);
+            return Convert.ToInt32(fAtual.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", pNome));
         }
 
         #endregion
