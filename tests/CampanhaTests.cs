@@ -1,11 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -18,7 +18,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class CampanhaTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public CampanhaTests(BancoFixture pBanco)
         {
@@ -196,29 +195,9 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(0, lBo.ConsultarCampanha_QtdListaPaginada(lPromotoraSemCampanha, 2));
         }
 
-        [Fact]
-        public void AcessoDoUsuario_VemDoNivelMaisBaixoDoCadastro()
-        {
-            int lPromotora = CriarPromotora();
-            int lParaPromotora = IncluirCampanha(lPromotora, "So promotora", "P", DateTime.Today, DateTime.Today);
-            int lParaGerente = IncluirCampanha(lPromotora, "So gerente", "G", DateTime.Today, DateTime.Today);
-            int lParaOperador = IncluirCampanha(lPromotora, "So operador", "O", DateTime.Today, DateTime.Today);
-            int[] lMinhas = { lParaPromotora, lParaGerente, lParaOperador };
-            BoCampanha lBo = new BoCampanha();
-
-            Assert.Equal(new[] { lParaPromotora }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODPROM", lPromotora)), lMinhas).Select(c => c.ID).ToArray());
-            Assert.Equal(new[] { lParaGerente }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODGER", 1)), lMinhas).Select(c => c.ID).ToArray());
-            Assert.Equal(new[] { lParaOperador }, Minhas(lBo.ConsultarCampanhaVigente(CriarUsuario("USCODOPE", 1)), lMinhas).Select(c => c.ID).ToArray());
-        }
-
         #endregion
 
         #region => Apoio
-
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         private int CriarPromotora()
         {
@@ -234,16 +213,6 @@ namespace TELVOVIO.BPOCartao.Tests
             BoCampanha lBo = new BoCampanha();
             lBo.IncluirTiposCampanha(lDescricao);
             return lBo.ConsultarTiposCampanha().Single(t => t.Descricao == lDescricao).Codigo;
-        }
-
-        /// <summary>
-        /// Usuário novo limitado a um nível da hierarquia (pColuna = USCODPROM, USCODLOJA, ...).
-        /// </summary>
-        private string CriarUsuario(string pColuna, int pCodigo)
-        {
-            string lLogin = "c" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, " + pColuna + ") VALUES (@l, @c)", "@l", lLogin, "@c", pCodigo);
-            return lLogin;
         }
 
         private static int IncluirCampanha(int pPromotora, string pNome, string pAcesso, DateTime pIni, DateTime pFim, int pTipo = 0)

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -19,7 +19,6 @@ namespace TELVOVIO.BPOCartao.Tests
     public class ObrigatoriosTests
     {
         private readonly BancoFixture fBanco;
-        private static int fContador;
 
         public ObrigatoriosTests(BancoFixture pBanco)
         {
@@ -223,11 +222,6 @@ namespace TELVOVIO.BPOCartao.Tests
         #endregion
 
         #region => Apoio
-
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + "_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
 
         private static DocumentoDetalhe Linha(TipoDocumento pTipo, bool pObrigatorio, string pSituacao)
         {

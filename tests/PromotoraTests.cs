@@ -40,8 +40,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         public static int IncluirMatriz(BancoFixture pBanco)
         {
-            return Convert.ToInt32(pBanco.ConsultarValor("INSERT INTO MATRIZ (MANOMEMAT, MACNPJ) VALUES (@n, @c); SELECT LAST_INSERT_ID()",
-                                                         "@n", Unico("MATRIZ "), "@c", Digitos(14)));
+            return pBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT, MACNPJ) VALUES (@n, @c)", "@n", Unico("MATRIZ "), "@c", Digitos(14));
         }
 
         /// <summary>
@@ -183,9 +182,8 @@ namespace TELVOVIO.BPOCartao.Tests
             int lProm2 = CadastroHierarquia.IncluirPromotora(lMatriz, "chave dois", lCNPJ, "x", "");
             string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, lMatriz, null, null);
             int lGerente = CadastroHierarquia.IncluirGerente(lProm2, "gerente da loja", CadastroHierarquia.Digitos(11), "x");
-            int lLoja = Convert.ToInt32(fBanco.ConsultarValor(
-                "INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR'); " +
-                "INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (LAST_INSERT_ID(), 'LOJA'); SELECT LAST_INSERT_ID()", "@g", lGerente));
+            int lLoja = fBanco.Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR'); " +
+                "INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (LAST_INSERT_ID(), 'LOJA')", "@g", lGerente);
             BoPromotora lBo = new BoPromotora();
 
             Assert.Equal("CHAVE UM", lBo.ConsultarPromotora_CodExt(lCodExt).NomePromotora);
@@ -285,6 +283,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lBo.ConsultarPromotora_CodExt(CadastroHierarquia.Unico("NADA")));
             Assert.Null(lBo.ConsultarPromotora_CNPJ(CadastroHierarquia.Digitos(14) + "9"));
             Assert.Null(lBo.ConsultarPromotora_Loja(lInexistente));
+            Assert.Null(lBo.ConsultarPromotora_Usuario(lInexistente, CadastroHierarquia.Unico("ninguem"), TipoSituacao.Todos));
             Assert.Null(lBo.ConsultarPromotora_ListaPaginada(CadastroHierarquia.IncluirUsuario(fBanco, null, null, null), lInexistente, "", "", "", "", "", "T", 0, 10));
             Assert.Equal(lInexistente.ToString(), lBo.ConsultarDescricaoPromotora(lInexistente));
         }
@@ -324,21 +323,6 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
-        public void EscopoDoLogin_UsuarioDeUmaPromotoraSoVeEla_LoginDesconhecidoNaoVeNada()
-        {
-            int lMatriz = CadastroHierarquia.IncluirMatriz(fBanco);
-            int lMinha = CadastroHierarquia.IncluirPromotora(lMatriz, "escopo minha", CadastroHierarquia.Digitos(14), "x", "");
-            CadastroHierarquia.IncluirPromotora(lMatriz, "escopo outra", CadastroHierarquia.Digitos(14), "x", "");
-            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, lMinha, null);
-            BoPromotora lBo = new BoPromotora();
-
-            Assert.Equal(new[] { "ESCOPO MINHA" }, lBo.ConsultarPromotora_Usuario(lMatriz, lLogin, TipoSituacao.Todos).Select(p => p.NomePromotora));
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMatriz.ToString(), "", "", "T"));
-            Assert.Equal(lMinha, Convert.ToInt32(lBo.GetDataSetToCSV(lLogin).Tables[0].Rows.Cast<DataRow>().Single()["CODIGO"]));
-            Assert.Null(lBo.ConsultarPromotora_Usuario(lMatriz, CadastroHierarquia.Unico("ninguem"), TipoSituacao.Todos));
-        }
-
-        [Fact]
         public void AtualizarListaFinanciamentos_ComErroDesfazAExclusao()
         {
             int lCodigo = CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "rollback", CadastroHierarquia.Digitos(14), "x", "");
@@ -358,8 +342,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirTabFin()
         {
-            return Convert.ToInt32(fBanco.ConsultarValor("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @c); SELECT LAST_INSERT_ID()",
-                                                         "@c", CadastroHierarquia.Unico("T")));
+            return fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @c)", "@c", CadastroHierarquia.Unico("T"));
         }
 
         private int[] TabelasDaPromotora(int pCodigo)

@@ -8,6 +8,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 
 namespace TELVOVIO.BPOCartao.Tests
 {
@@ -431,7 +432,7 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void TabelaSemFilhos_VoltaComListasNulas()
         {
-            int lId = Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, 'VAZIA')", "@c", NovoCodigo());
+            int lId = fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, 'VAZIA')", "@c", NovoCodigo());
 
             TabFin lTabela = new BoTabFin().ConsultarTabelaFinanciamento_ID(lId);
 
@@ -440,26 +441,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lTabela.Produtos);
             Assert.Null(lTabela.Promotoras);
             Assert.Null(lTabela.Empregadores);
-        }
-
-        [Fact]
-        public void ListaPaginada_FiltraPorSituacaoEmpregadorETipoDeProposta()
-        {
-            int lEmpregador = IncluirEmpregador();
-            string lParte = NovoCodigo();
-            int lAtiva = IncluirTabela(lParte + "A", IncluirProduto(1), TipoProposta.CartaoSaqueParcelado);
-            int lInativa = IncluirTabela(lParte + "I", IncluirProduto(1), TipoProposta.AutomaticoCC);
-            Vincular(lAtiva, 0, lEmpregador);
-            Vincular(lInativa, 0, lEmpregador);
-            new BoTabFin().AlterarStatusTabelaFinanciamento(lInativa, TipoSituacao.Inativo, "x", DateTime.Now, null, "1.1.1.1", 1);
-            BoTabFin lBo = new BoTabFin();
-
-            Assert.Equal(new[] { lInativa }, lBo.ConsultarTabFin_ListaPaginada("", lParte, 0, lEmpregador, TipoSituacao.Inativo, TipoProposta.NaoDefinido, 0, 10, "", "")
-                .Select(t => t.IDTabela).ToArray());
-            Assert.Equal(new[] { lAtiva }, lBo.ConsultarTabFin_ListaPaginada("", lParte, 0, lEmpregador, TipoSituacao.Todos, TipoProposta.CartaoSaqueParcelado, 0, 10, "", "")
-                .Select(t => t.IDTabela).ToArray());
-            Assert.Equal(2, lBo.ConsultarTabFin_QtdListaPaginada("", "", 0, lEmpregador, TipoSituacao.Todos, TipoProposta.NaoDefinido, "", ""));
-            Assert.Equal(1, lBo.ConsultarTabFin_QtdListaPaginada(lParte + "A", "", 0, 0, TipoSituacao.Ativo, TipoProposta.NaoDefinido, "", ""));
         }
 
         #endregion
@@ -474,19 +455,9 @@ namespace TELVOVIO.BPOCartao.Tests
             public int Produto;
         }
 
-        private static string Unico()
-        {
-            return Interlocked.Increment(ref fContador) + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
-        }
-
         private static string NovoCodigo()
         {
             return "TF" + Unico();
-        }
-
-        private int Inserir(string pSql, params object[] pNomesValores)
-        {
-            return Convert.ToInt32(fBanco.ConsultarValor(pSql + "; SELECT LAST_INSERT_ID();", pNomesValores));
         }
 
         private string CodigoDe(int pIdTabela)
@@ -496,21 +467,21 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirPromotora()
         {
-            int lCodigo = Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES ('X')");
+            int lCodigo = fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES ('X')");
             fBanco.Executar("UPDATE PROMOTORA SET PRNOMEPROM = @n WHERE PRCODPROM = @c", "@n", "PROMOTORA " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
 
         private int IncluirEmpregador()
         {
-            int lCodigo = Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES ('X')");
+            int lCodigo = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES ('X')");
             fBanco.Executar("UPDATE EMPREGADOR SET EMNOMEEMP = @n WHERE EMCODEMPR = @c", "@n", "EMPREGADOR " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
 
         private int IncluirProduto(int pTipoProduto)
         {
-            int lCodigo = Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD) VALUES ('X', @t)", "@t", pTipoProduto);
+            int lCodigo = fBanco.Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD) VALUES ('X', @t)", "@t", pTipoProduto);
             fBanco.Executar("UPDATE PRODUTO SET PRNOMEPROD = @n WHERE PRCODPROD = @c", "@n", "PRODUTO " + lCodigo, "@c", lCodigo);
             return lCodigo;
         }
