@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
@@ -19,14 +18,13 @@ namespace TELVOVIO.BPOCartao.Tests
     /// </summary>
     internal static class CadastroHierarquia
     {
-        private static int fContador;
 
         /// <summary>
         /// Texto único (prefixo + número), para nomes, logins e códigos externos.
         /// </summary>
         public static string Unico(string pPrefixo)
         {
-            return pPrefixo + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpperInvariant() + Interlocked.Increment(ref fContador);
+            return pPrefixo + BancoFixture.Unico();
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using TELVOVIO.BPOCartao.DML;
 using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using TipoHistoricoLiberacao = TELVOVIO.BPOBack.DML.TiposBack.TipoHistoricoLiberacao;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -161,7 +162,7 @@ namespace TELVOVIO.BPOCartao.Tests
             fApoio.CriarUsuario(out string lLogin, pCodigoPromotora: lOrigem.Promotora);
             string lCpf = fApoio.NovoCpf();
             int lCliente = fApoio.CriarCliente(lCpf, "Chaves", "MK");
-            string lU = fApoio.Unico();
+            string lU = Unico();
             int lLote = 500000 + (int)(DateTime.UtcNow.Ticks % 400000);
             int lA = fApoio.Registrar(lOrigem, lCliente, 0, TipoProposta.CartaoMaisSaqueParcelado, pNumeroLote: lLote, pNumeroCartao: "CARD" + lU);
             int lB = fApoio.Registrar(lOrigem, lCliente, 0, pNumeroLote: lLote);
@@ -279,7 +280,7 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void ConsultasPorChave_SemCorrespondencia()
         {
-            string lNada = "nada" + fApoio.Unico();
+            string lNada = Unico();
             BoProposta lBo = new BoProposta();
 
             Assert.Null(lBo.ConsultarProposta(-1));

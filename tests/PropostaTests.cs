@@ -10,6 +10,7 @@ using TELVOVIO.BPOCartao.Tests.Infra;
 using TELVOVIO.Util.Excecoes;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using TipoBeneficiarioProposta = TELVOVIO.BPOPadrao.DML.Tipos.TipoBeneficiarioProposta;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -183,7 +184,7 @@ namespace TELVOVIO.BPOCartao.Tests
             string lCpfNovo = fApoio.NovoCpf();
             int lClienteNovo = fApoio.CriarCliente(lCpfNovo, "Depois", "M5");
             int lOrgaoNovo = fApoio.CriarOrgao(lOrigem.Empregador, out string lNomeOrgaoNovo);
-            string lU = fApoio.Unico();
+            string lU = Unico();
             BoProposta lBo = new BoProposta();
 
             lBo.VincularClienteNaProposta(lNumero, lClienteNovo);
@@ -286,8 +287,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             PropostaApoio.Origem lOrigem = fApoio.CriarOrigem();
             int lNumero = fApoio.Registrar(lOrigem, fApoio.CriarCliente(fApoio.NovoCpf(), "Blq", "M8"));
-            string lLogin1 = "an1" + fApoio.Unico();
-            string lLogin2 = "an2" + fApoio.Unico();
+            string lLogin1 = "an1" + Unico();
+            string lLogin2 = "an2" + Unico();
 
             new BoProposta().IncluirBloqueioProposta(lNumero, "11122233344", lLogin1, 1);
             new BoProposta().IncluirBloqueioProposta(lNumero, "11122233344", lLogin2, 2);
@@ -376,11 +377,6 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             internal int Matriz, Promotora, Gerente, Operador, Loja, Empregador, Orgao, Sindicato, TabFin, Produto, Esteira;
             internal string NomeMatriz, NomePromotora, NomeLoja, NomeEmpregador, NomeOrgao, NomeSindicato, NomeTabela, CodigoTabela, NomeProduto;
-        }
-
-        internal string Unico()
-        {
-            return Interlocked.Increment(ref fContador).ToString() + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
         internal string NovoCpf()
