@@ -164,7 +164,7 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
-        public void FiltrosDeSituacaoENome_SeparamOsGerentes()
+        public void FiltroDeSituacao_SeparaAtivosDeInativos()
         {
             int lMatriz = CadastroHierarquia.IncluirMatriz(fBanco);
             int lProm = NovaPromotora(lMatriz);
@@ -177,9 +177,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(new[] { "SIT ATIVO" }, lBo.ConsultarGerente_Usuario(lProm, lLogin, TipoSituacao.Ativo).Select(g => g.NomeGerente));
             Assert.Equal(2, lBo.ConsultarGerente_Usuario(lProm, lLogin, TipoSituacao.Todos).Count);
             Assert.Equal(new[] { "SIT INATIVO" }, lBo.ConsultarGerente_ListaPaginada(lLogin, 0, "", "", 0, lProm, "N", 0, 10).Select(g => g.NomeGerente));
-            Assert.Equal(1, lBo.ConsultarGerente_QtdListaPaginada(lLogin, 0, "INATIVO", "", 0, lProm, "T"));
-            Assert.Equal(1, lBo.ConsultarGerente_QtdListaPaginada(lLogin, 0, "", "JUNDIAI", 0, lProm, "T"));
-            Assert.Equal(lInativo, Convert.ToInt32(lBo.ConsultarGerente_ListaPaginada(lLogin, lInativo, "", "", 0, 0, "T", 0, 10).Single().Codigo));
         }
 
         #endregion

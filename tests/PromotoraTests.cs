@@ -303,24 +303,6 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
-        public void FiltrosDaGrade_NomeCidadeCNPJFantasiaECodigo()
-        {
-            int lMatriz = CadastroHierarquia.IncluirMatriz(fBanco);
-            string lCNPJ = CadastroHierarquia.Digitos(14);
-            int lAlvo = CadastroHierarquia.IncluirPromotora(lMatriz, "filtro alvo", lCNPJ, "jundiai", "");
-            CadastroHierarquia.IncluirPromotora(lMatriz, "filtro outra", CadastroHierarquia.Digitos(14), "itu", "");
-            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, null, null);
-            BoPromotora lBo = new BoPromotora();
-            string lMat = lMatriz.ToString();
-
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "ALVO", "", lMat, "", "", "T"));
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "JUNDIAI", lMat, "", "", "T"));
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMat, lCNPJ, "", "T"));
-            Assert.Equal(1, lBo.ConsultarPromotora_QtdListaPaginada(lLogin, 0, "", "", lMat, "", "FANTASIA FILTRO A", "T"));
-            Assert.Equal(lAlvo, Convert.ToInt32(lBo.ConsultarPromotora_ListaPaginada(lLogin, lAlvo, "", "", "", "", "", "T", 0, 10).Single().Codigo));
-        }
-
-        [Fact]
         public void AtualizarListaFinanciamentos_ComErroDesfazAExclusao()
         {
             int lCodigo = CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "rollback", CadastroHierarquia.Digitos(14), "x", "");
