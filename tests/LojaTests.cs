@@ -280,13 +280,6 @@ namespace TELVOVIO.BPOCartao.Tests
             return lHier;
         }
 
-        private static int IncluirLoja(int pOperador, string pNome, string pCnpj, string pCidade)
-        {
-            return new BoLoja().IncluirLoja(pOperador.ToString("000000"), pNome, TipoPessoa.Juridica, pCnpj, "ME", "Regular", "",
-                "01001000", "Rua A", "1", "", "Centro", pCidade, "SP", "11", "33334444", "11", "999998888", "loja@exemplo.com",
-                pNome, pCnpj, "001", "1234", "5", "98765", "4", false, false, "teste");
-        }
-
         #endregion
     }
 }

@@ -268,12 +268,6 @@ namespace TELVOVIO.BPOCartao.Tests
                 "@l", pLayout, "@m", pMatricula, "@c", pCpf, "@n", "Cliente " + pMatricula, "@d", new DateTime(1970, 3, 4), "@v", pMargem);
         }
 
-        private static int IncluirSindicato(string pNome, string pCnpj)
-        {
-            return new BoSindicato().IncluirSindicato(pNome, pCnpj, "01001000", "Rua A", "1", "", "Centro", "Cidade", "SP",
-                "11", "33334444", "11", "999998888", new List<string> { "s@x.com" }, "teste");
-        }
-
         #endregion
     }
 }

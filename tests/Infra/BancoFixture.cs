@@ -9,6 +9,10 @@ using MySqlConnector;
 using TELVOVIO.BPOCartao.BLL;
 using TELVOVIO.BPOCartao.DML;
 using Xunit;
+using static TELVOVIO.BPOCartao.DML.TiposCartao;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
+using TipoPessoa = TELVOVIO.BPOPadrao.DML.Tipos.TipoPessoa;
+using TipoConta = TELVOVIO.BPOPadrao.DML.Tipos.TipoConta;
 
 namespace TELVOVIO.BPOCartao.Tests.Infra
 {
@@ -244,6 +248,49 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
 
             new BoProduto().IncluirProduto(lProduto, 1);
             return Convert.ToInt32(fAtual.ConsultarValor("SELECT MAX(PRCODPROD) FROM PRODUTO WHERE PRNOMEPROD = @n", "@n", pNome));
+        }
+
+        /// <summary>
+        /// Loja nova pelo BoLoja sob o operador pOperador; devolve o código.
+        /// </summary>
+        public static int IncluirLoja(int pOperador, string pNome, string pCnpj, string pCidade)
+        {
+            return new BoLoja().IncluirLoja(pOperador.ToString("000000"), pNome, TipoPessoa.Juridica, pCnpj, "ME", "Regular", "",
+                "01001000", "Rua A", "1", "", "Centro", pCidade, "SP", "11", "33334444", "11", "999998888", "loja@exemplo.com",
+                pNome, pCnpj, "001", "1234", "5", "98765", "4", false, false, "teste");
+        }
+
+        /// <summary>
+        /// Empregador novo pelo BoEmpregador, sem cartão, idades nem consignação; limite vencendo
+        /// daqui a um mês.
+        /// </summary>
+        public static int IncluirEmpregador(string pNome, string pCodigoExterno = null, double pValorLimite = 0)
+        {
+            return new BoEmpregador().IncluirEmpregador(LayoutConsignacao.Padrao, pNome, "00000000000000", 0, 0, 10, 5, 0,
+                false, false, 0, pCodigoExterno, false, null, false, null, null, TipoAverbacaoEmpregador.NaoDefinido, "", 0, 0,
+                TipoQuantidadeDeOperacoes.CPF, false, 1, 0, 0, pValorLimite, DateTime.Today.AddMonths(1), false, 0, TipoCalculoConvenio.Padrao,
+                null, false, 0);
+        }
+
+        /// <summary>
+        /// Sindicato novo pelo BoSindicato; devolve o código.
+        /// </summary>
+        public static int IncluirSindicato(string pNome, string pCnpj)
+        {
+            return new BoSindicato().IncluirSindicato(pNome, pCnpj, "01001000", "Rua A", "1", "", "Centro", "Cidade", "SP",
+                "11", "33334444", "11", "999998888", new List<string> { "s@x.com" }, "teste");
+        }
+
+        /// <summary>
+        /// Cliente novo pelo BoCliente, só com nome, CPF, nascimento e benefício; devolve o código.
+        /// </summary>
+        public static int IncluirCliente(string pCpf, string pNome, DateTime pNascimento, string pBeneficio = "")
+        {
+            return new BoCliente().IncluirCliente(false, pNome, pNome, TipoPessoa.Fisica, pCpf, pNascimento, "", DateTime.MinValue,
+                "", "", "", "", Sexo.NaoDefinido, EstadoCivil.NaoDefinido, TipoResidencia.NaoDefinido, "", false, "", "",
+                NaturezaOcupacao.NaoDefinido, "", DateTime.MinValue, 0, "", "", "", 0, 0, pBeneficio, "", "", "", "", "", "", "", "",
+                TipoConta.NaoDefinido, "", "", "", "", "", "", "", DateTime.MinValue, 0, "", "", TipoInstalacao.NaoDefinido,
+                new Enderecos(), new Telefones(), "teste", "", "");
         }
 
         #endregion
