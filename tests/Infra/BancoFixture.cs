@@ -282,12 +282,13 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
         }
 
         /// <summary>
-        /// Cliente novo pelo BoCliente, só com nome, CPF, nascimento e benefício; devolve o código.
+        /// Cliente novo pelo BoCliente com nome, CPF, nascimento e benefício (o resto em branco ou
+        /// fixo); devolve o código.
         /// </summary>
         public static int IncluirCliente(string pCpf, string pNome, DateTime pNascimento, string pBeneficio = "")
         {
             return new BoCliente().IncluirCliente(false, pNome, pNome, TipoPessoa.Fisica, pCpf, pNascimento, "", DateTime.MinValue,
-                "", "", "", "", Sexo.NaoDefinido, EstadoCivil.NaoDefinido, TipoResidencia.NaoDefinido, "", false, "", "",
+                "", "", "", "", Sexo.Feminino, EstadoCivil.Casado, TipoResidencia.Alugada, "", false, "", "",
                 NaturezaOcupacao.NaoDefinido, "", DateTime.MinValue, 0, "", "", "", 0, 0, pBeneficio, "", "", "", "", "", "", "", "",
                 TipoConta.NaoDefinido, "", "", "", "", "", "", "", DateTime.MinValue, 0, "", "", TipoInstalacao.NaoDefinido,
                 new Enderecos(), new Telefones(), "teste", "", "");
