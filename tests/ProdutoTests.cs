@@ -47,7 +47,8 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void ConsultarProduto_TrazOProdutoComEsteiraCartaoEFaixasDeIdade()
         {
-            int lEsteira = IncluirEsteira();
+            string lNomeEsteira = "ESTEIRA " + Unico();
+            int lEsteira = IncluirEsteira(lNomeEsteira);
             string lNome = "Cartao " + Unico();
             int lCodigo = IncluirProduto(lNome, p => { Completar(p); p.CodigoEsteira = lEsteira; });
 
@@ -61,7 +62,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(80, lProduto.IdadeMaxima);
             Assert.Equal(150.5, lProduto.ValorMinimoOperacao);
             Assert.Equal(lEsteira, lProduto.CodigoEsteira);
-            Assert.Equal("ESTEIRA " + lEsteira, lProduto.NomeEsteira);
+            Assert.Equal(lNomeEsteira, lProduto.NomeEsteira);
             Assert.Equal(TipoQuantidadeDeOperacoes.CPF_Matricula, lProduto.TipoDeQuantidadeDeOperacoes);
             Assert.Equal(3, lProduto.QuantidadeDeContratos);
             Assert.Equal(TipoCalculoSimulacao.BPO, lProduto.TipoCalculoSimulacao);
@@ -326,16 +327,14 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private int IncluirEsteira()
+        private int IncluirEsteira(string pNome = null)
         {
-            int lCodigo = fBanco.Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES ('X')");
-            fBanco.Executar("UPDATE ESTEIRA SET EMNOMEEST = @n WHERE EMCODEST = @c", "@n", "ESTEIRA " + lCodigo, "@c", lCodigo);
-            return lCodigo;
+            return new BoEsteira().IncluirEsteira(new Esteira { NomeEsteira = pNome ?? "ESTEIRA " + Unico() });
         }
 
         private int IncluirPromotora()
         {
-            return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "PROMOTORA " + Unico());
+            return CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "PROMOTORA " + Unico(), CadastroHierarquia.Digitos(14), "Campinas", "");
         }
 
         private string IncluirUsuario()
@@ -346,15 +345,18 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Tabela ligada à promotora, na situação e vigência dadas, com os produtos dados.
+        /// Tabela (BoTabFin) ligada à promotora, na situação e vigência dadas, com os produtos dados.
         /// </summary>
         private void VincularTabela(int pPromotora, string pSituacao, DateTime pInicio, DateTime pFim, params int[] pProdutos)
         {
-            int lTabela = fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB, TFATIVO, TFDTVIGINI, TFDTVIGFIM) VALUES (@c, @c, @s, @i, @f)",
-                "@c", "TP" + Unico(), "@s", pSituacao, "@i", pInicio, "@f", pFim);
-            fBanco.Executar("INSERT INTO TABFIN_PROMOTORA (TPRIDTAB, TPRCODPROM) VALUES (@t, @p)", "@t", lTabela, "@p", pPromotora);
-            foreach (int lProduto in pProdutos)
-                fBanco.Executar("INSERT INTO TABFIN_PRODUTO (TPIDTAB, TPTPPROP, TPCODPROD) VALUES (@t, 6, @p)", "@t", lTabela, "@p", lProduto);
+            string lCodigo = "TP" + Unico();
+            BoTabFin lBo = new BoTabFin();
+            lBo.IncluirTabelaFinanciamento(0, lCodigo, lCodigo, pInicio, pFim, "", "", new List<TabFinTaxas>(),
+                pProdutos.Select(p => new TabFinProduto { TipoProposta = TipoProposta.CartaoSaqueParcelado, CodigoProduto = p }).ToList(), "teste");
+            int lTabela = Convert.ToInt32(fBanco.ConsultarValor("SELECT TFIDTAB FROM TABFIN WHERE TFCODTAB = @c", "@c", lCodigo));
+            lBo.AtualizarListaPromotoras(lTabela, new List<TabFinPromotoras> { new TabFinPromotoras { CodigoPromotora = pPromotora } }, "", 0);
+            if (pSituacao == "N")
+                lBo.AlterarStatusTabelaFinanciamento(lTabela, TipoSituacao.Inativo, "teste", DateTime.Now, "", "", 0);
         }
 
         /// <summary>

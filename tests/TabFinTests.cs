@@ -35,7 +35,8 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void ConsultarTabela_PeloIDTrazTaxasProdutosPromotorasEEmpregadores()
         {
-            int lProduto = IncluirProduto(1);
+            string lNomeProduto = "PRODUTO " + Unico();
+            int lProduto = IncluirProduto(1, lNomeProduto);
             int lPromotora = IncluirPromotora();
             int lEmpregador = IncluirEmpregador();
             string lCodigo = NovoCodigo();
@@ -61,7 +62,7 @@ namespace TELVOVIO.BPOCartao.Tests
             TabFinProduto lTp = lTabela.Produtos.Single();
             Assert.Equal(TipoProposta.CartaoSaqueParcelado, lTp.TipoProposta);
             Assert.Equal(lProduto, lTp.CodigoProduto);
-            Assert.Equal("PRODUTO " + lProduto, lTp.NomeProduto);
+            Assert.Equal(lNomeProduto, lTp.NomeProduto);
             Assert.Equal(TipoFormalizacao.Digital, lTp.TipoFormalizacao);
             Assert.Equal(10.0, lTp.PorcentagemMinimaValorLiberado);
             Assert.Equal(250.0, lTp.ValorMinimoLiberado);
@@ -180,7 +181,8 @@ namespace TELVOVIO.BPOCartao.Tests
             int lId = IncluirTabela(NovoCodigo(), IncluirProduto(1), TipoProposta.CartaoSaqueParcelado);
             int lAntiga = IncluirPromotora();
             int lNova1 = IncluirPromotora();
-            int lNova2 = IncluirPromotora();
+            string lNome2 = "PROMOTORA " + Unico();
+            int lNova2 = IncluirPromotora(lNome2);
             Vincular(lId, lAntiga, 0);
 
             new BoTabFin().AtualizarListaPromotoras(lId, new List<TabFinPromotoras>
@@ -190,7 +192,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             List<TabFinPromotoras> lLista = new BoTabFin().ConsultarTabelaFinanciamentoPromotoras("T", lId);
             Assert.Equal(new[] { lNova1, lNova2 }, lLista.Select(p => p.CodigoPromotora).ToArray());
-            Assert.Equal("PROMOTORA " + lNova2, lLista[1].NomePromotora);
+            Assert.Equal(lNome2, lLista[1].NomePromotora);
             Assert.Equal(new BoTabFin().ConsultarTabelaFinanciamento_ID(lId).NomeTabela, lLista[0].NomeTabela);
             Assert.Equal(lId, new BoTabFin().ConsultarTabelaFinanciamentoPromotoras("P", lNova1).Single().IDTabela);
             object lExtrato = fBanco.ConsultarValor("SELECT TPXCODEXT FROM TABFIN_PROMOTORA_EXCLUIDA WHERE TPXIDTAB = @t AND TPXCODPROM = @p", "@t", lId, "@p", lAntiga);
@@ -202,7 +204,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             int lId = IncluirTabela(NovoCodigo(), IncluirProduto(1), TipoProposta.CartaoSaqueParcelado);
             int lAntigo = IncluirEmpregador();
-            int lNovo1 = IncluirEmpregador();
+            string lNome1 = "EMPREGADOR " + Unico();
+            int lNovo1 = IncluirEmpregador(lNome1);
             int lNovo2 = IncluirEmpregador();
             Vincular(lId, 0, lAntigo);
 
@@ -213,7 +216,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             List<TabFinEmpregadores> lLista = new BoTabFin().ConsultarTabelaFinanciamentoEmpregadores("T", lId);
             Assert.Equal(new[] { lNovo1, lNovo2 }, lLista.Select(e => e.CodigoEmpregador).ToArray());
-            Assert.Equal("EMPREGADOR " + lNovo1, lLista[0].NomeEmpregador);
+            Assert.Equal(lNome1, lLista[0].NomeEmpregador);
             Assert.Equal(lId, new BoTabFin().ConsultarTabelaFinanciamentoEmpregadores("E", lNovo2).Single().IDTabela);
             object lExtrato = fBanco.ConsultarValor("SELECT TEXCODEXT FROM TABFIN_EMPREGADOR_EXCLUIDA WHERE TEXIDTAB = @t AND TEXCODEMPR = @e", "@t", lId, "@e", lAntigo);
             DataTable lEt = fBanco.Consultar("SELECT ETCODUSU, ETROTINA FROM EXTRATO_TRANSACAO WHERE ETCODEXT = @e", "@e", lExtrato);
@@ -432,7 +435,10 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void TabelaSemFilhos_VoltaComListasNulas()
         {
-            int lId = fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, 'VAZIA')", "@c", NovoCodigo());
+            string lCodigo = NovoCodigo();
+            new BoTabFin().IncluirTabelaFinanciamento(0, lCodigo, "VAZIA", DateTime.Today, DateTime.Today.AddYears(1), "", "",
+                new List<TabFinTaxas>(), new List<TabFinProduto>(), "x");
+            int lId = Convert.ToInt32(fBanco.ConsultarValor("SELECT TFIDTAB FROM TABFIN WHERE TFCODTAB = @c", "@c", lCodigo));
 
             TabFin lTabela = new BoTabFin().ConsultarTabelaFinanciamento_ID(lId);
 
@@ -465,25 +471,20 @@ namespace TELVOVIO.BPOCartao.Tests
             return Convert.ToString(fBanco.ConsultarValor("SELECT TFCODTAB FROM TABFIN WHERE TFIDTAB = @t", "@t", pIdTabela));
         }
 
-        private int IncluirPromotora()
+        private int IncluirPromotora(string pNome = null)
         {
-            int lCodigo = fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES ('X')");
-            fBanco.Executar("UPDATE PROMOTORA SET PRNOMEPROM = @n WHERE PRCODPROM = @c", "@n", "PROMOTORA " + lCodigo, "@c", lCodigo);
-            return lCodigo;
+            return CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), pNome ?? "PROMOTORA " + Unico(),
+                CadastroHierarquia.Digitos(14), "Campinas", "");
         }
 
-        private int IncluirEmpregador()
+        private static int IncluirEmpregador(string pNome = null)
         {
-            int lCodigo = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES ('X')");
-            fBanco.Executar("UPDATE EMPREGADOR SET EMNOMEEMP = @n WHERE EMCODEMPR = @c", "@n", "EMPREGADOR " + lCodigo, "@c", lCodigo);
-            return lCodigo;
+            return BancoFixture.IncluirEmpregador(pNome ?? "EMPREGADOR " + Unico());
         }
 
-        private int IncluirProduto(int pTipoProduto)
+        private static int IncluirProduto(int pTipoProduto, string pNome = null)
         {
-            int lCodigo = fBanco.Inserir("INSERT INTO PRODUTO (PRNOMEPROD, PRTPPROD) VALUES ('X', @t)", "@t", pTipoProduto);
-            fBanco.Executar("UPDATE PRODUTO SET PRNOMEPROD = @n WHERE PRCODPROD = @c", "@n", "PRODUTO " + lCodigo, "@c", lCodigo);
-            return lCodigo;
+            return BancoFixture.IncluirProduto(pNome ?? "PRODUTO " + Unico(), p => p.TipoProduto = (TipoProduto)pTipoProduto);
         }
 
         /// <summary>
@@ -507,12 +508,12 @@ namespace TELVOVIO.BPOCartao.Tests
             return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(TFIDTAB) FROM TABFIN WHERE TFCODTAB = @c", "@c", pCodigo));
         }
 
-        private void Vincular(int pIdTabela, int pPromotora, int pEmpregador)
+        private static void Vincular(int pIdTabela, int pPromotora, int pEmpregador)
         {
             if (pPromotora > 0)
-                fBanco.Executar("INSERT INTO TABFIN_PROMOTORA (TPRIDTAB, TPRCODPROM) VALUES (@t, @p)", "@t", pIdTabela, "@p", pPromotora);
+                new BoTabFin().AtualizarListaPromotoras(pIdTabela, new List<TabFinPromotoras> { new TabFinPromotoras { CodigoPromotora = pPromotora } }, "", 0);
             if (pEmpregador > 0)
-                fBanco.Executar("INSERT INTO TABFIN_EMPREGADOR (TEIDTAB, TECODEMPR) VALUES (@t, @e)", "@t", pIdTabela, "@e", pEmpregador);
+                new BoTabFin().AtualizarListaEmpregadores(pIdTabela, new List<TabFinEmpregadores> { new TabFinEmpregadores { CodigoEmpregador = pEmpregador } }, "", 0);
         }
 
         /// <summary>
