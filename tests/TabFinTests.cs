@@ -237,12 +237,11 @@ namespace TELVOVIO.BPOCartao.Tests
             int lEmprestimo = IncluirProduto(6);
             int lBoa = IncluirTabela(NovoCodigo(), lCartao, TipoProposta.CartaoSaqueParcelado);
             int lInativa = IncluirTabela(NovoCodigo(), lCartao, TipoProposta.CartaoSaqueParcelado);
-            int lVencida = IncluirTabela(NovoCodigo(), lCartao, TipoProposta.CartaoSaqueParcelado);
+            int lVencida = IncluirTabela(NovoCodigo(), lCartao, TipoProposta.CartaoSaqueParcelado, DateTime.Today.AddDays(-1));
             int lOutroTipo = IncluirTabela(NovoCodigo(), lEmprestimo, TipoProposta.CartaoSaqueParcelado);
             foreach (int lId in new[] { lBoa, lInativa, lVencida, lOutroTipo })
                 Vincular(lId, lPromotora, lEmpregador);
-            fBanco.Executar("UPDATE TABFIN SET TFATIVO = 'N' WHERE TFIDTAB = @t", "@t", lInativa);
-            fBanco.Executar("UPDATE TABFIN SET TFDTVIGFIM = @d WHERE TFIDTAB = @t", "@d", DateTime.Today.AddDays(-1), "@t", lVencida);
+            new BoTabFin().AlterarStatusTabelaFinanciamento(lInativa, TipoSituacao.Inativo, "x", DateTime.Now, "", "", 0);
             string lProm = lPromotora.ToString();
             int lTipo = (int)TipoProposta.CartaoSaqueParcelado;
 
@@ -488,10 +487,10 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         /// <summary>
-        /// Tabela pelo BoTabFin, vigente de ontem a um ano, com as faixas 1-12 a 2,5% e 13-24 a
+        /// Tabela pelo BoTabFin, vigente de ontem a um ano (ou a pFim), com as faixas 1-12 a 2,5% e 13-24 a
         /// 3% e o produto no tipo de proposta dado; devolve o ID.
         /// </summary>
-        private int IncluirTabela(string pCodigo, int pProduto, TipoProposta pTipoProposta)
+        private int IncluirTabela(string pCodigo, int pProduto, TipoProposta pTipoProposta, DateTime? pFim = null)
         {
             List<TabFinTaxas> lTaxas = new List<TabFinTaxas>
             {
@@ -503,7 +502,7 @@ namespace TELVOVIO.BPOCartao.Tests
                 new TabFinProduto { TipoProposta = pTipoProposta, CodigoProduto = pProduto, TipoFormalizacao = TipoFormalizacao.Digital,
                                     PorcentagemMinimaValorLiberado = 10, ValorMinimoLiberado = 250, QuantidadeParcelasPagas = 2, PagamentoBoleto = "Promotora" }
             };
-            new BoTabFin().IncluirTabelaFinanciamento(0, pCodigo, "TABELA " + pCodigo, DateTime.Today.AddDays(-1), DateTime.Today.AddYears(1),
+            new BoTabFin().IncluirTabelaFinanciamento(0, pCodigo, "TABELA " + pCodigo, DateTime.Today.AddDays(-1), pFim ?? DateTime.Today.AddYears(1),
                 "obs", "CES1", lTaxas, lProdutos, "incl");
             return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(TFIDTAB) FROM TABFIN WHERE TFCODTAB = @c", "@c", pCodigo));
         }
