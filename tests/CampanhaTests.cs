@@ -201,7 +201,8 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarPromotora()
         {
-            return fBanco.Inserir("INSERT INTO PROMOTORA (PRNOMEPROM) VALUES (@n)", "@n", "Promotora " + Unico());
+            return CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "Promotora " + Unico(),
+                CadastroHierarquia.Digitos(14), "x", "");
         }
 
         /// <summary>

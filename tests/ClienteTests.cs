@@ -15,7 +15,8 @@ namespace TELVOVIO.BPOCartao.Tests
     /// <summary>
     /// Clientes (BoCliente) e profissões (BoUtil) de ponta a ponta: procedimentos de
     /// db/50_cliente.sql no MariaDB. Cada teste cria os seus clientes com CPF e número de
-    /// benefício únicos; lojas, usuários e propostas de apoio entram por INSERT simples.
+    /// benefício únicos; usuários entram por INSERT simples e
+    /// lojas e propostas de apoio pelo PropostaApoio.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
     public class ClienteTests
@@ -118,7 +119,7 @@ namespace TELVOVIO.BPOCartao.Tests
             string lBeneficio = NovoNumero();
             int lCodigo = IncluirCliente(NovoCpf(), "Carlos Prado", lBeneficio);
             IncluirCliente(NovoCpf(), "Outro Cliente", NovoNumero());
-            int lProposta = CriarProposta(lCodigo, 0);
+            int lProposta = CriarProposta(lCodigo);
             BoCliente lBo = new BoCliente();
 
             Cliente lPorCodigo = lBo.ConsultarCliente_Codigo(lCodigo);
@@ -140,8 +141,8 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void ObterListaClientes_Login_DevolveOsClientesComPropostaNasLojasDoUsuario()
         {
-            int lLoja = CriarLoja();
-            int lOutraLoja = CriarLoja();
+            PropostaApoio.Origem lLoja = CriarLoja();
+            PropostaApoio.Origem lOutraLoja = CriarLoja();
             string lLogin = CriarUsuario(lLoja);
             int lUm = IncluirCliente(NovoCpf(), "Ana Login", NovoNumero());
             int lDois = IncluirCliente(NovoCpf(), "Bia Login", NovoNumero());
@@ -310,7 +311,7 @@ namespace TELVOVIO.BPOCartao.Tests
         public void ValidarCadastroCliente_MarcaOCadastroComoValidadoParaAProposta()
         {
             int lCodigo = IncluirCliente(NovoCpf(), "Valida Cliente", NovoNumero());
-            int lProposta = CriarProposta(lCodigo, 0);
+            int lProposta = CriarProposta(lCodigo);
 
             new BoCliente().ValidarCadastroCliente(lCodigo, lProposta, 42);
 
@@ -431,7 +432,7 @@ namespace TELVOVIO.BPOCartao.Tests
         public void ConsultasSemCorrespondencia_DevolvemNuloListaVaziaOuProfissaoVazia()
         {
             BoCliente lBo = new BoCliente();
-            int lPropostaSemCliente = CriarProposta(0, 0);
+            int lPropostaSemCliente = CriarProposta(0);
 
             Assert.Null(lBo.ConsultarCliente_Codigo(-1));
             Assert.Null(lBo.ConsultarCliente_Beneficio("sem-" + NovoNumero()));
@@ -464,7 +465,7 @@ namespace TELVOVIO.BPOCartao.Tests
         public void ValidarCadastro_ComPropostaDeOutroCliente_NaoMarcaNada()
         {
             int lCodigo = IncluirCliente(NovoCpf(), "Sem Validacao", NovoNumero());
-            int lPropostaDeOutro = CriarProposta(IncluirCliente(NovoCpf(), "Dono Proposta", NovoNumero()), 0);
+            int lPropostaDeOutro = CriarProposta(IncluirCliente(NovoCpf(), "Dono Proposta", NovoNumero()));
 
             new BoCliente().ValidarCadastroCliente(lCodigo, lPropostaDeOutro, 42);
 
@@ -514,23 +515,27 @@ namespace TELVOVIO.BPOCartao.Tests
                 lTelefones, "cad", "11122233344", "Rep Legal");
         }
 
-        private int CriarLoja()
+        /// <summary>
+        /// Origem nova (loja e tabela) do PropostaApoio, onde as propostas são cadastradas.
+        /// </summary>
+        private PropostaApoio.Origem CriarLoja()
         {
-            return fBanco.Inserir("INSERT INTO LOJA (LONOMELOJA) VALUES (@n)",
-                "@n", "Loja Cliente " + NovoNumero());
+            return new PropostaApoio(fBanco).CriarOrigem();
         }
 
-        private string CriarUsuario(int pLoja)
+        private string CriarUsuario(PropostaApoio.Origem pLoja)
         {
             string lLogin = "cli" + NovoNumero();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USNOMEUSU, USCODLOJA) VALUES (@l, @l, @j)", "@l", lLogin, "@j", pLoja);
+            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USNOMEUSU, USCODLOJA) VALUES (@l, @l, @j)", "@l", lLogin, "@j", pLoja.Loja);
             return lLogin;
         }
 
-        private int CriarProposta(int pCliente, int pLoja)
+        /// <summary>
+        /// Proposta do cliente pelo BoProposta, na loja dada ou numa origem nova.
+        /// </summary>
+        private int CriarProposta(int pCliente, PropostaApoio.Origem pLoja = null)
         {
-            return fBanco.Inserir("INSERT INTO PROPOSTA (PRCODCLI, PRCODLOJA) VALUES (@c, @j)",
-                "@c", pCliente, "@j", pLoja);
+            return new PropostaApoio(fBanco).Registrar(pLoja ?? CriarLoja(), pCliente);
         }
 
         private int CriarProfissao(NaturezaOcupacao pNatureza, string pDescricao)
