@@ -127,8 +127,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             BoEsteira lBo = new BoEsteira();
             int lEsteira = CriarEsteira(Atividade(1, "Cadastro", 2), Atividade(2, "Análise", 3), Atividade(3, "Fim", 0));
-            int lPromotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (0, @n)", "@n", "Prom " + Unico());
-            int lEmpregador = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empr " + Unico());
+            int lPromotora = CadastroHierarquia.IncluirPromotora(0, "Prom " + Unico(), CadastroHierarquia.Digitos(14), "x", "");
+            int lEmpregador = IncluirEmpregador("Empr " + Unico());
             int lProposta = CriarProposta(lEsteira, 2, 0, lPromotora, lEmpregador);
 
             Assert.Equal(3, lBo.ConsultarAtividadesEsteira(lEsteira).Count);
