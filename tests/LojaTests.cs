@@ -273,8 +273,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             Hierarquia lHier = new Hierarquia();
             lHier.Matriz = fBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
-            lHier.Promotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lHier.Matriz, "@n", "Promotora " + Unico());
-            lHier.Gerente = fBanco.Inserir("INSERT INTO GERENTE (GECODPROM, GENOMEGER) VALUES (@p, @n)", "@p", lHier.Promotora, "@n", "Gerente " + Unico());
+            lHier.Promotora = CadastroHierarquia.IncluirPromotora(lHier.Matriz, "Promotora " + Unico(), CadastroHierarquia.Digitos(14), "x", "");
+            lHier.Gerente = CadastroHierarquia.IncluirGerente(lHier.Promotora, "Gerente " + Unico(), CadastroHierarquia.Digitos(11), "x");
             lHier.Operador = CriarOperador(lHier.Gerente, "Operador");
             lHier.NomeOperador = Convert.ToString(fBanco.ConsultarValor("SELECT OPNOMEOPE FROM OPERADOR WHERE OPCODOPE = @o", "@o", lHier.Operador));
             return lHier;
