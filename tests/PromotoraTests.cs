@@ -180,8 +180,8 @@ namespace TELVOVIO.BPOCartao.Tests
             int lProm2 = CadastroHierarquia.IncluirPromotora(lMatriz, "chave dois", lCNPJ, "x", "");
             string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, lMatriz, null, null);
             int lGerente = CadastroHierarquia.IncluirGerente(lProm2, "gerente da loja", CadastroHierarquia.Digitos(11), "x");
-            int lLoja = fBanco.Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR'); " +
-                "INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (LAST_INSERT_ID(), 'LOJA')", "@g", lGerente);
+            int lOperador = fBanco.Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, 'OPERADOR')", "@g", lGerente);
+            int lLoja = BancoFixture.IncluirLoja(lOperador, "LOJA", CadastroHierarquia.Digitos(14), "x");
             BoPromotora lBo = new BoPromotora();
 
             Assert.Equal("CHAVE UM", lBo.ConsultarPromotora_CodExt(lCodExt).NomePromotora);
@@ -322,7 +322,10 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirTabFin()
         {
-            return fBanco.Inserir("INSERT INTO TABFIN (TFCODTAB, TFNOMETAB) VALUES (@c, @c)", "@c", CadastroHierarquia.Unico("T"));
+            string lCodigo = CadastroHierarquia.Unico("T");
+            new BoTabFin().IncluirTabelaFinanciamento(0, lCodigo, lCodigo, DateTime.Today, DateTime.Today.AddYears(1), "", "",
+                new List<TabFinTaxas>(), new List<TabFinProduto>(), "teste");
+            return Convert.ToInt32(fBanco.ConsultarValor("SELECT TFIDTAB FROM TABFIN WHERE TFCODTAB = @c", "@c", lCodigo));
         }
 
         private int[] TabelasDaPromotora(int pCodigo)
