@@ -225,13 +225,13 @@ namespace TELVOVIO.BPOCartao.Tests
             string lPrefixo = "Esc " + Unico();
             int lVisto = IncluirSindicato(lPrefixo + " Visto", NovoNumero(14));
             IncluirSindicato(lPrefixo + " Oculto", NovoNumero(14));
-            int lMatriz = fBanco.Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", "Matriz " + Unico());
-            int lPromotora = fBanco.Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", lMatriz, "@n", "Promotora " + Unico());
-            int lEmpregador = fBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", "Empregador " + Unico());
-            fBanco.Executar("INSERT INTO PROMOTORA_EMPREGADOR (EPCODEMPR, EPCODPROM) VALUES (@e, @p)", "@e", lEmpregador, "@p", lPromotora);
-            fBanco.Executar("INSERT INTO SINDICATO_EMPREGADOR (SECODSIND, SECODEMPR) VALUES (@s, @e)", "@s", lVisto, "@e", lEmpregador);
-            string lLogin = "u" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USCODPROM) VALUES (@l, @p)", "@l", lLogin, "@p", lPromotora);
+            int lPromotora = CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "Promotora " + Unico(),
+                CadastroHierarquia.Digitos(14), "x", "");
+            int lEmpregador = IncluirEmpregador("Empregador " + Unico());
+            new BoEmpregador().IncluirPromotoraEmpregador(lPromotora, lEmpregador, false, false);
+            new BoEmpregador().AtualizarListaEmpregadorSindicato(TipoConsultaEmpregador.Empregador, lEmpregador,
+                new EmpregadorSindicatos { new EmpregadorSindicato { CodigoEmpregador = lEmpregador, CodigoSindicato = lVisto } });
+            string lLogin = CriarUsuario("USCODPROM", lPromotora);
 
             Assert.Equal(new[] { Cod(lVisto) }, new BoSindicato().ConsultarSindicato_ListaPaginada(lLogin, lPrefixo, 0, 10).Select(s => s.Codigo).ToArray());
             Assert.Equal(1, new BoSindicato().ConsultarSindicato_QtdListaPaginada(lLogin, lPrefixo));
