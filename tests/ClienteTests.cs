@@ -15,8 +15,8 @@ namespace TELVOVIO.BPOCartao.Tests
     /// <summary>
     /// Clientes (BoCliente) e profissões (BoUtil) de ponta a ponta: procedimentos de
     /// db/50_cliente.sql no MariaDB. Cada teste cria os seus clientes com CPF e número de
-    /// benefício únicos; usuários entram por INSERT simples e
-    /// lojas e propostas de apoio pelo PropostaApoio.
+    /// benefício únicos; usuários entram por INSERT simples, lojas e propostas de apoio pelo
+    /// PropostaApoio.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
     public class ClienteTests
