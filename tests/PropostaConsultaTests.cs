@@ -65,7 +65,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(3, FilaQtd(lLogin, lOrigem.Promotora, ""));
 
             PropostaEsteira lPrimeira = lPagina1[0];
-            Assert.Equal("Fila Cliente", lPrimeira.NomeCliente);
+            Assert.Equal("FILA CLIENTE", lPrimeira.NomeCliente);
             Assert.Equal(lCpf, lPrimeira.CPFCliente);
             Assert.Equal(lCliente, lPrimeira.CodigoCliente);
             Assert.Equal(700, lPrimeira.ValorSolicitadoCliente);
@@ -103,9 +103,8 @@ namespace TELVOVIO.BPOCartao.Tests
             new BoProposta().IncluirPropostaSeguro(lNumero, new ProdutoSeguro { ValorSeguro = 9.5, Recorrencia = "A", Abatimento = "S" });
             int lHistorico = 700000 + (int)(DateTime.UtcNow.Ticks % 100000);
             fBanco.Executar("INSERT INTO HISTORICO_FINANCEIRO (HFCODHIST, HFDESCRICAO, HFTPHISTLIB) VALUES (@c, 'Boleto quitação', 'B')", "@c", lHistorico);
-            // As transferências são escritas pelos procedimentos da parte 2: aqui, INSERT direto.
-            InserirTransferencia(lNumero, 1, "BOL1", 300, lHistorico);
-            InserirTransferencia(lNumero, 2, "BOL2", 200, 0);
+            InserirTransferencia(lNumero, "BOL1", 300, lHistorico);
+            InserirTransferencia(lNumero, "BOL2", 200, 0);
 
             IBoProposta lBo = new BoProposta();
             Proposta lProposta = lBo.ConsultarProposta(lNumero);
@@ -133,7 +132,6 @@ namespace TELVOVIO.BPOCartao.Tests
             PropostaApoio.Origem lOrigem = fApoio.CriarOrigem();
             string lCpf = fApoio.NovoCpf();
             int lNumero = fApoio.Registrar(lOrigem, fApoio.CriarCliente(lCpf, "Refin", "MR"), 0, TipoProposta.CartaoSaqueRefin);
-            // Os contratos refinanciados são escritos pelos procedimentos da parte 2: INSERT direto.
             InserirRefin(lNumero, lCpf, "C-A", 2);
             InserirRefin(lNumero, lCpf, "C-B", 1);
 
@@ -211,7 +209,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Propostas lTodas = new BoProposta().ConsultarPropostaEsteira(lCpf, "ME1", TipoSituacaoProposta.Total);
 
             Assert.Equal(new[] { lAberta, lRefin }, lTodas.Select(p => p.NumeroProposta).ToArray());
-            Assert.Equal("Elegivel", lTodas[0].NomeCliente);
+            Assert.Equal("ELEGIVEL", lTodas[0].NomeCliente);
             Assert.Equal(lCpf, lTodas[0].CPFCliente);
             Assert.Equal("ME1", lTodas[0].Matricula);
             Assert.Equal(new DateTime(1980, 2, 3), lTodas[0].DataNascimento);
@@ -312,22 +310,17 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Apoio
 
-        private void InserirTransferencia(int pNumero, int pNrLib, string pLinha, double pValor, int pCodigoHistorico)
+        private void InserirTransferencia(int pNumero, string pLinha, double pValor, int pCodigoHistorico)
         {
-            fBanco.Executar("INSERT INTO PROPOSTA_TRANSFER (PTNRPROP, PTNRLIB, PTNRBCO, PTNRCONTR, PTVLRPMT, PTLNHDIG, PTDTVCTOBOL, " +
-                "PTVLRBOL, PTCODDESC, PTPRAZO, PTCODLIB, PTCCBCO, PTCCAGE, PTCCNRCC, PTCCDVCC) VALUES (@n, @l, '001', 'CT', 50, @ld, " +
-                "'2026-09-10', @v, 'D1', 10, @h, '237', '1234', '5678', '9')",
-                "@n", pNumero, "@l", pNrLib, "@ld", pLinha, "@v", pValor, "@h", pCodigoHistorico);
+            new BoProposta().IncluirPropostaDadosTransf(pNumero, "001", "CT", 50, pLinha, new DateTime(2026, 9, 10), pValor, "D1", 10,
+                pCodigoHistorico, "237", "1234", "5678", "9");
         }
 
         private void InserirRefin(int pNumero, string pCpf, string pContrato, int pParcelas)
         {
-            fBanco.Executar("INSERT INTO PROPOSTA_REFIN (PRNRPROP, PRNROPER, PRCODCLI, PRCPF, PRMATRICULA, PRSALDO, PRVLRPARC, PRQTDPARC, " +
-                "PRQTDPARCAB, PRQTDPARCVCD, PRQTDPARCAVN) VALUES (@n, @c, 'CLI', @cpf, 'MAT', 1234.5, 99, 12, 9, 2, 7)",
-                "@n", pNumero, "@c", pContrato, "@cpf", pCpf);
-            for (int i = 1; i <= pParcelas; i++)
-                fBanco.Executar("INSERT INTO PROPOSTA_REFIN_PARCELAS (PPNRPROP, PPNROPER, PPNRPARC, PPVLRPARC, PPSLDPARC, PPDTVCTO, PPVLRCONF) " +
-                    "VALUES (@n, @c, @p, 99, 50, @d, 55.5)", "@n", pNumero, "@c", pContrato, "@p", i, "@d", new DateTime(2026, i, 10));
+            new BoProposta().IncluirPropostaDadosRefin(pNumero, "CLI", pCpf, "MAT", pContrato, 1234.5, 99, 12, 9, 2, 7,
+                new PropostaRefinParcelas(Enumerable.Range(1, pParcelas).Select(i => new PropostaRefinParcela { NumeroContrato = pContrato,
+                    NumeroParcela = i, ValorParcela = 99, SaldoParcela = 50, DataDeVencimento = new DateTime(2026, i, 10), ValorConfirmado = 55.5 }).ToList()));
         }
 
         #endregion

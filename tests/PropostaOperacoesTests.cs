@@ -9,7 +9,9 @@ using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using TipoBeneficiarioProposta = TELVOVIO.BPOPadrao.DML.Tipos.TipoBeneficiarioProposta;
+using static TELVOVIO.BPOPadrao.DML.Tipos;
 using TipoConta = TELVOVIO.BPOPadrao.DML.Tipos.TipoConta;
+using TipoPessoa = TELVOVIO.BPOPadrao.DML.Tipos.TipoPessoa;
 using TipoHistoricoLiberacao = TELVOVIO.BPOBack.DML.TiposBack.TipoHistoricoLiberacao;
 
 namespace TELVOVIO.BPOCartao.Tests
@@ -18,7 +20,7 @@ namespace TELVOVIO.BPOCartao.Tests
     /// Propostas, parte 2 (BoProposta): transferências da compra de dívida, contratos refinanciados,
     /// beneficiário do pagamento e TED, divisão do pagamento, log de liberação, integração com o
     /// back-office, parcelas e cartões (procedimentos de db/65_proposta2.sql). Cada teste cria a
-    /// sua proposta (com cliente, empregador e órgão) por INSERTs simples, com CPF único.
+    /// sua proposta (com cliente, empregador e órgão), com CPF único.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
     public class PropostaOperacoesTests
@@ -265,7 +267,7 @@ namespace TELVOVIO.BPOCartao.Tests
         public void BackOffice_IntegrarEmprestimoSeguroEPrestamistaRegistraCadaEntregaEAPropostaFicaIntegrada()
         {
             PropostaTeste lProp = PropostaTeste.Criar(fBanco, TipoProposta.CartaoMaisSaqueParcelado);
-            fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PENRATIV) VALUES (@p, 'APR', 4)", "@p", lProp.Numero);
+            new PropostaApoio(fBanco).Etapa(lProp.Numero, TipoSituacaoProposta.Aprovado, 4);
             BoProposta lBo = new BoProposta();
             Assert.False(lBo.ConsultaPropostaIntegrada(lProp.Numero));
 
@@ -433,8 +435,8 @@ namespace TELVOVIO.BPOCartao.Tests
     }
 
     /// <summary>
-    /// Uma proposta de teste, criada por INSERTs simples (cliente, empregador, órgão e proposta),
-    /// sem o cadastro do BoProposta. CPF, nomes e contrato são únicos.
+    /// Uma proposta de teste: cliente, empregador e proposta pelos Bo (sem tabela, produto nem
+    /// esteira), órgão por INSERT. CPF, nomes e contrato são únicos.
     /// </summary>
     internal class PropostaTeste
     {
@@ -469,10 +471,12 @@ namespace TELVOVIO.BPOCartao.Tests
             if (pMesmoCliente == null)
             {
                 lProp.Cpf = lUnico;
-                lProp.NomeCliente = "Cliente " + lUnico;
-                lCliente = pBanco.Inserir(
-                    "INSERT INTO CLIENTE (CLNOMECLI, CLCPF, CLDTNASC, CLNRBENEF, CLNOMECARTAO) VALUES (@n, @c, '1970-05-20', @m, @nc)",
-                    "@n", lProp.NomeCliente, "@c", lProp.Cpf, "@m", "MAT" + lProp.Cpf, "@nc", "CARTAO " + lProp.Cpf);
+                lProp.NomeCliente = "CLIENTE " + lUnico;
+                lCliente = new BoCliente().IncluirCliente(false, lProp.NomeCliente, "CARTAO " + lProp.Cpf, TipoPessoa.Fisica, lProp.Cpf,
+                    new DateTime(1970, 5, 20), "", DateTime.MinValue, "", "", "", "", Sexo.Feminino, EstadoCivil.Casado, TipoResidencia.Alugada, "",
+                    false, "", "", NaturezaOcupacao.NaoDefinido, "", DateTime.MinValue, 0, "", "", "", 0, 0, "MAT" + lProp.Cpf, "", "", "", "", "", "",
+                    "", "", TipoConta.NaoDefinido, "", "", "", "", "", "", "", DateTime.MinValue, 0, "", "", TipoInstalacao.NaoDefinido,
+                    new Enderecos(), new Telefones(), "teste", "", "");
             }
             else
             {
@@ -482,14 +486,14 @@ namespace TELVOVIO.BPOCartao.Tests
             }
 
             lProp.NomeEmpregador = "Empregador " + lUnico;
-            lProp.CodigoEmpregador = pBanco.Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", lProp.NomeEmpregador);
+            lProp.CodigoEmpregador = BancoFixture.IncluirEmpregador(lProp.NomeEmpregador);
             lProp.NomeOrgao = "Órgão " + lUnico;
             lProp.CodigoOrgao = pBanco.Inserir("INSERT INTO ORGAO (ORCODEMPR, ORNOMEORG) VALUES (@e, @n)",
                 "@e", lProp.CodigoEmpregador, "@n", lProp.NomeOrgao);
             lProp.NumeroContrato = "OP" + lUnico;
-            lProp.Numero = pBanco.Inserir(
-                "INSERT INTO PROPOSTA (PRTPPROP, PRCODCLI, PRCODEMPR, PRCODORGAO, PRNROPER) VALUES (@t, @c, @e, @o, @op)",
-                "@t", (int)pTipo, "@c", lCliente, "@e", lProp.CodigoEmpregador, "@o", lProp.CodigoOrgao, "@op", lProp.NumeroContrato);
+            lProp.Numero = new PropostaApoio(pBanco).Registrar(new PropostaApoio.Origem { Empregador = lProp.CodigoEmpregador,
+                Orgao = lProp.CodigoOrgao }, lCliente, 0, pTipo);
+            new BoProposta().AtualizarPropostaNROper(lProp.Numero, lProp.NumeroContrato);
             return lProp;
         }
     }

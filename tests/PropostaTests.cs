@@ -58,7 +58,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lCliente, lProposta.CodigoCliente);
             Assert.Equal(7, lProposta.CodigoProponente);
             Assert.Equal(lCpf, lProposta.CPFCliente);
-            Assert.Equal("Maria Prop", lProposta.NomeCliente);
+            Assert.Equal("MARIA PROP", lProposta.NomeCliente);
             Assert.Equal(1800, lProposta.ValorBruto);
             Assert.Equal(150, lProposta.ValorParcela);
             Assert.Equal(12, lProposta.Prazo);
@@ -359,9 +359,9 @@ namespace TELVOVIO.BPOCartao.Tests
     }
 
     /// <summary>
-    /// Linhas das outras áreas (hierarquia, empregador, órgão, sindicato, esteira, cliente,
-    /// usuário, motivo) por INSERTs parametrizados, produtos pelo BoProduto, tabelas pelo BoTabFin
-    /// e o cadastro de propostas pelo BoProposta.
+    /// Matriz, operador, órgão, usuário e motivo (sem inclusão na biblioteca) por INSERTs
+    /// parametrizados; o resto pelos Bo: hierarquia, empregador, sindicato, esteira, cliente,
+    /// produto, tabela e o cadastro de propostas pelo BoProposta.
     /// </summary>
     internal class PropostaApoio
     {
@@ -400,26 +400,27 @@ namespace TELVOVIO.BPOCartao.Tests
             string u = Unico();
             o.NomeMatriz = "Matriz P " + u;
             o.Matriz = Inserir("INSERT INTO MATRIZ (MANOMEMAT) VALUES (@n)", "@n", o.NomeMatriz);
-            o.NomePromotora = "Promotora P " + u;
-            o.Promotora = Inserir("INSERT INTO PROMOTORA (PRCODMAT, PRNOMEPROM) VALUES (@m, @n)", "@m", o.Matriz, "@n", o.NomePromotora);
-            o.Gerente = Inserir("INSERT INTO GERENTE (GECODPROM, GENOMEGER) VALUES (@p, @n)", "@p", o.Promotora, "@n", "Gerente P " + u);
+            o.NomePromotora = "PROMOTORA P " + u;
+            o.Promotora = CadastroHierarquia.IncluirPromotora(o.Matriz, o.NomePromotora, CadastroHierarquia.Digitos(14), "Cidade", "");
+            o.Gerente = CadastroHierarquia.IncluirGerente(o.Promotora, "Gerente P " + u, CadastroHierarquia.Digitos(11), "Cidade");
             o.Operador = Inserir("INSERT INTO OPERADOR (OPCODGER, OPNOMEOPE) VALUES (@g, @n)", "@g", o.Gerente, "@n", "Operador P " + u);
-            o.NomeLoja = "Loja P " + u;
-            o.Loja = Inserir("INSERT INTO LOJA (LOCODOPE, LONOMELOJA) VALUES (@o, @n)", "@o", o.Operador, "@n", o.NomeLoja);
+            o.NomeLoja = "LOJA P " + u;
+            o.Loja = IncluirLoja(o.Operador, o.NomeLoja, CadastroHierarquia.Digitos(14), "Cidade");
             o.NomeEmpregador = "Empregador P " + u;
-            o.Empregador = Inserir("INSERT INTO EMPREGADOR (EMNOMEEMP) VALUES (@n)", "@n", o.NomeEmpregador);
+            o.Empregador = IncluirEmpregador(o.NomeEmpregador);
             o.Orgao = CriarOrgao(o.Empregador, out o.NomeOrgao);
-            o.NomeSindicato = "Sindicato P " + u;
-            o.Sindicato = Inserir("INSERT INTO SINDICATO (SDNOMESIND) VALUES (@n)", "@n", o.NomeSindicato);
+            o.NomeSindicato = "SINDICATO P " + u;
+            o.Sindicato = IncluirSindicato(o.NomeSindicato, CadastroHierarquia.Digitos(14));
             o.NomeTabela = "Tabela P " + u;
             o.CodigoTabela = "T" + u.Substring(0, Math.Min(u.Length, 15));
             o.Esteira = pEsteira;
             if (pEsteira == 0)
             {
-                o.Esteira = Inserir("INSERT INTO ESTEIRA (EMNOMEEST) VALUES (@n)", "@n", "Esteira P " + u);
-                InserirAtividade(o.Esteira, 1, "Cadastro", 1, "A", 2, "AND", 'N');
-                InserirAtividade(o.Esteira, 2, "Análise", 2, "A", 3, "APR", 'N');
-                InserirAtividade(o.Esteira, 3, "Aprovada", 3, "F", 0, "APR", 'N');
+                o.Esteira = new BoEsteira().IncluirEsteira(new Esteira { NomeEsteira = "Esteira P " + u });
+                new BoEsteira().AtualizarAtividadesEsteira(o.Esteira, "teste", new AtividadesEsteira {
+                    Atividade(1, "Cadastro", 1, TipoAcaoProcessoEsteira.SeguirEsteira, 2, "AND"),
+                    Atividade(2, "Análise", 2, TipoAcaoProcessoEsteira.SeguirEsteira, 3, "APR"),
+                    Atividade(3, "Aprovada", 3, TipoAcaoProcessoEsteira.FinalizarEsteira, 0, "APR") });
             }
             o.Produto = CriarProduto(o.Esteira, out o.NomeProduto);
             o.TabFin = CriarTabela(o.Produto, o.CodigoTabela, o.NomeTabela);
@@ -452,12 +453,13 @@ namespace TELVOVIO.BPOCartao.Tests
             return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(TFIDTAB) FROM TABFIN WHERE TFCODTAB = @c", "@c", pCodigo));
         }
 
-        private void InserirAtividade(int pEsteira, int pNumero, string pDescricao, int pFase, string pAcao, int pApr, string pSitApr, char pAprCns)
+        private static AtividadeEsteira Atividade(int pNumero, string pDescricao, int pFase, TipoAcaoProcessoEsteira pAcao, int pApr, string pSitApr)
         {
-            fBanco.Executar("INSERT INTO ESTEIRA_ATIVIDADE (ETCODEST, ETNRATIV, ETDESCRICAO, ETFASE, ETPROCESSO, ETTPACAO, ETNRAPR, ETSITAPR, " +
-                "ETTPACAOREP, ETNRREP, ETSITREP, ETTPACAOPEN, ETNRPEN, ETSITPEN, ETAPRCNS, ETRETFLUXO, ETMAXHORAAPROVACAO) " +
-                "VALUES (@e, @n, @d, @f, 'PROPCAD', @a, @apr, @sit, 'F', 0, 'REP', 'A', 1, 'PEN', @cns, 1, '23:59:59')",
-                "@e", pEsteira, "@n", pNumero, "@d", pDescricao, "@f", pFase, "@a", pAcao, "@apr", pApr, "@sit", pSitApr, "@cns", pAprCns.ToString());
+            return new AtividadeEsteira { NumeroAtividade = pNumero, DescricaoAtividade = pDescricao, NumeroFase = pFase,
+                ProcessoEsteira = ProcessoEsteira.BankSoftPropostaCadastro, AcaoProcessoEsteira = pAcao, AtividadeAPR = pApr, SituacaoAPR = pSitApr,
+                AcaoRepProcessoEsteira = TipoAcaoProcessoEsteira.FinalizarEsteira, SituacaoREP = "REP",
+                AcaoPenProcessoEsteira = TipoAcaoProcessoEsteira.SeguirEsteira, AtividadePEN = 1, SituacaoPEN = "PEN",
+                PermiteRetornoFluxo = true, HoraMaximaAprovacao = "23:59:59" };
         }
 
         internal int CriarOrgao(int pEmpregador, out string pNome)
@@ -468,8 +470,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         internal int CriarCliente(string pCpf, string pNome, string pMatricula)
         {
-            return Inserir("INSERT INTO CLIENTE (CLNOMECLI, CLCPF, CLDTNASC, CLNRBENEF) VALUES (@n, @c, '1980-02-03', @m)",
-                "@n", pNome, "@c", pCpf, "@m", pMatricula);
+            return IncluirCliente(pCpf, pNome, new DateTime(1980, 2, 3), pMatricula);
         }
 
         internal int CriarUsuario(out string pLogin, int? pCodigoPromotora = null)
