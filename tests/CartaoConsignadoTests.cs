@@ -392,9 +392,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int IncluirCliente(string pCpf, string pMatricula)
         {
-            fBanco.Executar("INSERT INTO CLIENTE (CLNOMECLI, CLCPF, CLDTNASC, CLNRBENEF) VALUES (@n, @c, @d, @m)",
-                "@n", "CLIENTE " + pCpf, "@c", pCpf, "@d", Nascimento(40), "@m", pMatricula);
-            return Convert.ToInt32(fBanco.ConsultarValor("SELECT MAX(CLCODCLI) FROM CLIENTE WHERE CLCPF = @c", "@c", pCpf));
+            return BancoFixture.IncluirCliente(pCpf, "CLIENTE " + pCpf, Nascimento(40), pMatricula);
         }
 
         /// <summary>
@@ -406,7 +404,7 @@ namespace TELVOVIO.BPOCartao.Tests
             int lNumero = new PropostaApoio(fBanco).Registrar(new PropostaApoio.Origem { TabFin = IncluirTabela(pProduto, pTipo), Empregador = pEmpregador },
                 pCliente, 0, pTipo);
             if (pContratoRefin != null)
-                fBanco.Executar("INSERT INTO PROPOSTA_REFIN (PRNRPROP, PRNROPER, PRSALDO) VALUES (@p, @o, 500)", "@p", lNumero, "@o", pContratoRefin);
+                new BoProposta().IncluirPropostaDadosRefin(lNumero, null, null, null, pContratoRefin, 500, 0, 0, 0, 0, 0, new PropostaRefinParcelas());
             return lNumero;
         }
 

@@ -14,7 +14,7 @@ namespace TELVOVIO.BPOCartao.Tests
     /// <summary>
     /// Acompanhamento da proposta: aditivos (BoAditivo), averbação SAA (BoSAA) e BPO (BoBPO), e
     /// proponentes (BoProponente), de ponta a ponta com os procedimentos de db/70_esteira.sql.
-    /// Cada teste cria as suas propostas (linhas novas de PROPOSTA, número único).
+    /// Cada teste cria as suas propostas (pelo BoProposta, sem cliente nem origem).
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
     public class PropostaAcompanhamentoTests
@@ -189,7 +189,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarProposta()
         {
-            return fBanco.Inserir("INSERT INTO PROPOSTA (PRTPPROP) VALUES (0)");
+            return new PropostaApoio(fBanco).Registrar(new PropostaApoio.Origem(), 0);
         }
 
         private static string NovoCpf()

@@ -123,16 +123,16 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             string lConvenio = "CV" + PropostaTeste.NovoNumero();
             PropostaTeste lIntegrada = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
-            PropostaTeste lOutroDia = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
             PropostaTeste lNaoIntegrada = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
-            DateTime lDia = new DateTime(2026, 11, 5);
-            foreach (PropostaTeste lProp in new[] { lIntegrada, lOutroDia, lNaoIntegrada })
-                fBanco.Executar("UPDATE PROPOSTA SET PRCODCONVEMPR = @c WHERE PRNRPROP = @p", "@c", lConvenio, "@p", lProp.Numero);
-            fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PEDTSIT) VALUES (@p, 'INT', @d)", "@p", lIntegrada.Numero, "@d", lDia.AddHours(15));
-            fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PEDTSIT) VALUES (@p, 'INT', @d)", "@p", lOutroDia.Numero, "@d", lDia.AddDays(1));
-            fBanco.Executar("INSERT INTO PROPOSTA_ESTEIRA (PENRPROP, PESITPROP, PEDTSIT) VALUES (@p, 'AND', @d)", "@p", lNaoIntegrada.Numero, "@d", lDia);
+            // As etapas têm a data de hoje: a integrada não aparece na consulta de outro dia.
+            DateTime lDia = DateTime.Today;
+            foreach (PropostaTeste lProp in new[] { lIntegrada, lNaoIntegrada })
+                new BoProposta().AtualizarPropostaCodigoConvenioEmpr(lProp.Numero, lConvenio);
+            PropostaApoio lApoio = new PropostaApoio(fBanco);
+            lApoio.Etapa(lIntegrada.Numero, TipoSituacaoProposta.Integrado);
+            lApoio.Etapa(lNaoIntegrada.Numero, TipoSituacaoProposta.Andamento);
             BoProposta lBo = new BoProposta();
-            foreach (PropostaTeste lProp in new[] { lIntegrada, lOutroDia, lNaoIntegrada })
+            foreach (PropostaTeste lProp in new[] { lIntegrada, lNaoIntegrada })
             {
                 lBo.IncluirDocumento(lProp.Numero, "rg" + lProp.Numero + ".pdf", TipoDocumento.RG, "pdf", 10, 1);
                 lBo.IncluirDocumento(lProp.Numero, "ccb" + lProp.Numero + ".pdf", TipoDocumento.CCB_Negociavel, "pdf", 10, 1);
@@ -144,6 +144,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(new[] { "rg" + lIntegrada.Numero + ".pdf", "ccb" + lIntegrada.Numero + ".pdf" }, lDocs.Select(d => d.NomeArquivo).ToArray());
             Assert.All(lDocs, d => Assert.Equal(lIntegrada.NumeroContrato, d.NumeroOperacao));
             Assert.Equal(3, lBo.ConsultarDocumentosPropostas(lDia, "", lConvenio, "").Count);
+            Assert.Empty(lBo.ConsultarDocumentosPropostas(lDia.AddDays(1), "", lConvenio, ""));
             Assert.Empty(lBo.ConsultarDocumentosPropostas(lDia, "CAN", lConvenio, ""));
         }
 

@@ -153,7 +153,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         private int CriarProposta(TipoProposta pTipo)
         {
-            return fBanco.Inserir("INSERT INTO PROPOSTA (PRTPPROP) VALUES (@t)", "@t", (int)pTipo);
+            return new PropostaApoio(fBanco).Registrar(new PropostaApoio.Origem(), 0, 0, pTipo);
         }
 
         private void InserirGed(TipoProposta pTipo, TipoDocumento pDocumento, int pSequencial)
