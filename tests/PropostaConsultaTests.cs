@@ -169,8 +169,7 @@ namespace TELVOVIO.BPOCartao.Tests
             new BoProposta().AtualizarPropostaIDExterno(lA, "IDX" + lU);
             new BoProposta().AtualizarPropostaNROper(lA, "CTR" + lU);
             new BoProposta().AtualizarPropostaNROper(lB, "CTR" + lU);
-            // O id de formalização é gravado por um procedimento da parte 2: UPDATE direto.
-            fBanco.Executar("UPDATE PROPOSTA SET PRIDKAPMUG = @k WHERE PRNRPROP = @n", "@k", "KM" + lU, "@n", lA);
+            new BoProposta().AtualizarPropostaKapMug(lA, "KM" + lU, 0);
             BoProposta lBo = new BoProposta();
 
             Proposta lUsuario = lBo.ConsultarProposta_Usuario(lA, lLogin);

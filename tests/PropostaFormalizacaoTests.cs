@@ -88,8 +88,8 @@ namespace TELVOVIO.BPOCartao.Tests
         public void Documentos_IncluirListarPorTipoEExcluir()
         {
             PropostaTeste lProp = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
-            fBanco.Executar("UPDATE PROPOSTA SET PROPERCONS = 'OC-1' WHERE PRNRPROP = @p", "@p", lProp.Numero);
             BoProposta lBo = new BoProposta();
+            lBo.AtualizarPropostaOperacaoConsignada(lProp.Numero, "OC-1");
 
             lBo.IncluirDocumento(lProp.Numero, "rg_frente.png", TipoDocumento.RG, "png", 2048, 41);
             lBo.IncluirDocumento(lProp.Numero, "selfie.jpg", TipoDocumento.Selfie, "jpg", 4096, 42);

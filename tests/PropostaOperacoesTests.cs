@@ -314,8 +314,8 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             PropostaTeste lProp1 = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito);
             PropostaTeste lProp2 = PropostaTeste.Criar(fBanco, TipoProposta.CartaoDeCredito, lProp1);
-            fBanco.Executar("UPDATE PROPOSTA SET PRVLRRMCDSP = 210.4, PRVLRLIMCOMPRA = 1500.5, PRVLRLIMSAQCOMP = 900.25 WHERE PRNRPROP = @p", "@p", lProp2.Numero);
             BoProposta lBo = new BoProposta();
+            lBo.AtualizarLimitesProposta(lProp2.Numero, 1000, 150, 0, 0, 0, 0, 0, 900.25, 1500.5, 0);
 
             lBo.IncluirCartaoProposta(lProp1.Numero);
             lBo.IncluirCartaoProposta(lProp2.Numero);
@@ -327,7 +327,8 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lProp1.NomeCliente, lCartao.NomeCliente);
             Assert.Equal("MAT" + lProp1.Cpf, lCartao.Matricula);
             Assert.Equal("CARTAO " + lProp1.Cpf, lCartao.NomeClienteCartao);
-            Assert.Equal(210.4, lCartao.ValorRMC);
+            // A margem é a do cadastro (PropostaApoio.Registrar).
+            Assert.Equal(300, lCartao.ValorRMC);
             Assert.Equal(2400.75, lCartao.ValorLigalvaTiatal);
             Assert.Equal(900.25, lCartao.ValorLimiteSaque);
             Assert.Equal(1500.5, lCartao.ValorLimiteCompra);
