@@ -262,14 +262,15 @@ namespace TELVOVIO.BPOCartao.Tests.Infra
 
         /// <summary>
         /// Empregador novo pelo BoEmpregador, sem cartão, idades nem consignação; limite vencendo
-        /// daqui a um mês.
+        /// daqui a um mês; convênio e convênio BRITETEC opcionais.
         /// </summary>
-        public static int IncluirEmpregador(string pNome, string pCodigoExterno = null, double pValorLimite = 0)
+        public static int IncluirEmpregador(string pNome, string pCodigoExterno = null, double pValorLimite = 0,
+            string pCodigoConvenio = null, int pCodigoConvenioBritetec = 0)
         {
             return new BoEmpregador().IncluirEmpregador(LayoutConsignacao.Padrao, pNome, "00000000000000", 0, 0, 10, 5, 0,
-                false, false, 0, pCodigoExterno, false, null, false, null, null, TipoAverbacaoEmpregador.NaoDefinido, "", 0, 0,
-                TipoQuantidadeDeOperacoes.CPF, false, 1, 0, 0, pValorLimite, DateTime.Today.AddMonths(1), false, 0, TipoCalculoConvenio.Padrao,
-                null, false, 0);
+                false, false, 0, pCodigoExterno, false, null, false, null, pCodigoConvenio, TipoAverbacaoEmpregador.NaoDefinido, "", 0, 0,
+                TipoQuantidadeDeOperacoes.CPF, false, 1, 0, 0, pValorLimite, DateTime.Today.AddMonths(1), false, pCodigoConvenioBritetec,
+                TipoCalculoConvenio.Padrao, null, false, 0);
         }
 
         /// <summary>
