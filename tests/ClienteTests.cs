@@ -7,6 +7,7 @@ using TELVOVIO.BPOCartao.Tests.Infra;
 using Xunit;
 using static TELVOVIO.BPOCartao.DML.TiposCartao;
 using static TELVOVIO.BPOPadrao.DML.Tipos;
+using static TELVOVIO.BPOCartao.Tests.Infra.BancoFixture;
 using TipoPessoa = TELVOVIO.BPOPadrao.DML.Tipos.TipoPessoa;
 using TipoConta = TELVOVIO.BPOPadrao.DML.Tipos.TipoConta;
 
@@ -143,7 +144,7 @@ namespace TELVOVIO.BPOCartao.Tests
         {
             PropostaApoio.Origem lLoja = CriarLoja();
             PropostaApoio.Origem lOutraLoja = CriarLoja();
-            string lLogin = CriarUsuario(lLoja);
+            string lLogin = CriarUsuario("USCODLOJA", lLoja.Loja);
             int lUm = IncluirCliente(NovoCpf(), "Ana Login", NovoNumero());
             int lDois = IncluirCliente(NovoCpf(), "Bia Login", NovoNumero());
             int lDeFora = IncluirCliente(NovoCpf(), "Caio Fora", NovoNumero());
@@ -438,7 +439,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lBo.ConsultarCliente_Beneficio("sem-" + NovoNumero()));
             Assert.Null(lBo.ConsultarCliente_Proposta(lPropostaSemCliente));
             Assert.Null(lBo.ConsultarClienteHistorico_Codigo(-1));
-            Assert.Null(lBo.ObterListaClientes_Login(CriarUsuario(CriarLoja())));
+            Assert.Null(lBo.ObterListaClientes_Login(CriarUsuario("USCODLOJA", CriarLoja().Loja)));
             Assert.Empty(lBo.ConsultarCliente_CPF(NovoCpf()));
             Profissao lProf = lBo.ConsultarProfissao(-1);
             Assert.Equal(0, lProf.CodigoProfissao);
@@ -521,13 +522,6 @@ namespace TELVOVIO.BPOCartao.Tests
         private PropostaApoio.Origem CriarLoja()
         {
             return new PropostaApoio(fBanco).CriarOrigem();
-        }
-
-        private string CriarUsuario(PropostaApoio.Origem pLoja)
-        {
-            string lLogin = "cli" + NovoNumero();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USNOMEUSU, USCODLOJA) VALUES (@l, @l, @j)", "@l", lLogin, "@j", pLoja.Loja);
-            return lLogin;
         }
 
         /// <summary>

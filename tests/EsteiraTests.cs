@@ -179,8 +179,7 @@ namespace TELVOVIO.BPOCartao.Tests
         public void GetDataSetToCSV_ExportaAsAtividadesDasEsteirasParaUmLoginConhecido()
         {
             int lEsteira = CriarEsteira(Atividade(1, "Cadastro", 2), Atividade(2, "Fim", 0));
-            string lLogin = "u" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN) VALUES (@l)", "@l", lLogin);
+            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, null, null);
 
             DataTable lCsv = new BoEsteira().GetDataSetToCSV(lLogin).Tables[0];
             DataRow[] lMinhas = lCsv.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["CODIGO_ESTEIRA"]) == lEsteira).ToArray();

@@ -215,7 +215,7 @@ namespace TELVOVIO.BPOCartao.Tests
         [Fact]
         public void GetDataSetToCSV_TrazOsProdutosParaUmLoginConhecido()
         {
-            string lLogin = IncluirUsuario();
+            string lLogin = CadastroHierarquia.IncluirUsuario(fBanco, null, null, null);
             string lNome = "CSV " + Unico();
             int lCodigo = IncluirProduto(lNome);
 
@@ -335,13 +335,6 @@ namespace TELVOVIO.BPOCartao.Tests
         private int IncluirPromotora()
         {
             return CadastroHierarquia.IncluirPromotora(CadastroHierarquia.IncluirMatriz(fBanco), "PROMOTORA " + Unico(), CadastroHierarquia.Digitos(14), "Campinas", "");
-        }
-
-        private string IncluirUsuario()
-        {
-            string lLogin = "prod" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USNOMEUSU) VALUES (@l, @l)", "@l", lLogin);
-            return lLogin;
         }
 
         /// <summary>

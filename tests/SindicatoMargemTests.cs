@@ -75,7 +75,7 @@ namespace TELVOVIO.BPOCartao.Tests
             int lA = IncluirSindicato(lPrefixo + " A", lCnpj);
             int lB = IncluirSindicato(lPrefixo + " B", NovoNumero(14));
             new BoSindicato().AlterarStatus(lB, TipoSituacao.Inativo);
-            string lLivre = CriarUsuarioLivre();
+            string lLivre = CadastroHierarquia.IncluirUsuario(fBanco, null, null, null);
             BoSindicato lBo = new BoSindicato();
 
             Assert.Equal(new[] { Cod(lC), Cod(lA) }, lBo.ConsultarSindicato_CNPJ(lCnpj).Select(s => s.Codigo).ToArray());
@@ -209,7 +209,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             Assert.Null(new BoSindicato().ConsultarSindicato_Codigo(-1));
             Assert.Null(new BoSindicato().ConsultarSindicato_CNPJ(NovoNumero(14)));
-            Assert.Null(new BoSindicato().ConsultarSindicato_ListaPaginada(CriarUsuarioLivre(), "nada" + Unico(), 0, 10));
+            Assert.Null(new BoSindicato().ConsultarSindicato_ListaPaginada(CadastroHierarquia.IncluirUsuario(fBanco, null, null, null), "nada" + Unico(), 0, 10));
             Assert.Null(new BoMargemConsig().ConsultarMargem("GOVMA", lCpf));
             Assert.Null(new BoBeneficioINSS().ConsultarBeneficioINSS(NovoNumero(11)));
             // Another processor, employer or margin type does not match the recorded request.
@@ -235,7 +235,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
             Assert.Equal(new[] { Cod(lVisto) }, new BoSindicato().ConsultarSindicato_ListaPaginada(lLogin, lPrefixo, 0, 10).Select(s => s.Codigo).ToArray());
             Assert.Equal(1, new BoSindicato().ConsultarSindicato_QtdListaPaginada(lLogin, lPrefixo));
-            Assert.Equal(2, new BoSindicato().ConsultarSindicato_QtdListaPaginada(CriarUsuarioLivre(), lPrefixo));
+            Assert.Equal(2, new BoSindicato().ConsultarSindicato_QtdListaPaginada(CadastroHierarquia.IncluirUsuario(fBanco, null, null, null), lPrefixo));
         }
 
         #endregion
@@ -250,16 +250,6 @@ namespace TELVOVIO.BPOCartao.Tests
         private static string Cod(int pCodigo)
         {
             return pCodigo.ToString("000000");
-        }
-
-        /// <summary>
-        /// Usuário sem limite de hierarquia (vê todos os sindicatos).
-        /// </summary>
-        private string CriarUsuarioLivre()
-        {
-            string lLogin = "livre" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN) VALUES (@l)", "@l", lLogin);
-            return lLogin;
         }
 
         private void InserirMargem(string pLayout, string pMatricula, string pCpf, double pMargem)

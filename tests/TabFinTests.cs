@@ -298,8 +298,7 @@ namespace TELVOVIO.BPOCartao.Tests
             string lOutra = NovoCodigo();
             Vincular(IncluirTabela(lMinha, lProduto, TipoProposta.CartaoSaqueParcelado), lPromotora, 0);
             IncluirTabela(lOutra, lProduto, TipoProposta.CartaoSaqueParcelado);
-            string lLogin = "tf" + Unico();
-            fBanco.Executar("INSERT INTO USUARIO (USLOGIN, USCODPROM) VALUES (@l, @p)", "@l", lLogin, "@p", lPromotora);
+            string lLogin = CriarUsuario("USCODPROM", lPromotora);
 
             DataSet lDs = new BoTabFin().GetDataSetToCSV(lLogin);
 
