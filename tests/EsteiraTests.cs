@@ -347,6 +347,8 @@ namespace TELVOVIO.BPOCartao.Tests
                 Assert.Throws<MsgWarningException>(() => lBo.CriticarAcionamentoProposta(lNaFase, TipoAcaoEsteira.Pendenciar, lUsuario)).Message);
             Assert.StartsWith("Usuário não pode atuar nesta fase",
                 Assert.Throws<MsgWarningException>(() => lBo.CriticarAcionamentoProposta(lNaFase, TipoAcaoEsteira.Aprovar, lUsuario)).Message);
+            Assert.StartsWith("Usuário não pode atuar nesta fase",
+                Assert.Throws<MsgWarningException>(() => lBo.CriticarAcionamentoProposta(lNaFase, TipoAcaoEsteira.Aprovar, new Usuario { CodigoUsuario = 3 })).Message);
         }
 
         [Fact]

@@ -93,7 +93,8 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(new[] { lC.ToString() }, lPagina2.Select(b => b.NumeroBanco));
             Assert.Equal(new[] { lC.ToString() }, lPorNumero.Select(b => b.NumeroBanco));
             Assert.Equal(3, lTotal);
-            Assert.Subset(lAtivos.Select(b => b.NumeroBanco).ToHashSet(), new[] { lA, lB, lC }.Select(n => n.ToString()).ToHashSet());
+            Assert.Subset(lAtivos.Select(b => b.NumeroBanco).ToHashSet(), new[] { lA, lC }.Select(n => n.ToString()).ToHashSet());
+            Assert.DoesNotContain(lB.ToString(), lAtivos.Select(b => b.NumeroBanco));
         }
 
         [Fact]

@@ -292,9 +292,7 @@ namespace TELVOVIO.BPOCartao.BLL
                 // Example: phase 3 becomes "03".
                 string numeroFaseProcesso = Convert.ToString(objAtividade.NumeroFase).PadLeft(2, '0');
 
-                // A user with no authority level fails the null-conditional test. Evaluation then
-                // goes on to AlcadaUsuario.Fases, which throws NullReferenceException.
-                if (pUsuario.AlcadaUsuario?.Fases.Length == 0 || !pUsuario.AlcadaUsuario.Fases.Contains(numeroFaseProcesso))
+                if ((pUsuario.AlcadaUsuario?.Fases.Length ?? 0) == 0 || !pUsuario.AlcadaUsuario.Fases.Contains(numeroFaseProcesso))
                 {
                     throw new MsgWarningException("Usuário não pode atuar nesta fase da Esteira!");
                 }

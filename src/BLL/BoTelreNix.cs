@@ -49,13 +49,10 @@ namespace TELVOVIO.BPOCartao.BLL
             return dspTelreNix.ConsultarBancos_QtdListaPaginada(pNumeroBanco, pNomeBanco);
         }
 
-        /// <summary>
-        /// "Active" banks here means the unfiltered first page capped at 1000 rows; banks beyond
-        /// that count are not returned.
-        /// </summary>
         public MaximaBancos ConsultarBancosAtivos()
         {
-            return dspTelreNix.ConsultarBancos_ListaPaginada(0, string.Empty, 0, 1000);
+            MaximaBancos bancos = dspTelreNix.ConsultarBancos_ListaPaginada(0, string.Empty, 0, 1000);
+            return bancos == null ? null : new MaximaBancos(bancos.FindAll(b => b.Ativo));
         }
 
         public void IncluirBanco(int pNumeroBanco, string pNomeBanco, string pCNPJ, TipoConta pTipoConta, string pAgencia, string pAgenciaDV, string pConta, string pContaDV, string pCodigoOperacao, string pBancoDigital, string pPermiteTransfer, string pAtivo)
