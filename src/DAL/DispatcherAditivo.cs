@@ -70,7 +70,7 @@ namespace TELVOVIO.BPOCartao.DAL
         public DML.Aditivo PreencherDataSetAditivo(DataRow dr)
         {
             // Every column goes through Convert. A DBNull in the cancellation columns, as on an
-            // active addendum, makes Convert.ToInt32 and Convert.ToDateTime throw.
+            // active addendum, is read as the default value of the field.
             return new DML.Aditivo()
             {
                 ID = Convert.ToInt32(dr["PAID"]),
@@ -78,8 +78,8 @@ namespace TELVOVIO.BPOCartao.DAL
                 TipoAditivo = (DML.TiposCartao.TipoPropostaAditivo)Convert.ToInt32(dr["PATPADITIVO"]),
                 CodigoUsuarioAdesao = Convert.ToInt32(dr["PACODUSUADESAO"]),
                 DataAdesao = Convert.ToDateTime(dr["PADTADESAO"]),
-                CodigoUsuarioCancelamento = Convert.ToInt32(dr["PACODUSUCANCEL"]),
-                DataCancelamento = Convert.ToDateTime(dr["PADTCANCEL"])
+                CodigoUsuarioCancelamento = dr.IsNull("PACODUSUCANCEL") ? 0 : Convert.ToInt32(dr["PACODUSUCANCEL"]),
+                DataCancelamento = dr.IsNull("PADTCANCEL") ? DateTime.MinValue : Convert.ToDateTime(dr["PADTCANCEL"])
             };
         }
         #endregion
