@@ -39,12 +39,10 @@ namespace TELVOVIO.BPOCartao.DAL
         /// <returns>Código do item inserido</returns>
         public int IncluirParametrosBucket(string pCodConv, string pBucket)
         {
-            // Only two inputs are sent and there is no placeholder slot for the output.
-            object[] mParameters = { pCodConv, pBucket };
+            // Two inputs are sent, followed by a placeholder slot for the output.
+            object[] mParameters = { pCodConv, pBucket, 0 };
             AcessoTabelasJD.ExecutarRequisicao(PROC_INCLUIR, ref mParameters);
-            // The id is read from the last element, which here is the bucket value
-            // pCodConv/pBucket sits in unless the call extends the array; converting a path to int
-            // will fail in that case.
+            // The id is read from the last element, which is the output slot.
             return Convert.ToInt32(mParameters[mParameters.Length - 1]);
         }
 
