@@ -6,12 +6,14 @@ namespace TELVOVIO.BPOCartao.DML
 
     /// <summary>
     /// Only members marked DataMember are serialized by a data-contract serializer; Sucesso and
-    /// Validacao carry no such mark and are left out by it.
+    /// Validacao carry that mark and are included by it.
     /// </summary>
     [DataContract]
     public class APIAcessoAlterarSenhaResponse
     {
+        [DataMember]
         public bool Sucesso { get; set; }
+        [DataMember]
         public string Validacao { get; set; }
     }
 
