@@ -35,7 +35,7 @@ namespace TELVOVIO.BPOCartao.DML
         [DataMember] public DateTime DataHoraCadastro { get; set; }
 
         /// <summary>
-        /// Computed on each read, has no setter, and ignores any incoming value.
+        /// Computed on each read; its empty setter ignores any incoming value.
         /// </summary>
         [DataMember]
         public DateTime DataDeValidade
@@ -47,6 +47,7 @@ namespace TELVOVIO.BPOCartao.DML
                 // expiry near DateTime.MinValue.
                 return DataHoraCadastro.AddSeconds(Convert.ToDouble(expires_in));
             }
+            private set { }
         }
 
     }
