@@ -38,7 +38,7 @@ namespace TELVOVIO.BPOCartao.DML
         public string UF
         {
             // Trims on read, not on write. The backing field keeps any spaces that were assigned.
-            get { return this._uf.Trim(); }
+            get { return this._uf == null ? null : this._uf.Trim(); }
             set { this._uf = value; }
         }
         public string Latitude { get; set; }
