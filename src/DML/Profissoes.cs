@@ -4,9 +4,10 @@ using System.Collections.Generic;
 namespace TELVOVIO.BPOCartao.DML
 {
     /// <summary>
-    /// Not marked [Serializable] even though its list Profissoes is, so binary serialization of the
-    /// list would fail on the items.
+    /// Marked [Serializable] like its list Profissoes, so binary serialization of the
+    /// list also covers the items.
     /// </summary>
+    [Serializable]
     public class Profissao
     {
 
