@@ -158,6 +158,8 @@ namespace TELVOVIO.BPOCartao.DML.RotasRotina
         EmpregadorConsulta,
 
         [RotaRotina("PRCADGERCOMERC", "~/Pages/Empregador/ICGerenteComercialConsulta", "~/Pages/Empregador/ICGerenteComercialDetalhes")]
+        GerenteComercialConsulta,
+
         [RotaRotina("PRCADTABCIP", "~/Pages/Parametros/ICParametrosBRITETEC", "~/Pages/Parametros/ICParametrosBRITETECDetalhes", "~/pages/Parametros/ICParametrosBRITETECPadraoDetalhes")]
         TabelaBRITETECConsulta,
 
