@@ -26,5 +26,11 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(TiposCartao.LayoutConsignacao.Padrao, TiposCartao.ConverterLayoutConsignacao("NAOEXISTE"));
             Assert.Equal(TiposCartao.ProcessoEsteira.NaoDefinido, TiposCartao.ConverterProcessoEsteira("NAOEXISTE"));
         }
+
+        [Fact]
+        public void CodigoDeRetornoSerproTemDescricao()
+        {
+            Assert.Equal("Órgão inexistente.", Serpro.CodigosErro["0002"]);
+        }
     }
 }
