@@ -28,6 +28,13 @@ namespace TELVOVIO.BPOCartao.Tests
         }
 
         [Fact]
+        public void LayoutComIntegradorConsigFacilRoteiaParaConsigFacil()
+        {
+            Assert.Equal(TiposCartao.ProcessadoraMargem.ConsigFacil, TiposCartao.ObterProcessadoraMargem(TiposCartao.LayoutConsignacao.Prefeitura_PortoVelho_RO));
+            Assert.Equal(TiposCartao.ProcessadoraMargem.ConsigFacil, TiposCartao.ObterProcessadoraMargem(TiposCartao.LayoutConsignacao.Prefeitura_Piaui_PI));
+        }
+
+        [Fact]
         public void CodigoDeRetornoSerproTemDescricao()
         {
             Assert.Equal("Órgão inexistente.", Serpro.CodigosErro["0002"]);

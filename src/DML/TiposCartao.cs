@@ -765,6 +765,8 @@ namespace TELVOVIO.BPOCartao.DML
                 case LayoutConsignacao.Prefeitura_Caxias:
                 case LayoutConsignacao.Prefeitura_Cabedelo_PB:
                 case LayoutConsignacao.Prefeitura_Recife:
+                case LayoutConsignacao.Prefeitura_PortoVelho_RO:
+                case LayoutConsignacao.Prefeitura_Piaui_PI:
 					return ProcessadoraMargem.ConsigFacil;
                 case LayoutConsignacao.Governo_MatoGrosso:
                 case LayoutConsignacao.Prefeitura_SaoPaulo:
