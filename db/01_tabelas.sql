@@ -702,7 +702,7 @@ CREATE TABLE PROPOSTA_ESTEIRA (
     KEY IX_PROPEST_PROP (PENRPROP, PENRSEQ)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ---- Added by the proposals part 1 area (60_proposta); shared with part 2 (65_proposta2),
+-- ---- Added by the proposals part 1 area (60_proposta); shared with part 2 (65_proposta_operacoes),
 -- whose procedures write these tables (TRANSFER_INCLUIR_V3/ALTERAR_V1/EXCLUIR_V3,
 -- REFIN_INCLUIR, REFIN_PARCELAS_INCLUIR); part 1 reads them (TRANSFER_CONSULTAR_V4,
 -- REFIN_CONSULTAR, REFIN_PARCELAS_CONSULTAR in db/60_proposta.sql). Column names are the

@@ -10,7 +10,7 @@ namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
     /// Propostas, parte 2 (BoProposta): formalização e assinatura da CCB, documentos de
-    /// formalização e documentos enviados (procedimentos de db/65_proposta2.sql). Cada teste cria
+    /// formalização e documentos enviados (procedimentos de db/65_proposta_operacoes.sql). Cada teste cria
     /// a sua proposta (PropostaTeste, em PropostaOperacoesTests.cs).
     /// </summary>
     [Collection(BancoFixture.COLECAO)]

@@ -19,7 +19,7 @@ namespace TELVOVIO.BPOCartao.Tests
     /// <summary>
     /// Propostas, parte 2 (BoProposta): transferências da compra de dívida, contratos refinanciados,
     /// beneficiário do pagamento e TED, divisão do pagamento, log de liberação, integração com o
-    /// back-office, parcelas e cartões (procedimentos de db/65_proposta2.sql). Cada teste cria a
+    /// back-office, parcelas e cartões (procedimentos de db/65_proposta_operacoes.sql). Cada teste cria a
     /// sua proposta (com cliente, empregador e órgão), com CPF único.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]

@@ -1,4 +1,4 @@
--- 65_proposta2.sql : proposals, part 2 (DispatcherProposta / BoProposta): debt-purchase
+-- 65_proposta_operacoes.sql : proposals, part 2 (DispatcherProposta / BoProposta): debt-purchase
 -- transfers and refinanced contracts (writes; the reads are part 1's, db/60_proposta.sql),
 -- payout beneficiary and TED tracking, payout split, release log, formalization and CCB
 -- e-signature tracking, uploaded documents, back-office hand-over, instalment schedule, card
