@@ -32,7 +32,7 @@ namespace TELVOVIO.BPOCartao.Tests
             fBanco = pBanco;
         }
 
-        #region => K1 simulação do cartão
+        #region => Simulação do cartão
 
         [Fact]
         public void SimularCartao_PeloRMC_DaLimiteESeparaSaqueECompras()
@@ -130,7 +130,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => K2 saque pela calculadora
+        #region => Saque pela calculadora
 
         [Fact]
         public void SimularSaque_CalculaAParcelaOValorFinanciadoOuATaxaConformeAEntradaEAOrigem()
@@ -203,7 +203,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => K3 saque parcelado
+        #region => Saque parcelado
 
         [Fact]
         public void ValidarSaqueParcelado_DentroDasRegras_DevolveSimulacaoComEmpregadorEProduto()
@@ -265,7 +265,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => K4 datas
+        #region => Datas
 
         [Fact]
         public void RetornaDataBaseEPrimeiroVencimento_PeloProdutoEPeloEmpregador()
@@ -287,7 +287,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => K5 quantidade de contratos
+        #region => Quantidade de contratos
 
         [Fact]
         public void ValidarQuantidadeMaximaDeContratos_LimiteDoEmpregadorContaSoContratosAbertos()

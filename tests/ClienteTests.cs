@@ -36,7 +36,7 @@ namespace TELVOVIO.BPOCartao.Tests
             fBanco = pBanco;
         }
 
-        #region => Jobs: consultas (C1) e inclusão (C2)
+        #region => Jobs: consultas e inclusão
 
         [Fact]
         public void IncluirCliente_GravaTudoEConsultaPorCpfDevolveOsClientesComEnderecosETelefones()
@@ -236,7 +236,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => Jobs: atualizações parciais (C3), identificadores (C4), profissão (C5), validação (C6)
+        #region => Jobs: atualizações parciais, identificadores, profissão, validação
 
         [Fact]
         public void AtualizacoesParciais_GravamDadosBasicosBancariosEUmEnderecoPorTipo()
@@ -325,7 +325,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => Jobs: solicitações de atualização cadastral (C7), documentos (C8), profissões (U1)
+        #region => Jobs: solicitações de atualização cadastral, documentos, profissões
 
         [Fact]
         public void SolicitacoesDeAtualizacao_IncluirListarPorStatusEMudarOStatus()

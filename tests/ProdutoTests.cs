@@ -28,7 +28,7 @@ namespace TELVOVIO.BPOCartao.Tests
             fBanco = pBanco;
         }
 
-        #region => P1 consultas de produto
+        #region => Consultas de produto
 
         [Fact]
         public void ObterListaEDescricao_TrazemCodigoENomeDosProdutos()
@@ -123,7 +123,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => P2 tipos de produto da promotora
+        #region => Tipos de produto da promotora
 
         [Fact]
         public void ConsultarTipoProdutoPromotora_TrazOsTiposDasTabelasVigentesDaPromotora()
@@ -144,7 +144,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => P3 inclusão e alteração
+        #region => Inclusão e alteração
 
         [Fact]
         public void AlterarProduto_GravaOsNovosDadosOCartaoEAsNovasFaixas()
@@ -193,7 +193,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => P4 lista paginada e P5 CSV
+        #region => Lista paginada e CSV
 
         [Fact]
         public void ListaPaginada_TrazAPaginaPedidaEAQuantidadeDoFiltro()
@@ -228,7 +228,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => F1 fator Price
+        #region => Fator Price
 
         [Fact]
         public void FatorPrice_GuardaEConsultaOFatorDaTabelaDataPrazoETaxa()

@@ -12,7 +12,7 @@ using TipoHistoricoLiberacao = TELVOVIO.BPOBack.DML.TiposBack.TipoHistoricoLiber
 namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
-    /// Propostas, parte 1 (BoProposta), consultas de db/60_proposta.sql: fila da esteira e ajuda
+    /// Propostas (BoProposta), consultas de db/60_proposta.sql: fila da esteira e ajuda
     /// rápida, leitura por chave com sub-registros, elegibilidade e risco por CPF.
     /// </summary>
     [Collection(BancoFixture.COLECAO)]
@@ -41,7 +41,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Jobs
 
-        // P15
         [Fact]
         public void FilaDaEsteira_PaginasTotalEAjudaRapida()
         {
@@ -92,7 +91,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(new[] { lP1, lP2, lP3 }, lAjuda.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["PRNRPROP"])).ToArray());
         }
 
-        // P16 (por número, também pela interface, com sub-registros)
+        // Por número, também pela interface, com sub-registros
         [Fact]
         public void ConsultarProposta_CompraDeDividaTrazParceladoTransferenciasESeguro()
         {
@@ -125,7 +124,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Null(lProposta.DadosRefin);
         }
 
-        // P16 (refinanciamento: contratos e as suas parcelas)
+        // Refinanciamento: contratos e as suas parcelas
         [Fact]
         public void ConsultarProposta_RefinTrazContratosComParcelas()
         {
@@ -152,7 +151,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Single(lProposta.DadosRefin[1].ParcelasRefin);
         }
 
-        // P16 (as outras chaves)
+        // As outras chaves
         [Fact]
         public void ConsultarPorChave_UsuarioKapMugIdExternoContratoCartaoCpfELote()
         {
@@ -191,7 +190,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.All(lDoLote, p => Assert.Equal(lCpf, p.CPFCliente));
         }
 
-        // P17 (propostas na esteira por CPF)
+        // Propostas na esteira por CPF
         [Fact]
         public void ConsultarPropostaEsteira_SoAsNaoLiquidadasComDadosDeRefin()
         {
@@ -222,7 +221,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lAberta, lAprovadas.Single().NumeroProposta);
         }
 
-        // P17 (andamento, integrada, integrada com seguro, risco)
+        // Andamento, integrada, integrada com seguro, risco
         [Fact]
         public void ChecagensDoCpf_AndamentoIntegradaSeguroERisco()
         {

@@ -9,7 +9,7 @@ using static TELVOVIO.BPOCartao.DML.TiposCartao;
 namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
-    /// Propostas, parte 2 (BoProposta): formalização e assinatura da CCB, documentos de
+    /// Propostas (BoProposta): formalização e assinatura da CCB, documentos de
     /// formalização e documentos enviados (procedimentos de db/65_proposta_operacoes.sql). Cada teste cria
     /// a sua proposta (PropostaTeste, em PropostaOperacoesTests.cs).
     /// </summary>

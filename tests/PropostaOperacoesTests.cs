@@ -17,7 +17,7 @@ using TipoHistoricoLiberacao = TELVOVIO.BPOBack.DML.TiposBack.TipoHistoricoLiber
 namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
-    /// Propostas, parte 2 (BoProposta): transferências da compra de dívida, contratos refinanciados,
+    /// Propostas (BoProposta): transferências da compra de dívida, contratos refinanciados,
     /// beneficiário do pagamento e TED, divisão do pagamento, log de liberação, integração com o
     /// back-office, parcelas e cartões (procedimentos de db/65_proposta_operacoes.sql). Cada teste cria a
     /// sua proposta (com cliente, empregador e órgão), com CPF único.

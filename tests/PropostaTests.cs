@@ -16,7 +16,7 @@ using TipoBeneficiarioProposta = TELVOVIO.BPOPadrao.DML.Tipos.TipoBeneficiarioPr
 namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
-    /// Propostas, parte 1 (BoProposta), procedimentos de db/60_proposta.sql: cadastro, termos
+    /// Propostas (BoProposta), procedimentos de db/60_proposta.sql: cadastro, termos
     /// financeiros, seguro, identificadores, esteira, observações e bloqueios. As consultas
     /// (fila, leitura por chave, elegibilidade) estão em PropostaConsultaTests.
     /// Cada teste cria os seus clientes, hierarquia, esteira e usuários, com valores únicos.
@@ -35,7 +35,6 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #region => Jobs
 
-        // P1
         [Fact]
         public void IncluirPropostaCartaoConsignado_GravaPropostaEPrimeiraEtapa()
         {
@@ -94,7 +93,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lLogin, lEtapa.LoginUsuario);
         }
 
-        // P2 (plano parcelado)
+        // Plano parcelado
         [Fact]
         public void PropostaParcelado_IncluirEAtualizarSoAsTaxasAnuais()
         {
@@ -124,7 +123,7 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(new DateTime(2026, 6, 6), lDepois.DataPrimeiroVencimento);
         }
 
-        // P2 (limites, data base e o histórico de valores)
+        // Limites, data base e o histórico de valores
         [Fact]
         public void AtualizarLimitesEDataBase_GravamNaPropostaEOHistoricoGuardaCadaVersao()
         {
@@ -154,7 +153,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(TipoCalculoConvenio.Padrao, lHistorico[1].TipoCalculoConvenio);
         }
 
-        // P3
         [Fact]
         public void SeguroDaProposta_ProdutoEValoresVoltamNaConsulta()
         {
@@ -175,7 +173,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.False(new BoProposta().ConsultarProposta(lNumero).Seguro.ContratouSeguro);
         }
 
-        // P9
         [Fact]
         public void AtualizarIdentificadores_CadaUmGravaOSeuCampo()
         {
@@ -213,7 +210,6 @@ namespace TELVOVIO.BPOCartao.Tests
                 "SELECT PRCODCONVEMPR FROM PROPOSTA WHERE PRNRPROP = @n", "@n", lNumero)));
         }
 
-        // P12
         [Fact]
         public void Esteira_IncluirEtapaAprovarComCriticaAprovarERetornarFluxo()
         {
@@ -259,7 +255,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(lAnalista, lUltima.CodigoUsuario);
         }
 
-        // P13
         [Fact]
         public void Observacoes_IncluirEListarEmOrdem()
         {
@@ -281,7 +276,6 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal(DateTime.Today, lNotas[1].DataObservacao.Date);
         }
 
-        // P14
         [Fact]
         public void Bloqueios_IncluirListarEExcluirPorLogin()
         {

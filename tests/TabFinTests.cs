@@ -30,7 +30,7 @@ namespace TELVOVIO.BPOCartao.Tests
             fBanco = pBanco;
         }
 
-        #region => T1 consulta de uma tabela
+        #region => Consulta de uma tabela
 
         [Fact]
         public void ConsultarTabela_PeloIDTrazTaxasProdutosPromotorasEEmpregadores()
@@ -88,7 +88,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T2 inclusão
+        #region => Inclusão
 
         [Fact]
         public void IncluirTabela_GravaCabecalhoTaxasEProdutos()
@@ -122,7 +122,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T3 situação
+        #region => Situação
 
         [Fact]
         public void AlterarStatus_MudaASituacaoEGuardaAAlteracaoComOExtrato()
@@ -147,7 +147,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T4 pesquisa e lista
+        #region => Pesquisa e lista
 
         [Fact]
         public void ListaPaginada_QuantidadeEListaSemFiltro()
@@ -173,7 +173,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T5 e T6 ligações
+        #region => Ligações
 
         [Fact]
         public void AtualizarListaPromotoras_TrocaAsPromotorasDaTabela()
@@ -226,7 +226,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T7 tabelas para a proposta
+        #region => Tabelas para a proposta
 
         [Fact]
         public void ConsultarTabelas_TrazAsTabelasVigentesDaPromotoraEmpregadorETipo()
@@ -262,7 +262,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => T8 sincronização, T9 CSV
+        #region => Sincronização e CSV
 
         [Fact]
         public void Sincronizar_GravaAsLinhasPorPrazoDoLegado()
@@ -309,7 +309,7 @@ namespace TELVOVIO.BPOCartao.Tests
 
         #endregion
 
-        #region => L1 a L3 linhas por prazo (legado)
+        #region => Linhas por prazo (legado)
 
         [Fact]
         public void Legado_ConsultaListaLinhasPorIDEDescricao()
