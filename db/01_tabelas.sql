@@ -102,7 +102,7 @@ CREATE TABLE MATRIZ (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Promotora (belongs to a matriz). Read by DispatcherPromotora.PreencherDataSetPromotora
--- (PROM-38) and the CMSS list; PRNOMEPROM also by the proposal, employer and tabfin mappers.
+-- and the CMSS list; PRNOMEPROM also by the proposal, employer and tabfin mappers.
 CREATE TABLE PROMOTORA (
     PRCODPROM       INT NOT NULL AUTO_INCREMENT,
     PRCODMAT        INT          NOT NULL DEFAULT 0,
@@ -148,8 +148,8 @@ CREATE TABLE PROMOTORA (
     KEY IX_PROMOTORA_CODEXT (PRCODEXT)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Gerente (belongs to a promotora). Read by DispatcherGerente.PreencherDataSetGerente
--- (GER-22); GENOMEGER also by PreencherDataSetProposta.
+-- Gerente (belongs to a promotora). Read by DispatcherGerente.PreencherDataSetGerente;
+-- GENOMEGER also by PreencherDataSetProposta.
 CREATE TABLE GERENTE (
     GECODGER        INT NOT NULL AUTO_INCREMENT,
     GECODPROM       INT          NOT NULL DEFAULT 0,
@@ -209,7 +209,7 @@ CREATE TABLE OPERADOR (
     KEY IX_OPERADOR_CPF (OPCPF)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Loja (belongs to an operador). Read by DispatcherLoja.PreencherDataSetLoja (LOJA-37, with
+-- Loja (belongs to an operador). Read by DispatcherLoja.PreencherDataSetLoja (with
 -- OPNOMEOPE joined from OPERADOR); LONOMELOJA also by PreencherDataSetProposta.
 CREATE TABLE LOJA (
     LOCODLOJA       INT NOT NULL AUTO_INCREMENT,
@@ -253,8 +253,8 @@ CREATE TABLE LOJA (
     KEY IX_LOJA_CNPJ (LOCNPJ)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Gerente comercial (an employer's account manager). Read by DispatcherGerenteComercial
--- (GC-3); referenced by EMPREGADOR.EMCODGERCOMERC.
+-- Gerente comercial (an employer's account manager). Read by DispatcherGerenteComercial;
+-- referenced by EMPREGADOR.EMCODGERCOMERC.
 CREATE TABLE GERENTE_COMERCIAL (
     GCCODGER        INT NOT NULL AUTO_INCREMENT,
     GCCPF           VARCHAR(14)  NOT NULL DEFAULT '',
@@ -499,7 +499,7 @@ CREATE TABLE TABFIN_EMPREGADOR (
 -- CLDTNASC also by PreencherDataSetProposta, which reads the CPF under the alias CLCPFCLI
 -- (select CLCPF AS CLCPFCLI) and the name as CLNOMECLI. Addresses (CE*), phones (CT*) and
 -- history (CH*) are the client area's tables. Sexo/EstadoCivil/TipoResidencia/TipoConta may
--- arrive as raw enum numbers (inventory part2, W-11), so CLSEXO is a wide VARCHAR.
+-- arrive as raw enum numbers, so CLSEXO is a wide VARCHAR.
 CREATE TABLE CLIENTE (
     CLCODCLI        INT NOT NULL AUTO_INCREMENT,
     CLIDEXT         VARCHAR(100) NULL,
@@ -640,9 +640,9 @@ CREATE TABLE PROPOSTA (
     PRCADBANCO      CHAR(1)      NOT NULL DEFAULT 'N',
     PRTIPOCALCULOCONVENIO INT    NULL,
     PRIDCCB         VARCHAR(100) NULL,
-    PRCODCONVEMPR   VARCHAR(50)  NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_CODCONVEMPR (proposals part 1)
-    PRTPFORMALIZ    CHAR(1)      NULL,                   -- TipoFormalizacao code F/D (JD_SP_PROPOSTA_ATUALIZAR_FORMALIZACAO, proposals part 2)
-    PRIDCERQ        BIGINT       NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_IDCERQ (proposals part 2)
+    PRCODCONVEMPR   VARCHAR(50)  NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_CODCONVEMPR (60_proposta)
+    PRTPFORMALIZ    CHAR(1)      NULL,                   -- TipoFormalizacao code F/D (JD_SP_PROPOSTA_ATUALIZAR_FORMALIZACAO, 65_proposta_operacoes)
+    PRIDCERQ        BIGINT       NULL,                   -- JD_SP_PROPOSTA_ATUALIZAR_IDCERQ (65_proposta_operacoes)
     PRDTCAD         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,
     PRUSUCAD        INT          NOT NULL DEFAULT 0,     -- USUARIO.USCODUSU
     PRDTALT         DATETIME     NOT NULL DEFAULT CURRENT_TIMESTAMP,  -- PreencherDataSetPropostaEsteiraCartao
@@ -702,9 +702,9 @@ CREATE TABLE PROPOSTA_ESTEIRA (
     KEY IX_PROPEST_PROP (PENRPROP, PENRSEQ)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ---- Added by the proposals part 1 area (60_proposta); shared with part 2 (65_proposta_operacoes),
+-- ---- Added by the proposal register file (60_proposta); shared with 65_proposta_operacoes,
 -- whose procedures write these tables (TRANSFER_INCLUIR_V3/ALTERAR_V1/EXCLUIR_V3,
--- REFIN_INCLUIR, REFIN_PARCELAS_INCLUIR); part 1 reads them (TRANSFER_CONSULTAR_V4,
+-- REFIN_INCLUIR, REFIN_PARCELAS_INCLUIR); 60_proposta reads them (TRANSFER_CONSULTAR_V4,
 -- REFIN_CONSULTAR, REFIN_PARCELAS_CONSULTAR in db/60_proposta.sql). Column names are the
 -- ones the inline readers of DispatcherProposta read.
 
@@ -763,7 +763,7 @@ CREATE TABLE PROPOSTA_REFIN_PARCELAS (
     PRIMARY KEY (PPNRPROP, PPNROPER, PPNRPARC)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- ---- Added by the proposals part 1 area (60_proposta): lookup tables whose names the proposal
+-- ---- Added by the proposal register file (60_proposta): lookup tables whose names the proposal
 -- mappers read through joins (PreencherDataSetProposta: BCNOMEBANCO, ORNOMEORG;
 -- PreencherDataSetPropostaSituacao: MRDESCRICAO). Owners (banks, employers' órgãos) may add
 -- columns here.
@@ -799,7 +799,7 @@ CREATE TABLE MOTIVO_RECUSA (
 -- Operation (contract) of a proposal once handed to the back office; OPDTLIQ is its
 -- liquidation date, '1900-01-01' (Constantes.DataIndeterminada) while open. Read as OPDTLIQ
 -- by JD_SP_PROPOSTA_CONSULTAR_PROPOSTA_ESTEIRA_V10 (db/60_proposta.sql; a proposal without a
--- row here counts as not liquidated). Added by proposals part 1 (60_proposta); the back-office
+-- row here counts as not liquidated). Added by 60_proposta; the back-office
 -- integration may write it.
 CREATE TABLE OPERACAO (
     OPNRPROP        INT          NOT NULL,

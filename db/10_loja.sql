@@ -32,7 +32,7 @@ JOIN VW_LOJA V
 
 DELIMITER //
 
--- L1: args 30, [29] out = new code.
+-- Args 30, [29] out = new code.
 CREATE PROCEDURE JD_SP_LOJA_INCLUIR(
     IN p_codoperador INT, IN p_nome VARCHAR(200), IN p_tipopessoa CHAR(1), IN p_cnpj VARCHAR(20),
     IN p_porte VARCHAR(50), IN p_sitcad VARCHAR(50), IN p_observacao VARCHAR(4000),
@@ -55,7 +55,7 @@ BEGIN
     SET p_codloja = LAST_INSERT_ID();
 END //
 
--- L2: args 30 (no person type, no CNPJ).
+-- Args 30 (no person type, no CNPJ).
 CREATE PROCEDURE JD_SP_LOJA_ALTERAR(
     IN p_codloja INT, IN p_codoperador INT, IN p_nome VARCHAR(200), IN p_porte VARCHAR(50),
     IN p_sitcad VARCHAR(50), IN p_observacao VARCHAR(4000), IN p_cep VARCHAR(10),
@@ -79,13 +79,13 @@ BEGIN
     WHERE LOCODLOJA = p_codloja;
 END //
 
--- L3: args 2.
+-- Args 2.
 CREATE PROCEDURE JD_SP_LOJA_ALTERARSTATUS(IN p_codloja INT, IN p_situacao CHAR(1))
 BEGIN
     UPDATE LOJA SET LOATIVO = p_situacao, LODTALT = NOW() WHERE LOCODLOJA = p_codloja;
 END //
 
--- L4 lookups.
+-- Lookups.
 CREATE PROCEDURE JD_SP_LOJACONSULTA_CODIGO(IN p_codloja INT)
 BEGIN
     SELECT * FROM VW_LOJA WHERE LOCODLOJA = p_codloja;
@@ -136,7 +136,7 @@ BEGIN
     SELECT * FROM VW_LOJA WHERE VLCODPROM = p_codpromotora ORDER BY LONOMELOJA, LOCODLOJA;
 END //
 
--- L5: the paged grid of the stores the login sees. Empty filters (NULL, '' or a code of 0)
+-- The paged grid of the stores the login sees. Empty filters (NULL, '' or a code of 0)
 -- and status 'T' do not filter; name and city match by part. Flag 'N': rows
 -- [p_startrow, p_startrow + p_maxrows) by name (p_maxrows 0 = all); 'S': p_total = count.
 CREATE PROCEDURE JD_SP_LOJACONSULTA_PAG_USUARIO(
@@ -168,7 +168,7 @@ BEGIN
     DROP TEMPORARY TABLE TMP_LOJA_PAG;
 END //
 
--- L6: CSV export of the stores the login sees.
+-- CSV export of the stores the login sees.
 CREATE PROCEDURE JD_SP_LOJA_DATASET_CSV_V1(IN p_login VARCHAR(50))
 BEGIN
     SELECT V.LOCODLOJA AS Codigo, V.LONOMELOJA AS Nome, V.LOCNPJ AS CNPJ,

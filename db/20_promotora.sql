@@ -23,7 +23,7 @@ CREATE TABLE TABFIN_PROMOTORA_EXCLUIDA (
 DELIMITER //
 
 -- ------------------------------------------------------------------------------------
--- Promotora (DispatcherPromotora). Row procedures return PROMOTORA.* (the PROM-38 set).
+-- Promotora (DispatcherPromotora). Row procedures return PROMOTORA.* (the columns PreencherDataSetPromotora reads).
 -- ------------------------------------------------------------------------------------
 
 CREATE PROCEDURE JD_SP_PROMOTORAINCLUIR_V5(
@@ -218,7 +218,7 @@ BEGIN
 END //
 
 -- ------------------------------------------------------------------------------------
--- Gerente (DispatcherGerente). Row procedures return GERENTE.* (the GER-22 set).
+-- Gerente (DispatcherGerente). Row procedures return GERENTE.* (the columns PreencherDataSetGerente reads).
 -- ------------------------------------------------------------------------------------
 
 -- p_atuaproposta: the dispatcher always sends 'S' here; no column keeps it.

@@ -27,7 +27,7 @@ CREATE TABLE EMPREGADOR_CARTAO (
     ECPRCRMC        DECIMAL(18,8) NOT NULL DEFAULT 0,
     ECDIACORTE      INT           NOT NULL DEFAULT 0,
     ECDIACPREV      INT           NOT NULL DEFAULT 0,
-    ECANUIDADE      CHAR(1)       NOT NULL DEFAULT 'N',   -- written, not read back (W-16)
+    ECANUIDADE      CHAR(1)       NOT NULL DEFAULT 'N',   -- written, not read back
     ECVLRANUID      DECIMAL(18,4) NOT NULL DEFAULT 0,
     PRIMARY KEY (ECCODEMPR)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -156,9 +156,9 @@ FROM GESTORA_MARGEM G;
 
 DELIMITER //
 
--- ===================================================================== employers (E1)
+-- ===================================================================== employers
 
--- args 40, [39] out = new code. Slots [20]-[25], [35], [36] always arrive as '' (W-15).
+-- args 40, [39] out = new code. Slots [20]-[25], [35], [36] always arrive as ''.
 CREATE PROCEDURE JD_SP_EMPREGADOR_INCLUIR_V18(
     IN p_layout VARCHAR(20), IN p_nome VARCHAR(200), IN p_vlrminparc DECIMAL(18,4),
     IN p_vlrminsaque DECIMAL(18,4), IN p_diacorte INT, IN p_diavcto INT, IN p_fxcar INT,
@@ -278,7 +278,7 @@ BEGIN
     FROM EMPREGADOR_DADOS_CONSIGNACAO WHERE ECCODEMPR = p_codempr ORDER BY ECTPROP;
 END //
 
--- ===================================================================== employer queries (E2)
+-- ===================================================================== employer queries
 
 -- The employers the login sees, in one situation.
 CREATE PROCEDURE JD_SP_EMPREGADOR_LISTA_V16(IN p_situacao CHAR(1), IN p_login VARCHAR(50))
@@ -334,14 +334,14 @@ BEGIN
     SET p_nome = (SELECT EMNOMEEMP FROM EMPREGADOR WHERE EMCODEMPR = p_codempr);
 END //
 
--- ===================================================================== status (E3)
+-- ===================================================================== status
 
 CREATE PROCEDURE JD_SP_EMPREGADOR_ALTERAR_V4STATUS(IN p_codempr INT, IN p_situacao CHAR(1))
 BEGIN
     UPDATE EMPREGADOR SET EMATIVO = p_situacao, EMDTALT = NOW() WHERE EMCODEMPR = p_codempr;
 END //
 
--- ===================================================================== promotora links (E4, E5)
+-- ===================================================================== promotora links
 
 CREATE PROCEDURE JD_SP_PROMOTORAEMPREGADOR_INCLUIR(
     IN p_codprom INT, IN p_codempr INT, IN p_cnsmarg CHAR(1), IN p_rsvmarg CHAR(1))
@@ -427,7 +427,7 @@ BEGIN
       AND E.EMATIVO = 'S' AND P.PRATIVO = 'S';
 END //
 
--- ===================================================================== union links (E6)
+-- ===================================================================== union links
 
 CREATE PROCEDURE JD_SP_SINDICATOEMPREGADOR_INCLUIR(IN p_codsind INT, IN p_codempr INT)
 BEGIN
@@ -467,7 +467,7 @@ BEGIN
     END IF;
 END //
 
--- ===================================================================== CSV (E7), limit (E8)
+-- ===================================================================== CSV, limit
 
 CREATE PROCEDURE JD_SP_EMPREGADOR_DATASET_CSV_V4(IN p_login VARCHAR(50))
 BEGIN
@@ -492,7 +492,7 @@ BEGIN
                   ORDER BY PE.PENRSEQ DESC LIMIT 1), '') NOT IN ('REP', 'CAN', 'SIM');
 END //
 
--- ===================================================================== unions (S1-S3)
+-- ===================================================================== unions
 
 -- args 17, [16] out = new code.
 CREATE PROCEDURE JD_SP_SINDICATO_INCLUIR(
@@ -568,7 +568,7 @@ BEGIN
     END IF;
 END //
 
--- ===================================================================== margin processor (G1, G2)
+-- ===================================================================== margin processor
 
 -- args 15, [14] out = new id. [5] processor and [6] service type arrive as enum numbers.
 CREATE PROCEDURE JD_SP_GESTORA_MARGEM_INCLUIR_V2(
@@ -613,7 +613,7 @@ BEGIN
     ORDER BY GMDTWEBHOOK DESC, GMID DESC;
 END //
 
--- ===================================================================== payroll margin (M1)
+-- ===================================================================== payroll margin
 
 CREATE PROCEDURE JD_SP_MARGEMCONSIG_CONSULTA(IN p_layout VARCHAR(20), IN p_cpf VARCHAR(14))
 BEGIN
@@ -622,7 +622,7 @@ BEGIN
     ORDER BY MCMATRICULA;
 END //
 
--- ===================================================================== INSS benefits (B1)
+-- ===================================================================== INSS benefits
 
 CREATE PROCEDURE JD_SP_BENEFICIO_INSS_INCLUIR(
     IN p_login VARCHAR(50), IN p_cpf VARCHAR(14), IN p_dtconsulta DATETIME, IN p_json LONGTEXT)

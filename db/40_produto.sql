@@ -173,13 +173,13 @@ DELIMITER //
 -- Produtos (DispatcherProdutos)
 -- -------------------------------------------------------------------------------------
 
--- P1: code and name of every product.
+-- Code and name of every product.
 CREATE PROCEDURE JD_SP_PRODUTO_LISTA()
 BEGIN
     SELECT PRCODPROD, PRNOMEPROD FROM PRODUTO ORDER BY PRNOMEPROD, PRCODPROD;
 END //
 
--- P1: the product (set PR), its card row, its card age bands and its withdrawal age bands
+-- The product (set PR), its card row, its card age bands and its withdrawal age bands
 -- (always four result sets).
 CREATE PROCEDURE JD_SP_PRODUTOS_CONSULTAR_V14(IN p_codproduto INT)
 BEGIN
@@ -193,7 +193,7 @@ BEGIN
     FROM PRODUTO_IDADE_SAQUE WHERE PSCODPRD = p_codproduto ORDER BY PSIDADEMAX, PSID;
 END //
 
--- P1: the product of a proposal (PROPOSTA.PRCODPRD).
+-- The product of a proposal (PROPOSTA.PRCODPRD).
 CREATE PROCEDURE JD_SP_PRODUTOS_CONSULTAR_PROPOSTA_V12(IN p_nrproposta INT)
 BEGIN
     SELECT V.* FROM PROPOSTA X
@@ -201,13 +201,13 @@ BEGIN
     WHERE X.PRNRPROP = p_nrproposta;
 END //
 
--- P1: [1] out = the product's name (NULL when there is none).
+-- [1] out = the product's name (NULL when there is none).
 CREATE PROCEDURE JD_SP_PRODUTOS_CONSULTAR_DESCRICAO_V2(IN p_codproduto INT, OUT p_descricao VARCHAR(200))
 BEGIN
     SET p_descricao = (SELECT PRNOMEPROD FROM PRODUTO WHERE PRCODPROD = p_codproduto);
 END //
 
--- P2: the product types of the products of the tables linked to the promoter that are usable
+-- The product types of the products of the tables linked to the promoter that are usable
 -- on p_data.
 CREATE PROCEDURE JD_SP_PRODUTOS_CONSULTAR_PROMOTORA_V3(IN p_codpromotora INT, IN p_data DATETIME)
 BEGIN
@@ -219,7 +219,7 @@ BEGIN
     ORDER BY V.PRTPPROD;
 END //
 
--- P3: args 41, [40] out = new product code. The name is stored in capitals.
+-- Args 41, [40] out = new product code. The name is stored in capitals.
 CREATE PROCEDURE JD_SP_PRODUTOS_INCLUIR_V14(
     IN p_nome VARCHAR(200), IN p_idexterno VARCHAR(50), IN p_tipoproduto INT, IN p_idademin INT,
     IN p_idademax INT, IN p_vlropermin DECIMAL(18,4), IN p_codesteira INT, IN p_tpqtdoper INT,
@@ -258,7 +258,7 @@ BEGIN
     SET p_codproduto = LAST_INSERT_ID();
 END //
 
--- P3: args 41 (code first; the user and the insurance modality codes sit elsewhere than in
+-- Args 41 (code first; the user and the insurance modality codes sit elsewhere than in
 -- the insert).
 CREATE PROCEDURE JD_SP_PRODUTOS_ALTERAR_V15(
     IN p_codproduto INT, IN p_nome VARCHAR(200), IN p_idexterno VARCHAR(50), IN p_tipoproduto INT,
@@ -298,7 +298,7 @@ BEGIN
     WHERE PRCODPROD = p_codproduto;
 END //
 
--- P3: card row (8 args; the rotating limits come before the complementary ones).
+-- Card row (8 args; the rotating limits come before the complementary ones).
 CREATE PROCEDURE JD_SP_PRODUTOS_CARTAO_INCLUIR(
     IN p_codproduto INT, IN p_prccompras DECIMAL(18,8), IN p_prcsaqcomp DECIMAL(18,8),
     IN p_prcsaqrot DECIMAL(18,8), IN p_vlrminsaqrot DECIMAL(18,4), IN p_vlrmaxsaqrot DECIMAL(18,4),
@@ -310,7 +310,7 @@ BEGIN
         p_vlrminsaqcomp, p_vlrmaxsaqcomp);
 END //
 
--- P3: same arguments; a product that had no card row gets one.
+-- Same arguments; a product that had no card row gets one.
 CREATE PROCEDURE JD_SP_PRODUTOS_CARTAO_ALTERAR(
     IN p_codproduto INT, IN p_prccompras DECIMAL(18,8), IN p_prcsaqcomp DECIMAL(18,8),
     IN p_prcsaqrot DECIMAL(18,8), IN p_vlrminsaqrot DECIMAL(18,4), IN p_vlrmaxsaqrot DECIMAL(18,4),
@@ -348,7 +348,7 @@ BEGIN
     DELETE FROM PRODUTO_IDADE_SAQUE WHERE PSCODPRD = p_codproduto;
 END //
 
--- P4: args 8. Empty filters (NULL, '' or 0) do not filter; the name matches by part.
+-- Args 8. Empty filters (NULL, '' or 0) do not filter; the name matches by part.
 -- Flag 'N': rows [p_startrow, p_startrow + p_maxrows) by name (p_maxrows 0 = all);
 -- 'S': [7] out = count.
 CREATE PROCEDURE JD_SP_PRODUTO_LISTA_PAG_V11(
@@ -372,7 +372,7 @@ BEGIN
     DROP TEMPORARY TABLE TMP_PRODUTO_PAG;
 END //
 
--- P5: CSV export of the products, for a known login.
+-- CSV export of the products, for a known login.
 CREATE PROCEDURE JD_SP_PRODUTOS_DATASET_CSV_V1(IN p_login VARCHAR(50))
 BEGIN
     SELECT V.PRCODPROD AS Codigo, V.PRNOMEPROD AS Nome, V.PRTPPROD AS TipoProduto,
@@ -388,7 +388,7 @@ END //
 -- Tabelas de financiamento (DispatcherTabFin)
 -- -------------------------------------------------------------------------------------
 
--- T1: header, rate bands, products, promoters, employers (always five result sets).
+-- Header, rate bands, products, promoters, employers (always five result sets).
 CREATE PROCEDURE JD_SP_TABFIN_CONSULTAR_ID_V5(IN p_idtabela INT)
 BEGIN
     SELECT * FROM TABFIN WHERE TFIDTAB = p_idtabela;
@@ -403,19 +403,19 @@ BEGIN
     SELECT TEIDTAB, TECODEMPR FROM TABFIN_EMPREGADOR WHERE TEIDTAB = p_idtabela ORDER BY TECODEMPR;
 END //
 
--- T1: the header of the newest table with that bank code.
+-- The header of the newest table with that bank code.
 CREATE PROCEDURE JD_SP_TABFIN_CONSULTAR_CODIGO_V3(IN p_codtabela VARCHAR(20))
 BEGIN
     SELECT * FROM TABFIN WHERE TFCODTAB = p_codtabela ORDER BY TFIDTAB DESC LIMIT 1;
 END //
 
--- T1 / L1: [1] out = the name of the TABFIN table (NULL when there is none).
+-- [1] out = the name of the TABFIN table (NULL when there is none).
 CREATE PROCEDURE JD_SP_TABELAFINANC_CONSULTA_DESCRICAO(IN p_idtabela INT, OUT p_descricao VARCHAR(200))
 BEGIN
     SET p_descricao = (SELECT TFNOMETAB FROM TABFIN WHERE TFIDTAB = p_idtabela);
 END //
 
--- T2: args 11, [10] out = new table ID. Slot [3] is always 0 and not stored.
+-- Args 11, [10] out = new table ID. Slot [3] is always 0 and not stored.
 CREATE PROCEDURE JD_SP_TABFIN_INCLUIR_V4(
     IN p_idtaborig INT, IN p_codtabela VARCHAR(20), IN p_nometabela VARCHAR(200), IN p_reservado INT,
     IN p_dtvigini DATETIME, IN p_dtvigfim DATETIME, IN p_observacao VARCHAR(4000),
@@ -458,7 +458,7 @@ BEGIN
         IFNULL(p_qtdparcpagas, 0));
 END //
 
--- T3: new status of the table, and a TABFIN_STATUS row with the reason and the audit entry.
+-- New status of the table, and a TABFIN_STATUS row with the reason and the audit entry.
 CREATE PROCEDURE JD_SP_TABFIN_ALTERAR_STATUS_V5(
     IN p_idtabela INT, IN p_status CHAR(1), IN p_login VARCHAR(50), IN p_data DATETIME,
     IN p_observacao VARCHAR(4000), IN p_idextrato INT)
@@ -471,7 +471,7 @@ BEGIN
     END IF;
 END //
 
--- T4: args 12. Empty filters do not filter (code exact, name by part, status 'T', proposal
+-- Args 12. Empty filters do not filter (code exact, name by part, status 'T', proposal
 -- type 0). Flag 'N': rows [p_startrow, p_startrow + p_maxrows) (p_maxrows 0 = all) ordered by
 -- p_campo (a TABFIN column; else TFIDTAB) and p_direcao ('DESC' or ascending); 'S': [11] out =
 -- count.
@@ -511,13 +511,13 @@ BEGIN
     DROP TEMPORARY TABLE TMP_TABFIN_PAG;
 END //
 
--- T4: every table header.
+-- Every table header.
 CREATE PROCEDURE JD_SP_TABFIN_LISTA_SEMFILTRO_V3()
 BEGIN
     SELECT * FROM TABFIN ORDER BY TFNOMETAB, TFIDTAB;
 END //
 
--- T5: links by table ('T': p_codigo = table ID) or by promoter ('P': p_codigo = promoter).
+-- Links by table ('T': p_codigo = table ID) or by promoter ('P': p_codigo = promoter).
 CREATE PROCEDURE JD_SP_TABFIN_PROMOTORAS_CONSULTAR_V5(IN p_tipoconsulta VARCHAR(10), IN p_codigo INT)
 BEGIN
     SELECT L.TPRIDTAB, L.TPRCODPROM, T.TFCODTAB, T.TFNOMETAB, P.PRNOMEPROM
@@ -529,7 +529,7 @@ BEGIN
     ORDER BY L.TPRIDTAB, L.TPRCODPROM;
 END //
 
--- T6: links by table ('T': p_codigo = table ID) or by employer ('E': p_codigo = employer).
+-- Links by table ('T': p_codigo = table ID) or by employer ('E': p_codigo = employer).
 CREATE PROCEDURE JD_SP_TABFIN_EMPREGADORES_CONSULTAR(IN p_tipoconsulta VARCHAR(10), IN p_codigo INT)
 BEGIN
     SELECT L.TEIDTAB, L.TECODEMPR, T.TFNOMETAB, E.EMNOMEEMP
@@ -541,7 +541,7 @@ BEGIN
     ORDER BY L.TEIDTAB, L.TECODEMPR;
 END //
 
--- T6: removes the table's employer links (an employer code of 0 = all of them), keeping them in
+-- Removes the table's employer links (an employer code of 0 = all of them), keeping them in
 -- TABFIN_EMPREGADOR_EXCLUIDA with the audit entry.
 CREATE PROCEDURE JD_SP_TABFIN_EMPREGADORES_EXCLUIR_EMPREGADORES_V2(IN p_idtabela INT, IN p_codempregador INT, IN p_idtrans INT)
 BEGIN
@@ -554,14 +554,14 @@ BEGIN
     WHERE TEIDTAB = p_idtabela AND (IFNULL(p_codempregador, 0) = 0 OR TECODEMPR = p_codempregador);
 END //
 
--- T6: links a table to an employer (a link already there keeps its date).
+-- Links a table to an employer (a link already there keeps its date).
 CREATE PROCEDURE JD_SP_TABFIN_EMPREGADORES_INCLUIR(IN p_idtabela INT, IN p_codempregador INT, IN p_data DATETIME)
 BEGIN
     INSERT IGNORE INTO TABFIN_EMPREGADOR (TEIDTAB, TECODEMPR, TEDTCAD)
     VALUES (p_idtabela, p_codempregador, IFNULL(p_data, NOW()));
 END //
 
--- T7: tables usable on p_data for the proposal type, promoter and employer.
+-- Tables usable on p_data for the proposal type, promoter and employer.
 CREATE PROCEDURE JD_SP_TABFIN_CONSULTA_V2(
     IN p_tipoproposta INT, IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_data DATETIME)
 BEGIN
@@ -575,7 +575,7 @@ BEGIN
     ORDER BY T.TFNOMETAB, T.TFIDTAB;
 END //
 
--- T7: the same, also by the product type of the table's products for that proposal type.
+-- The same, also by the product type of the table's products for that proposal type.
 CREATE PROCEDURE JD_SP_TABFIN_SIMULACAO_CONSIGNADO_V2(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT,
     IN p_tipoproduto INT, IN p_data DATETIME)
@@ -592,7 +592,7 @@ BEGIN
     ORDER BY T.TFNOMETAB, T.TFIDTAB;
 END //
 
--- T7: one row per usable table x rate band holding the term x product of that proposal and
+-- One row per usable table x rate band holding the term x product of that proposal and
 -- product type (header + TT + TP columns).
 CREATE PROCEDURE JD_SP_TABFIN_SIMULACAO_CONSULTA_V5(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT,
@@ -615,7 +615,7 @@ BEGIN
     ORDER BY X.TTTAXA, V.TFNOMETAB, V.TFIDTAB, V.TPCODPROD;
 END //
 
--- T8: rewrites the legacy lines of the table's code from the table (see the header).
+-- Rewrites the legacy lines of the table's code from the table (see the header).
 CREATE PROCEDURE JD_SP_TABFIN_SINCRONIZAR_V3(IN p_idtabela INT, IN p_login VARCHAR(50), IN p_data DATETIME)
 BEGIN
     DECLARE v_codtab VARCHAR(20);
@@ -648,7 +648,7 @@ BEGIN
     END IF;
 END //
 
--- T9: CSV export of the tables the login sees (a login limited to a promoter sees the tables
+-- CSV export of the tables the login sees (a login limited to a promoter sees the tables
 -- linked to it).
 CREATE PROCEDURE JD_SP_TABFIN_DATASET_CSV_V3(IN p_login VARCHAR(50))
 BEGIN
@@ -666,7 +666,7 @@ END //
 -- Linhas de tabela por prazo, legado (DispatcherTabelaFinanciamento)
 -- -------------------------------------------------------------------------------------
 
--- L1: distinct table codes/names of a proposal type, promoter and employer.
+-- Distinct table codes/names of a proposal type, promoter and employer.
 CREATE PROCEDURE JD_SP_TABELAFINANC_CONSULTA_LISTA(IN p_tipoproposta INT, IN p_codpromotora VARCHAR(20), IN p_codempregador INT)
 BEGIN
     SELECT TFCODTAB, MIN(TFNOMETAB) AS TFNOMETAB
@@ -677,7 +677,7 @@ BEGIN
     ORDER BY TFCODTAB;
 END //
 
--- L1: the lines of a proposal type, promoter and employer.
+-- The lines of a proposal type, promoter and employer.
 CREATE PROCEDURE JD_SP_TABELAFINANC_CONSULTA(IN p_tipoproposta INT, IN p_codpromotora VARCHAR(20), IN p_codempregador INT)
 BEGIN
     SELECT * FROM TABELA_FINANCIAMENTO
@@ -691,7 +691,7 @@ BEGIN
     SELECT * FROM TABELA_FINANCIAMENTO WHERE TFID = p_id;
 END //
 
--- L2: the lines of a promoter, employer, proposal type, product type (PRODUTO.PRTPPROD of
+-- The lines of a promoter, employer, proposal type, product type (PRODUTO.PRTPPROD of
 -- the line's product) and term.
 CREATE PROCEDURE JD_SP_TABELAFINANC_SIMULACAO_CONSULTA_V4(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT,
@@ -704,7 +704,7 @@ BEGIN
     ORDER BY F.TFTAXA, F.TFCODTAB, F.TFID;
 END //
 
--- L2: the distinct terms of a promoter, employer and proposal type.
+-- The distinct terms of a promoter, employer and proposal type.
 CREATE PROCEDURE JD_SP_TABELAFINANC_SIMULACAO_CONSIGNADO_PRAZO_CONSULTA_V2(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT)
 BEGIN
@@ -714,7 +714,7 @@ BEGIN
     ORDER BY TFPRAZO;
 END //
 
--- L2: ID, rate and term of the lines of one table code (array order: promoter, employer,
+-- ID, rate and term of the lines of one table code (array order: promoter, employer,
 -- proposal type, product type, table code).
 CREATE PROCEDURE JD_SP_TABELAFINANC_SIMULACAO_CONSIGNADO_PRAZO_TABELA_V5(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT,
@@ -727,7 +727,7 @@ BEGIN
     ORDER BY F.TFPRAZO, F.TFID;
 END //
 
--- L2: the lines of a promoter, employer, proposal type and product type.
+-- The lines of a promoter, employer, proposal type and product type.
 CREATE PROCEDURE JD_SP_TABELAFINANC_SIMULACAO_CONSIGNADO_V2(
     IN p_codpromotora VARCHAR(20), IN p_codempregador INT, IN p_tipoproposta INT, IN p_tipoproduto INT)
 BEGIN
@@ -738,7 +738,7 @@ BEGIN
     ORDER BY F.TFCODTAB, F.TFPRAZO, F.TFID;
 END //
 
--- L3: removes the lines of a proposal type, promoter and employer.
+-- Removes the lines of a proposal type, promoter and employer.
 CREATE PROCEDURE JD_SP_TABELAFINANC_EXCLUIR(IN p_tipoproposta INT, IN p_codpromotora INT, IN p_codempregador INT, IN p_login VARCHAR(50))
 BEGIN
     DELETE FROM TABELA_FINANCIAMENTO
@@ -750,7 +750,7 @@ BEGIN
     DELETE FROM TABELA_FINANCIAMENTO WHERE TFID = p_id;
 END //
 
--- L3: args 16.
+-- Args 16.
 CREATE PROCEDURE JD_SP_TABELAFINANC_INCLUIR(
     IN p_codproduto INT, IN p_tipoproposta INT, IN p_codpromotora INT, IN p_codempregador INT,
     IN p_codtabela VARCHAR(20), IN p_nometabela VARCHAR(200), IN p_prazo INT,
@@ -767,7 +767,7 @@ BEGIN
         NOW(), p_login);
 END //
 
--- L3: args 14 (the proposal type, promoter and employer of a line do not change).
+-- Args 14 (the proposal type, promoter and employer of a line do not change).
 CREATE PROCEDURE JD_SP_TABELAFINANC_ALTERAR(
     IN p_id INT, IN p_codtabela VARCHAR(20), IN p_nometabela VARCHAR(200), IN p_codproduto INT,
     IN p_prazo INT, IN p_coeficiente DECIMAL(18,8), IN p_taxa DECIMAL(18,8),
@@ -787,7 +787,7 @@ END //
 -- Fator Price (DispatcherFatorPrice)
 -- -------------------------------------------------------------------------------------
 
--- F1: stores the factor of (table, base day, term, rate); a factor already there is replaced.
+-- Stores the factor of (table, base day, term, rate); a factor already there is replaced.
 CREATE PROCEDURE JD_SP_FATOR_PRICE_INCLUIR_V2(
     IN p_idtabela INT, IN p_database DATETIME, IN p_prazo INT, IN p_taxa DECIMAL(18,8), IN p_fator DECIMAL(24,12))
 BEGIN

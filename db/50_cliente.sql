@@ -201,7 +201,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C1 lookups (result: CLIENTE's columns, set CL; addresses CE, phones CT)
+-- Lookups (result: CLIENTE's columns, set CL; addresses CE, phones CT)
 -- =========================================================================================
 
 -- Clients with a proposal in a store the login sees (VW_LOJA_USUARIO).
@@ -248,7 +248,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C2 register / replace
+-- Register / replace
 -- =========================================================================================
 
 -- 53 args, [52] out = new client code.
@@ -409,7 +409,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C3 partial updates
+-- Partial updates
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_CLIENTE_ATUALIZAR_DADOSBASICOS_V2(
@@ -431,7 +431,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C4 integration identifiers and geolocation
+-- Integration identifiers and geolocation
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_CLIENTE_ATUALIZAR_IDEXT(IN p_codcliente INT, IN p_idexterno VARCHAR(100))
@@ -460,7 +460,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C5 / U1 professions
+-- Professions
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_PROFISSAO_INCLUIR(IN p_codclasse INT, IN p_descricao VARCHAR(100), OUT p_codprofissao INT)
@@ -481,7 +481,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C6 registration validated for a proposal (only a proposal of that client)
+-- Registration validated for a proposal (only a proposal of that client)
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_CLIENTE_VALIDAR_CADASTRO_V3(
@@ -494,7 +494,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C7 registration-update requests and the snapshot they point to
+-- Registration-update requests and the snapshot they point to
 -- =========================================================================================
 
 -- 8 args, [7] out = new request id.
@@ -595,7 +595,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- C8 document records
+-- Document records
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_CLIENTE_DOCUMENTOS_CONSULTAR(IN p_cpf VARCHAR(14))

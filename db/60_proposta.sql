@@ -1,4 +1,4 @@
--- 60_proposta.sql : proposals, part 1 (DispatcherProposta / BoProposta: register, financial
+-- 60_proposta.sql : proposals (DispatcherProposta / BoProposta: register, financial
 -- terms, insurance, identifiers, workflow steps, notes, locks, work queue, reads by key,
 -- eligibility checks). Core tables (PROPOSTA, PROPOSTA_BENEFICIARIO, PROPOSTA_ESTEIRA, CLIENTE,
 -- ..., PROPOSTA_TRANSFER, PROPOSTA_REFIN, PROPOSTA_REFIN_PARCELAS, OPERACAO) are in
@@ -155,7 +155,7 @@ LEFT JOIN PROPOSTA_BENEFICIARIO PB ON PB.PBNRPROP = P.PRNRPROP;
 DELIMITER //
 
 -- =========================================================================================
--- P1 register
+-- Register
 -- =========================================================================================
 
 -- Args 52, [51] out = new PRNRPROP. Hierarchy codes arrive as zero-padded strings ('' or NULL
@@ -241,7 +241,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P2 financial terms
+-- Financial terms
 -- =========================================================================================
 
 -- Args 20.
@@ -322,7 +322,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P3 insurance
+-- Insurance
 -- =========================================================================================
 
 -- Args 4: the insurance product terms of the proposal (one row; a new call replaces it).
@@ -351,7 +351,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P9 single identifiers
+-- Single identifiers
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_PROPOSTA_VINCULAR_CLIENTE(IN p_nrproposta INT, IN p_codcliente INT)
@@ -402,7 +402,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P12 workflow steps
+-- Workflow steps
 -- =========================================================================================
 
 -- Args 1: every step of the proposal, oldest first (SET_SITUACAO). The action codes of the
@@ -467,7 +467,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P13 notes
+-- Notes
 -- =========================================================================================
 
 -- Named call (@NRPROP, @OBS, @USUCAD, @VISUOBS, @DATAEHORA).
@@ -497,7 +497,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P14 locks
+-- Locks
 -- =========================================================================================
 
 -- Args 5. A login locking the proposal again renews its lock.
@@ -526,7 +526,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P15 work queue and quick help
+-- Work queue and quick help
 -- =========================================================================================
 
 -- Args 23. Filters: 0 / '' / NULL = no filter; dates before 1901 (DateTime.MinValue) = no
@@ -615,7 +615,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P16 reads by key (SET_PROPOSTA from VW_PROPOSTA) and sub-records
+-- Reads by key (SET_PROPOSTA from VW_PROPOSTA) and sub-records
 -- =========================================================================================
 
 CREATE PROCEDURE JD_SP_PROPOSTA_CONSULTAR_PROPOSTA_V17(IN p_nrproposta INT)
@@ -703,7 +703,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P17 eligibility, duplicates, risk
+-- Eligibility, duplicates, risk
 -- =========================================================================================
 
 -- Args 3 (CPF, matricula, status code): the CPF's proposals (matricula '' = any; status

@@ -1,5 +1,5 @@
--- 65_proposta_operacoes.sql : proposals, part 2 (DispatcherProposta / BoProposta): debt-purchase
--- transfers and refinanced contracts (writes; the reads are part 1's, db/60_proposta.sql),
+-- 65_proposta_operacoes.sql : proposal operations (DispatcherProposta / BoProposta): debt-purchase
+-- transfers and refinanced contracts (writes; the reads are in db/60_proposta.sql),
 -- payout beneficiary and TED tracking, payout split, release log, formalization and CCB
 -- e-signature tracking, uploaded documents, back-office hand-over, instalment schedule, card
 -- issuance records.
@@ -148,7 +148,7 @@ CREATE TABLE PROPOSTA_CARTAO_DOCK (
 DELIMITER //
 
 -- =========================================================================================
--- P4 debt-purchase transfers (read: JD_SP_PROPOSTA_TRANSFER_CONSULTAR_V4, part 1)
+-- Debt-purchase transfers (read: JD_SP_PROPOSTA_TRANSFER_CONSULTAR_V4, in 60_proposta.sql)
 -- =========================================================================================
 
 -- Args 14: a new transfer; the release number is the proposal's next one.
@@ -193,7 +193,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P5 refinanced contracts (reads: JD_SP_PROPOSTA_REFIN_CONSULTAR / _PARCELAS_CONSULTAR, part 1)
+-- Refinanced contracts (reads: JD_SP_PROPOSTA_REFIN_CONSULTAR / _PARCELAS_CONSULTAR, in 60_proposta.sql)
 -- =========================================================================================
 
 -- Args 11: the contract header (written again when the same contract comes twice).
@@ -223,7 +223,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P6 payout beneficiary and TED tracking (PROPOSTA_BENEFICIARIO, 1:1 with PROPOSTA)
+-- Payout beneficiary and TED tracking (PROPOSTA_BENEFICIARIO, 1:1 with PROPOSTA)
 -- =========================================================================================
 
 -- Args 9: the payout account; creates the row when the proposal has none yet.
@@ -290,7 +290,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P7 payout split
+-- Payout split
 -- =========================================================================================
 
 -- Args 11: one share of the payout.
@@ -315,7 +315,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P8 release processing log
+-- Release processing log
 -- =========================================================================================
 
 -- Args 7: service, proposal, release number, date, login, amount, status code.
@@ -341,7 +341,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P10 formalization and CCB e-signature tracking (PROPOSTA columns; read back by part 1's
+-- Formalization and CCB e-signature tracking (PROPOSTA columns; read back by 60_proposta's
 -- SET_PROPOSTA reads, except the type and the CERQ id)
 -- =========================================================================================
 
@@ -427,7 +427,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P11 uploaded documents (SET_DOCUMENTO, with PROPERCONS/PRNROPER/EMNOMEEMP from the
+-- Uploaded documents (SET_DOCUMENTO, with PROPERCONS/PRNROPER/EMNOMEEMP from the
 -- proposal and its employer)
 -- =========================================================================================
 
@@ -499,7 +499,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P18 back-office hand-over: each call is logged (PROPOSTA_INTEGRACAO); the loan hand-over
+-- Back-office hand-over: each call is logged (PROPOSTA_INTEGRACAO); the loan hand-over
 -- also opens the proposal's operation (OPERACAO, not liquidated) and adds the workflow step
 -- with status INT at the proposal's current activity.
 -- =========================================================================================
@@ -537,7 +537,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P19 instalment schedule
+-- Instalment schedule
 -- =========================================================================================
 
 -- Args 10: proposal, number, principal, interest, IOC, validity, due date, 1st and 2nd
@@ -569,7 +569,7 @@ BEGIN
 END //
 
 -- =========================================================================================
--- P20 card issuance records
+-- Card issuance records
 -- =========================================================================================
 
 -- Args 1: the card row of the proposal, from the proposal and its client (written again when

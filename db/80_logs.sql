@@ -134,7 +134,7 @@ CREATE TABLE MAXIMA_GED (
     PRIMARY KEY (MGTPPROP, MGTIPODOC)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Banks (MBANCO-12). Flags 'S'/'N'; MBTPCONTA is the TipoConta number.
+-- Banks. Flags 'S'/'N'; MBTPCONTA is the TipoConta number.
 CREATE TABLE MAXIMA_BANCO (
     MBNRBCO         INT          NOT NULL,
     MBNOMEBCO       VARCHAR(200) NOT NULL,
@@ -155,7 +155,7 @@ DELIMITER //
 
 -- ===================================================================== API logs (BoLogAPI)
 
--- A1: args 5 (proposta, metodo, login, data, xml).
+-- Args 5 (proposta, metodo, login, data, xml).
 CREATE PROCEDURE JD_SP_LOGAPI_INCLUIR(
     IN p_nrprop INT, IN p_metodo INT, IN p_login VARCHAR(50), IN p_data DATETIME, IN p_xml LONGTEXT)
 BEGIN
@@ -163,14 +163,14 @@ BEGIN
     VALUES (p_nrprop, p_metodo, p_login, p_data, p_xml);
 END //
 
--- A2: no args; the new request id is the return value.
+-- No args; the new request id is the return value.
 CREATE PROCEDURE JD_SP_LOGAPIEXT_GERAR_ID_V1(OUT RETURN_VALUE INT)
 BEGIN
     INSERT INTO LOGAPIEXT_REQUEST (RQDTREQ) VALUES (NOW());
     SET RETURN_VALUE = LAST_INSERT_ID();
 END //
 
--- A2: args 7, [6] out = request id.
+-- Args 7, [6] out = request id.
 CREATE PROCEDURE JD_SP_LOGAPIEXT_REQUEST_INCLUIR(
     IN p_nrprop INT, IN p_endpoint VARCHAR(500), IN p_metodo VARCHAR(10), IN p_data DATETIME,
     IN p_login VARCHAR(50), IN p_body LONGTEXT, OUT p_idreq INT)
@@ -180,7 +180,7 @@ BEGIN
     SET p_idreq = LAST_INSERT_ID();
 END //
 
--- A6: written by the NLog DatabaseTarget (its parameters bind by these names): fills the
+-- Written by the NLog DatabaseTarget (its parameters bind by these names): fills the
 -- request of that id (one made by GERAR_ID), or makes it.
 CREATE PROCEDURE JD_SP_LOGAPIEXT_REQUEST_ATUALIZAR_V1(
     IN p_idreq INT, IN p_nrprop INT, IN p_endpoint VARCHAR(500), IN p_metodo VARCHAR(10),
@@ -192,7 +192,7 @@ BEGIN
         RQMETODO = p_metodo, RQUSUCAD = p_login, RQBODY = p_body;
 END //
 
--- A2: args 4 (request id, data, status, body).
+-- Args 4 (request id, data, status, body).
 CREATE PROCEDURE JD_SP_LOGAPIEXT_RESPONSE_INCLUIR(
     IN p_idreq INT, IN p_data DATETIME, IN p_status INT, IN p_body LONGTEXT)
 BEGIN
@@ -200,7 +200,7 @@ BEGIN
     VALUES (p_idreq, p_data, p_status, p_body);
 END //
 
--- A3: requests in the date range with their responses; endpoint '' and proposal 0 do not
+-- Requests in the date range with their responses; endpoint '' and proposal 0 do not
 -- filter.
 CREATE PROCEDURE JD_SP_LOGAPIEXT_CONSULTAR_V2(
     IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_endpoint VARCHAR(500), IN p_nrprop INT)
@@ -215,7 +215,7 @@ BEGIN
     ORDER BY Q.RQIDREQ, R.RSNRSEQ;
 END //
 
--- A4: called by name (@NRPROP, @ENDPOINT, @DATAEHORA, @BODY, @IDREQ output).
+-- Called by name (@NRPROP, @ENDPOINT, @DATAEHORA, @BODY, @IDREQ output).
 CREATE PROCEDURE JD_SP_LOG_WEBHOOK_INCLUIR(
     IN NRPROP INT, IN ENDPOINT VARCHAR(500), IN DATAEHORA DATETIME, IN BODY LONGTEXT, OUT IDREQ INT)
 BEGIN
@@ -224,27 +224,27 @@ BEGIN
     SET IDREQ = LAST_INSERT_ID();
 END //
 
--- A4: called by name (@IDREQ, @NRPROP).
+-- Called by name (@IDREQ, @NRPROP).
 CREATE PROCEDURE JD_SP_LOG_WEBHOOK_ALTERAR_NRPROP(IN IDREQ INT, IN NRPROP INT)
 BEGIN
     UPDATE LOG_WEBHOOK SET LWNRPROP = NRPROP WHERE LWIDREQ = IDREQ;
 END //
 
--- A5: the webhooks of a proposal.
+-- The webhooks of a proposal.
 CREATE PROCEDURE JD_SP_LOG_WEBHOOK_CONSULTAR_NRPROP(IN p_nrprop INT)
 BEGIN
     SELECT LWIDREQ, LWNRPROP, LWENDPOINT, LWDTRET, LWBODY
     FROM LOG_WEBHOOK WHERE LWNRPROP = p_nrprop ORDER BY LWIDREQ;
 END //
 
--- A5: one webhook by request id.
+-- One webhook by request id.
 CREATE PROCEDURE JD_SP_LOG_WEBHOOK_CONSULTAR_IDREQ(IN p_idreq INT)
 BEGIN
     SELECT LWIDREQ, LWNRPROP, LWENDPOINT, LWDTRET, LWBODY
     FROM LOG_WEBHOOK WHERE LWIDREQ = p_idreq;
 END //
 
--- A7: the rule set is replaced: delete all, then one insert per rule (nivel, endpoint).
+-- The rule set is replaced: delete all, then one insert per rule (nivel, endpoint).
 CREATE PROCEDURE JD_SP_PARAMETROS_LOG_EXCLUIR_V1()
 BEGIN
     DELETE FROM PARAMETROS_LOG;
@@ -262,7 +262,7 @@ END //
 
 -- ===================================================================== do not disturb
 
--- N1: args 8.
+-- Args 8.
 CREATE PROCEDURE JD_SP_LOGNAOPERTURBE_INCLUIR(
     IN p_fone VARCHAR(20), IN p_origem VARCHAR(50), IN p_ddd VARCHAR(5), IN p_cpf VARCHAR(14),
     IN p_tipoconsulta VARCHAR(20), IN p_login VARCHAR(50), IN p_codpromotora INT, IN p_data DATETIME)
@@ -271,7 +271,7 @@ BEGIN
     VALUES (p_fone, p_origem, p_ddd, p_cpf, p_tipoconsulta, p_login, p_codpromotora, p_data);
 END //
 
--- N2: lookups in the date range; promotora 0 and type '' do not filter.
+-- Lookups in the date range; promotora 0 and type '' do not filter.
 CREATE PROCEDURE JD_SP_NAOPERTURBE_RELATORIO_CONSULTA(
     IN p_codpromotora INT, IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_tipoconsulta VARCHAR(20))
 BEGIN
@@ -288,19 +288,19 @@ END //
 
 -- ===================================================================== blocklist
 
--- LR1: every entry.
+-- Every entry.
 CREATE PROCEDURE JD_SP_LISTA_RESTRITIVA_LISTA()
 BEGIN
     SELECT LRCPF, LRSTATUS, LRDTCAD, LRUSUCAD, LRMOTIVO, LRTPCOM FROM LISTA_RESTRITIVA ORDER BY LRCPF;
 END //
 
--- LR1: one CPF.
+-- One CPF.
 CREATE PROCEDURE JD_SP_LSTA_RESTRITIVA_CONSULTAR(IN p_cpf VARCHAR(14))
 BEGIN
     SELECT LRCPF, LRSTATUS, LRDTCAD, LRUSUCAD, LRMOTIVO, LRTPCOM FROM LISTA_RESTRITIVA WHERE LRCPF = p_cpf;
 END //
 
--- LR2: args 6 (cpf, status, data, usuario, motivo, tipo de comando).
+-- Args 6 (cpf, status, data, usuario, motivo, tipo de comando).
 CREATE PROCEDURE JD_SP_LISTA_RESTRITIVA_INCLUIR(
     IN p_cpf VARCHAR(14), IN p_status CHAR(1), IN p_data DATETIME, IN p_usuario VARCHAR(50),
     IN p_motivo VARCHAR(1000), IN p_tipocomando CHAR(1))
@@ -309,7 +309,7 @@ BEGIN
     VALUES (p_cpf, p_status, p_data, p_usuario, p_motivo, p_tipocomando);
 END //
 
--- LR2: same layout, keyed by the CPF.
+-- Same layout, keyed by the CPF.
 CREATE PROCEDURE JD_SP_LISTA_RESTRITIVA_ALTERAR(
     IN p_cpf VARCHAR(14), IN p_status CHAR(1), IN p_data DATETIME, IN p_usuario VARCHAR(50),
     IN p_motivo VARCHAR(1000), IN p_tipocomando CHAR(1))
@@ -322,7 +322,7 @@ END //
 
 -- ===================================================================== API tokens
 
--- K1: args 7 (sistema, tipo, validade, access, refresh, data, login).
+-- Args 7 (sistema, tipo, validade, access, refresh, data, login).
 CREATE PROCEDURE JD_SP_API_TOKEN_INCLUIR(
     IN p_sistema VARCHAR(100), IN p_tipotoken VARCHAR(50), IN p_validade INT, IN p_accesstoken TEXT,
     IN p_refreshtoken TEXT, IN p_data DATETIME, IN p_login VARCHAR(50))
@@ -331,7 +331,7 @@ BEGIN
     VALUES (p_sistema, p_tipotoken, p_validade, p_accesstoken, p_refreshtoken, p_data, p_login);
 END //
 
--- K1: the newest token of the system.
+-- The newest token of the system.
 CREATE PROCEDURE JD_SP_API_TOKEN_CONSULTAR(IN p_sistema VARCHAR(100))
 BEGIN
     SELECT ATID, ATSISTEMA, ATTKTYPE, ATVALIDADE, ATACCESSTK, ATREFRESHTK, ATDTCAD
@@ -341,7 +341,7 @@ END //
 
 -- ===================================================================== bureau cache
 
--- B1: args 4 (usuario, metodo, chave, json).
+-- Args 4 (usuario, metodo, chave, json).
 CREATE PROCEDURE JD_SP_BIGDATA_INCLUIR(
     IN p_usuario VARCHAR(50), IN p_metodo VARCHAR(30), IN p_chave VARCHAR(20), IN p_json LONGTEXT)
 BEGIN
@@ -349,7 +349,7 @@ BEGIN
     VALUES (p_usuario, p_metodo, p_chave, p_json);
 END //
 
--- B2: args 3 (metodo, documento, sequencial): the lookup of that number, or with 0 the
+-- Args 3 (metodo, documento, sequencial): the lookup of that number, or with 0 the
 -- newest one of the method and document.
 CREATE PROCEDURE JD_SP_BIGDATA_CONSULTA(IN p_metodo VARCHAR(30), IN p_documento VARCHAR(20), IN p_nrseq INT)
 BEGIN
@@ -362,7 +362,7 @@ END //
 
 -- ===================================================================== partner bank (BoTelreNix)
 
--- T1: args 6 (proposta, proposta do banco, contrato do banco, login, situacao, data).
+-- Args 6 (proposta, proposta do banco, contrato do banco, login, situacao, data).
 CREATE PROCEDURE JD_SP_MAXIMA_PROPOSTA_INCLUIR(
     IN p_nrprop INT, IN p_nrpropmax VARCHAR(50), IN p_nropermax VARCHAR(50), IN p_login VARCHAR(50),
     IN p_situacao VARCHAR(10), IN p_data DATETIME)
@@ -371,7 +371,7 @@ BEGIN
     VALUES (p_nrprop, p_nrpropmax, p_nropermax, p_login, p_situacao, p_data);
 END //
 
--- T1: the link of a proposal, with the proposal's type.
+-- The link of a proposal, with the proposal's type.
 CREATE PROCEDURE JD_SP_MAXIMA_PROPOSTA_CONSULTAR(IN p_nrprop INT)
 BEGIN
     SELECT M.MRNRPROP, M.MRNRPROPMAX, M.MRNROPERMAX, M.MRDTCAD, M.MRUSUCAD, M.MRSITPROP, P.PRTPPROP
@@ -380,14 +380,14 @@ BEGIN
     WHERE M.MRNRPROP = p_nrprop;
 END //
 
--- T2: the documents of a proposal type.
+-- The documents of a proposal type.
 CREATE PROCEDURE JD_SP_MAXIMA_GED_CONSULTAR(IN p_tpprop INT)
 BEGIN
     SELECT MGTPPROP, MGTIPODOC, MGSEQBANCO FROM MAXIMA_GED
     WHERE MGTPPROP = p_tpprop ORDER BY MGSEQBANCO, MGTIPODOC;
 END //
 
--- T3: one bank.
+-- One bank.
 CREATE PROCEDURE JD_SP_MAXIMA_BANCOS_CONSULTAR_V3(IN p_nrbanco INT)
 BEGIN
     SELECT MBNRBCO, MBNOMEBCO, MBCNPJ, MBDIGITAL, MBTPCONTA, MBAGENCIA, MBAGENCIADV, MBCONTA,
@@ -395,7 +395,7 @@ BEGIN
     FROM MAXIMA_BANCO WHERE MBNRBCO = p_nrbanco;
 END //
 
--- T3: args 6. Number 0 and name '' do not filter; the name matches by part. Flag 'N': rows
+-- Args 6. Number 0 and name '' do not filter; the name matches by part. Flag 'N': rows
 -- [p_startrow, p_startrow + p_maxrows) by number (p_maxrows 0 = all); 'S': p_total = count.
 CREATE PROCEDURE JD_SP_MAXIMA_BANCOS_LISTA_PAG(
     IN p_nrbanco INT, IN p_nome VARCHAR(200), IN p_contar CHAR(1), IN p_startrow INT,
@@ -416,7 +416,7 @@ BEGIN
     END IF;
 END //
 
--- T4: args 12 (numero, nome, CNPJ, tipo de conta, agencia, DV, conta, DV, operacao, digital,
+-- Args 12 (numero, nome, CNPJ, tipo de conta, agencia, DV, conta, DV, operacao, digital,
 -- transferencia, ativo).
 CREATE PROCEDURE JD_SP_MAXIMA_BANCOS_INCLUIR_V3(
     IN p_nrbanco INT, IN p_nome VARCHAR(200), IN p_cnpj VARCHAR(20), IN p_tpconta INT,
@@ -429,7 +429,7 @@ BEGIN
         p_contadv, p_codoperacao, p_digital, p_transfer, p_ativo);
 END //
 
--- T4: same layout, keyed by the number.
+-- Same layout, keyed by the number.
 CREATE PROCEDURE JD_SP_MAXIMA_BANCOS_ALTERAR_V3(
     IN p_nrbanco INT, IN p_nome VARCHAR(200), IN p_cnpj VARCHAR(20), IN p_tpconta INT,
     IN p_agencia VARCHAR(10), IN p_agenciadv VARCHAR(5), IN p_conta VARCHAR(20), IN p_contadv VARCHAR(5),
@@ -442,7 +442,7 @@ BEGIN
     WHERE MBNRBCO = p_nrbanco;
 END //
 
--- T5: CSV export of the banks (every bank: banks hang under no login's scope).
+-- CSV export of the banks (every bank: banks hang under no login's scope).
 CREATE PROCEDURE JD_SP_MAXIMA_BANCOS_DATASET_CSV_V1(IN p_login VARCHAR(50))
 BEGIN
     SELECT MBNRBCO AS Numero, MBNOMEBCO AS Nome, MBCNPJ AS CNPJ, MBTPCONTA AS TipoConta,

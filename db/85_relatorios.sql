@@ -47,7 +47,7 @@ LEFT JOIN VW_PROPOSTA_ULTIMA PE ON PE.PENRPROP = P.PRNRPROP;
 
 DELIMITER //
 
--- R1: the statement of one proposal that the login sees; the client's acronym comes back as
+-- The statement of one proposal that the login sees; the client's acronym comes back as
 -- SiglaCliente.
 CREATE PROCEDURE JD_SP_RDL_DEMONSTRATIVOPROPOSTA_V12(
     IN p_nrprop INT, IN p_login VARCHAR(50), IN p_siglacliente VARCHAR(20))
@@ -58,7 +58,7 @@ BEGIN
     WHERE V.NumeroProposta = p_nrprop;
 END //
 
--- R2: proposals registered in the range that the login sees.
+-- Proposals registered in the range that the login sees.
 CREATE PROCEDURE JD_SP_RDL_PROPOSTASCADASTRADAS_V5(
     IN p_login VARCHAR(50), IN p_dataini DATETIME, IN p_datafim DATETIME)
 BEGIN
@@ -71,7 +71,7 @@ BEGIN
     ORDER BY V.NumeroProposta;
 END //
 
--- R2: the registered origins of one type that the login sees (code 0 = all of the type).
+-- The registered origins of one type that the login sees (code 0 = all of the type).
 -- Employers and unions are seen through the login's promotora (PROMOTORA_EMPREGADOR; a
 -- union through the employers it serves); a login without a promotora sees them all.
 CREATE PROCEDURE JD_SP_RL_ORIGENSCADASTRADAS(
@@ -131,7 +131,7 @@ BEGIN
     END IF;
 END //
 
--- R2: clients whose registration changed (CLDTALT) in the range, among the clients of the
+-- Clients whose registration changed (CLDTALT) in the range, among the clients of the
 -- proposals the login sees.
 CREATE PROCEDURE JD_SP_RL_ATUALIZACAOCADASTRAL_CSV(
     IN p_login VARCHAR(50), IN p_dataini DATETIME, IN p_datafim DATETIME)
@@ -147,7 +147,7 @@ BEGIN
     ORDER BY C.CLDTALT, C.CLCODCLI;
 END //
 
--- R3: production per origin of the type asked (count and sum of the chosen value).
+-- Production per origin of the type asked (count and sum of the chosen value).
 CREATE PROCEDURE JD_SP_RL_PRODUCAO_V13(
     IN p_login VARCHAR(50), IN p_tipoorigem CHAR(1), IN p_codorigem INT, IN p_statusorigem INT,
     IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_tpdata INT, IN p_vlrliqsol INT)
@@ -175,7 +175,7 @@ BEGIN
     ORDER BY X.NomeOrigem, X.CodigoOrigem;
 END //
 
--- R3: the proposals behind the production report, one row each, with an employer filter.
+-- The proposals behind the production report, one row each, with an employer filter.
 CREATE PROCEDURE JD_SP_RL_PRODUCAOANALITICO_V22(
     IN p_login VARCHAR(50), IN p_tipoorigem CHAR(1), IN p_codorigem INT, IN p_statusorigem INT,
     IN p_codempr INT, IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_tpdata INT)
@@ -200,7 +200,7 @@ BEGIN
     ORDER BY V.NumeroProposta;
 END //
 
--- R3: the analytic rows for CSV, by matriz (its status is the origin status).
+-- The analytic rows for CSV, by matriz (its status is the origin status).
 CREATE PROCEDURE JD_SP_RL_PRODUCAOANALITICO_CSV_V24(
     IN p_login VARCHAR(50), IN p_codmatriz INT, IN p_statusorigem INT, IN p_codempr INT,
     IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_tpdata INT)
@@ -220,7 +220,7 @@ BEGIN
     ORDER BY V.NumeroProposta;
 END //
 
--- R3: production per workflow activity (the proposals' current step). p_atividade is a
+-- Production per workflow activity (the proposals' current step). p_atividade is a
 -- comma list of activity numbers ('' = all).
 CREATE PROCEDURE JD_SP_RL_PRODUCAOATIVIDADE_V5(
     IN p_login VARCHAR(50), IN p_codempr INT, IN p_codpromotora INT, IN p_esteira INT,
@@ -242,7 +242,7 @@ BEGIN
     ORDER BY V.CodigoEsteira, V.Atividade;
 END //
 
--- R4: commissions of the proposals registered in the range that the login sees. User 0 = all
+-- Commissions of the proposals registered in the range that the login sees. User 0 = all
 -- (else PRUSUCAD); employers: a comma list of codes, NULL = all. Report type 'S' gives one
 -- row per promotora, any other one row per proposal.
 CREATE PROCEDURE JD_SP_RL_COMISSOES_V16(
@@ -272,7 +272,7 @@ BEGIN
     DROP TEMPORARY TABLE TMP_RL_COMISSOES;
 END //
 
--- R5: active financing tables in force on the date, offered to the promotora and to the
+-- Active financing tables in force on the date, offered to the promotora and to the
 -- employer (TABFIN_PROMOTORA / TABFIN_EMPREGADOR).
 CREATE PROCEDURE JD_SP_RL_TABELA_FINANCIAMENTO_V5(
     IN p_datareferencia DATETIME, IN p_codpromotora INT, IN p_codempr INT)
@@ -290,7 +290,7 @@ BEGIN
     ORDER BY T.TFNOMETAB, T.TFIDTAB;
 END //
 
--- R6: proposals registered up to the reference date, in a current status ('' = all), of
+-- Proposals registered up to the reference date, in a current status ('' = all), of
 -- the employers with the agreement code ('' = all).
 CREATE PROCEDURE JD_SP_RL_LESTE_ANALITICO_V19(
     IN p_datareferencia DATETIME, IN p_sitprop VARCHAR(10), IN p_codconv VARCHAR(20))
@@ -305,7 +305,7 @@ BEGIN
     ORDER BY V.NumeroProposta;
 END //
 
--- R7: margin-processor requests in the range; processor and service type NULL = all (they
+-- Margin-processor requests in the range; processor and service type NULL = all (they
 -- arrive as the enums' numbers), promotora 0 = all.
 CREATE PROCEDURE JD_SP_RL_GESTORA_MARGEM_CONSULTAR_V2(
     IN p_dataini DATETIME, IN p_datafim DATETIME, IN p_gestora INT, IN p_codpromotora INT,
