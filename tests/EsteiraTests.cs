@@ -359,7 +359,9 @@ namespace TELVOVIO.BPOCartao.Tests
             AtividadeEsteira lForaDoHorario = Atividade(2, "Fora do horário", 3);
             lForaDoHorario.HoraMaximaAprovacao = "00:00";
             AtividadeEsteira lSemConsecutiva = Atividade(3, "Sem consecutiva", 4);
-            int lEsteira = CriarEsteira(lSemAprovacao, lForaDoHorario, lSemConsecutiva);
+            AtividadeEsteira lSemHorario = Atividade(4, "Sem horário", 1);
+            lSemHorario.HoraMaximaAprovacao = "";
+            int lEsteira = CriarEsteira(lSemAprovacao, lForaDoHorario, lSemConsecutiva, lSemHorario);
             Usuario lUsuario = new Usuario { CodigoUsuario = 700 };
 
             int lP1 = CriarProposta(lEsteira, 1, 400);
@@ -375,6 +377,10 @@ namespace TELVOVIO.BPOCartao.Tests
             Assert.Equal("Essa atividade não permite Aprovação Consecutiva!",
                 Assert.Throws<MsgErroException>(() => lBo.CriticarAcionamentoProposta(lP3, TipoAcaoEsteira.Aprovar, lUsuario)).Message);
             Assert.Equal(3, lBo.CriticarAcionamentoProposta(lP3, TipoAcaoEsteira.Aprovar, new Usuario { CodigoUsuario = 701 }).NumeroAtividade);
+
+            // Sem horário máximo configurado, a aprovação não tem limite de horário.
+            int lP4 = CriarProposta(lEsteira, 4, 400);
+            Assert.Equal(4, lBo.CriticarAcionamentoProposta(lP4, TipoAcaoEsteira.Aprovar, lUsuario).NumeroAtividade);
         }
 
         #endregion

@@ -308,8 +308,7 @@ namespace TELVOVIO.BPOCartao.BLL
             }
 
             // Critica de Horário de Aprovação
-            TimeSpan.TryParse(objAtividade.HoraMaximaAprovacao, out TimeSpan horaMaximaAprovacao);
-            if (horaMaximaAprovacao < DateTime.Now.TimeOfDay)
+            if (TimeSpan.TryParse(objAtividade.HoraMaximaAprovacao, out TimeSpan horaMaximaAprovacao) && horaMaximaAprovacao < DateTime.Now.TimeOfDay)
                 throw new MsgErroException("Horário excedeu o horário de aprovação configurado!");
 
             //Critica 1 - Verificar se a ultima atualizacao desta esteira foi pelo mesmo que esta logado - Caso não permita
