@@ -4,7 +4,8 @@ using Xunit;
 namespace TELVOVIO.BPOCartao.Tests
 {
     /// <summary>
-    /// The DML job: stored codes converted to and from the enums through TiposCartao.
+    /// The DML job: stored codes converted to and from the enums through TiposCartao, and the
+    /// partners' messages read and written through their DML types.
     /// </summary>
     public class TiposCartaoTests
     {
@@ -38,6 +39,29 @@ namespace TELVOVIO.BPOCartao.Tests
         public void CodigoDeRetornoSerproTemDescricao()
         {
             Assert.Equal("Órgão inexistente.", Serpro.CodigosErro["0002"]);
+        }
+
+        [Fact]
+        public void SenhaEMatriculaGuardamOsZerosAEsquerda()
+        {
+            Assert.Contains("\"Senha\":\"0123\"", IdaEVolta<NeoConsigRefinanciamentoContrato>("{\"Senha\":\"0123\"}"));
+            Assert.Contains("\"Senha\":\"0123\"", IdaEVolta<NeoConsigReservaContrato>("{\"Senha\":\"0123\"}"));
+            Assert.Contains("\"Senha\":\"0123\"", IdaEVolta<NeoConsigAutorizacaoAcesso>("{\"Senha\":\"0123\"}"));
+            Assert.Contains("\"matricula\":\"00123\"", IdaEVolta<NeoConsigValidarSenhaRequest>("{\"matricula\":\"00123\"}"));
+        }
+
+        private static string IdaEVolta<T>(string pJson)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(Newtonsoft.Json.JsonConvert.DeserializeObject<T>(pJson));
+        }
+
+        [Fact]
+        public void AnexosDaGarantiaSaoLidosComoLista()
+        {
+            var lSerializador = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(MonBankCollaterals));
+            using var lJson = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("{\"collateralAttachmentIDs\":[\"a1\",\"a2\"]}"));
+            MonBankCollaterals lGarantia = (MonBankCollaterals)lSerializador.ReadObject(lJson);
+            Assert.Equal("a1,a2", string.Join(",", lGarantia.collateralAttachmentIDs));
         }
     }
 }

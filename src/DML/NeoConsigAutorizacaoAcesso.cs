@@ -18,9 +18,6 @@ namespace TELVOVIO.BPOCartao.DML
 
         public string Matricula { get; set; }
 
-        /// <summary>
-        /// Senha is an int, so a password with leading zeros loses them.
-        /// </summary>
-        public int Senha { get; set; }
+        public string Senha { get; set; }
     }
 }

@@ -36,7 +36,7 @@ namespace TELVOVIO.BPOCartao.DML
         [JsonProperty(PropertyName = "ProId")]
         public int CodigoServico { get; set; }
 
-        public int Senha { get; set; }
+        public string Senha { get; set; }
 
     }
 }

@@ -169,8 +169,7 @@ namespace TELVOVIO.BPOCartao.DML
     }
 
     /// <summary>
-    /// Password validation request. matricula is an int here but a string in the other requests, so
-    /// a registration with leading zeros or letters cannot round-trip through this type.
+    /// Password validation request.
     /// </summary>
     [System.Runtime.Serialization.DataContract]
     public class NeoConsigValidarSenhaRequest
@@ -182,7 +181,7 @@ namespace TELVOVIO.BPOCartao.DML
         public long cpf { get; set; }
 
         [System.Runtime.Serialization.DataMember]
-        public int matricula { get; set; }
+        public string matricula { get; set; }
 
         [System.Runtime.Serialization.DataMember]
         public string senha { get; set; }
@@ -519,11 +518,7 @@ namespace TELVOVIO.BPOCartao.DML
         [Newtonsoft.Json.JsonProperty(PropertyName = "ProId")]
         public int CodigoServico { get; set; }
 
-        /// <summary>
-        /// Senha is an int here but a string in the other requests, so any leading zeros in the
-        /// password are dropped.
-        /// </summary>
-        public int Senha { get; set; }
+        public string Senha { get; set; }
     }
 
     public class ContratoQuitado

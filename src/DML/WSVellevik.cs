@@ -383,7 +383,7 @@ namespace TELVOVIO.BPOCartao.DML
         [DataMember] public string assetTypeID { get; set; }                // string
         [DataMember] public MonBankAddress address { get; set; }
         [DataMember] public string financed { get; set; }                   // boolean
-        [DataMember] public string collateralAttachmentIDs { get; set; }    // ARRAY string
+        [DataMember] public List<string> collateralAttachmentIDs { get; set; }    // ARRAY string
     }
     /// <summary>
     /// One row of the amortization schedule. index orders the rows. dueDate uses the same ISO UTC
